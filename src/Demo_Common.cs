@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using LorviBex;
 using Microsoft.Win32.SafeHandles;
 using System.Windows.Forms.DataVisualization.Charting;
-using LorviBex.Forms.Embedded_Anim;
-using PELNEZA_DLSDemo.Forms;
 
 namespace LorviBex
 {

@@ -1,7 +1,6 @@
 using Microsoft.Win32.SafeHandles;
 using System.Windows.Forms;
 using LorviBex;
-using LorviBex.Forms.Gesture;
 
 namespace LorviBex
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Win32.SafeHandles;
-using LorviBex.Port;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace LorviBex {

@@ -3,6 +3,11 @@ using System;
 namespace LorviBex
 {
     /// <summary>
+    /// The three pads, as indexes into the button arrays.
+    /// </summary>
+    enum eButton { Button_BL = 0, Button_BR = 1, Button_TR = 2 }
+
+    /// <summary>
     /// Turns proximity readings from three pads (bottom left, bottom right, top right) into press,
     /// hold and release events, then into multi-pad holds and two-pad swipes.
     /// </summary>

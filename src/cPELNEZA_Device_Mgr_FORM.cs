@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using PELNEZA_DLIGHT_API;
-using cGeneral_Library;
 using System.Security.Permissions;
 namespace LorviBex
 {

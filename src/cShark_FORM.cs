@@ -1,11 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Util_Input_Parse;
-using HID_Util_Input;
-using Thermo_Util_EVM;
-using MB2_Util_EVM;
-using Util_LuxMeter;
 
 namespace LorviBex
 {

@@ -36,6 +36,11 @@ namespace LorviBex
         };
 
         /// <summary>
+        /// Bits of the ENABLE register.
+        /// </summary>
+        public enum EnableBits : byte { PON = 0x01, AEN = 0x02, AIEN = 0x10, SAI = 0x40, NPIEN = 0x80 }
+
+        /// <summary>
         /// Device is a field holding a struct, so members are assigned in place; copying it into a
         /// local gives a snapshot that later calls do not update.
         /// </summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PELNEZA_USB_API;
 using PELNEZA_MB2_API;
-using PELNEZA_Utilities;
 
 
 namespace LorviBex {
