@@ -38,7 +38,7 @@ namespace LorviBex.Tests
             var mgr = new cPELNEZA_Device_Mgr_App();
             Assert.False(mgr.Open_HID_EVM(IntPtr.Zero));
             Assert.False(mgr.MB2_API.MB2_HID.EVM_ID.EVM_HID_Found);
-            Assert.Equal("", mgr.Get_FW_Version());
+            Assert.Equal("FW_Version Error", mgr.Get_FW_Version());
             Assert.False(mgr.Check_No_Error());
         }
 
