@@ -44,6 +44,7 @@ namespace LorviBex
                 return false;
             }
             m_DevicePathName = path;
+            Program.myDevicePathName = path;
             EVM_ID.HID_Handles.hid = EVM_ID.HID_Handles.read = EVM_ID.HID_Handles.write = m_Device.SafeFileHandle;
             EVM_ID.HID_Handles.FormHandle = FormHandle;
             EVM_ID.EVM_HID_Found = true;
