@@ -154,13 +154,13 @@ namespace LorviBex
         {
             byte [] buffer = new byte[65];
             buffer[0] = data;
-            MB2_API.WriteReadI2C_HID(add, 1, 0, buffer, false);
+            Last_Status = MB2_API.WriteReadI2C_HID(add, 1, 0, buffer, false);
 
         }
         public byte Read_ByteFast(byte add)
         {
             byte[] buffer = new byte[65];
-            MB2_API.WriteReadI2C_HID(add, 0, 1, buffer, false);
+            Last_Status = MB2_API.WriteReadI2C_HID(add, 0, 1, buffer, false);
             return buffer[0];
         }
          public ushort Get_Data()

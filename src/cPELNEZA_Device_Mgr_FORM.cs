@@ -381,6 +381,11 @@ namespace LorviBex
                         RegisterForm(new cCM36651_FORM(id, evm_id, off, mDemo_Flags));
                         return true;
                     }
+                    else if (id.Flags.CM3231)
+                    {
+                        RegisterForm(new cCM3231_FORM(id, evm_id, off, mDemo_Flags));
+                        return true;
+                    }
                 }
                 return false;
 

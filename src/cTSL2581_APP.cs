@@ -144,8 +144,8 @@ namespace LorviBex
             Set_ALS_Interrupt_EnableB(false);
             Set_ALS_StopB(false);
             Set_ALS_Time_us(1);
-            m_TotalTime = Get_Total_Time();
             Enable_All_On();
+            m_TotalTime = Get_Total_Time();
         }
 
         /// <summary>
@@ -624,7 +624,7 @@ namespace LorviBex
                 return true;
             }
 
-            uint time = Device.ALS_Time_us;
+            uint time = Device.ALS_Time_us / 1000;
 
             if (time < 10)
             {

@@ -224,7 +224,7 @@ namespace LorviBex
             if (rgain == 0) Device.ALS_xGain = 1;
             if (rgain == 1) Device.ALS_xGain = 8;
             if (rgain == 2) Device.ALS_xGain = 16;
-            if (rgain == 3) Device.ALS_xGain = 111;
+            if (rgain == 3) Device.ALS_xGain = 120;
             return rgain;
         }
 
@@ -234,7 +234,7 @@ namespace LorviBex
             if (rgain == 0) Device.ALS_xGain = 1;
             if (rgain == 1) Device.ALS_xGain = 8;
             if (rgain == 2) Device.ALS_xGain = 16;
-            if (rgain == 3) Device.ALS_xGain = 111;
+            if (rgain == 3) Device.ALS_xGain = 120;
         }
 
         public byte Get_ID() {  Device.ID = ReadRegByte(rID);

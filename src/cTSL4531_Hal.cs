@@ -91,7 +91,7 @@ namespace LorviBex
         {
             // The low two config bits select the time: 0 gives x1 (400 ms), 1 gives x2 (200 ms),
             // and any other value gives x4 (100 ms).
-            byte time = ReadRegByte_Mask(rCONFIG, 0x03);
+            byte time = (byte)(ReadRegByte(rCONFIG) & 0x03);
             Device.ALS_xTime = Conv_rTime_xTime(time);
             Device.ALS_Time_us = Conv_xTime_us(Device.ALS_xTime);
             return Device.ALS_xTime;
