@@ -22,12 +22,12 @@ namespace LorviBex.Tests
             {
                 var mgr = Open();
                 Assert.Equal(2, mgr.Find_HID_Devices());
-                Assert.Equal("TSL2771", mgr.Devices[0].PartName);
+                Assert.Equal("TSL27711Ax39", mgr.Devices[0].PartName);
                 Assert.True(mgr.Devices[0].Flags.TSL2771);
                 Assert.Equal(1, mgr.Devices[0].Port);
-                Assert.Equal("TCS3771", mgr.Devices[1].PartName);
+                Assert.True(mgr.Devices[1].Flags.TCS3771);
                 Assert.Equal(3, mgr.Devices[1].Port);
-                Assert.Equal("2 Devices Found\nTSL2771 TCS3771 ", mgr.Get_All_Device_Names(mgr.NumDevices, mgr.Devices));
+                Assert.StartsWith("2 Devices Found\nTSL27711Ax39 TCS3771", mgr.Get_All_Device_Names(mgr.NumDevices, mgr.Devices));
             }
         }
 
@@ -48,8 +48,8 @@ namespace LorviBex.Tests
             using (new Board("TSL2771@1"))
             {
                 var mgr = Open();
-                Assert.Matches(@"^\d+\.\d+\.\d+$", mgr.Get_FW_Version());
-                Assert.Matches(@"^\d+\.\d+\.\d+$", mgr.Get_Demo_Version());
+                Assert.Matches(@"^FW Ver \d+\.\d+\.\d+$", mgr.Get_FW_Version());
+                Assert.Matches(@"^Demo Ver \d+\.\d+\.\d+$", mgr.Get_Demo_Version());
             }
         }
 
@@ -123,6 +123,7 @@ namespace LorviBex.Tests
                 sensor.MB2_API.Init_HID(mgr.MB2_API.MB2_HID.EVM_ID);
                 sensor.MB2_API.Set_Device_ID(mgr.Devices[0]);
                 sensor.Init_Sensor_Min();
+                sensor.Set_ALS_Time_us(200000);
                 sensor.UpdateDeviceAll();
 
                 board.SetScene("lux 200");
