@@ -81,7 +81,7 @@ namespace LorviBex
             "1",
             "8",
             "16",
-            "111"});
+            "120"});
             this.cbGain.SelectedIndex = 0;
             this.cbGain.SelectedIndexChanged += new System.EventHandler(this.cbGain_SelectedIndexChanged);
 
