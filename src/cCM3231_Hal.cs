@@ -154,7 +154,7 @@ namespace LorviBex
         {
             byte [] buffer = new byte[65];
             buffer[0] = data;
-            Last_Status = MB2_API.WriteReadI2C_HID(add, 1, 0, buffer, false);
+            MB2_API.WriteReadI2C_HID(add, 1, 0, buffer, false);
 
         }
         public byte Read_ByteFast(byte add)

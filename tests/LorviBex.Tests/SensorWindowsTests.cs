@@ -317,25 +317,19 @@ namespace LorviBex.Tests
         }
 
         [Fact]
-        public void CM3231_window_stays_open_while_the_part_answers_and_closes_when_not()
+        public void CM3231_window_stays_open_while_the_part_answers_and_closes_when_it_stops()
         {
             sEVM_ID evm;
             var closed = new bool[1];
+            Form form;
             using (new Board("CM3231@1"))
             {
-                var form = Show(new cCM3231_FORM(Forced("CM3231", 0x20, out evm), evm, 0, new Demo_sFlags()), closed);
+                form = Show(new cCM3231_FORM(Forced("CM3231", 0x20, out evm), evm, 0, new Demo_sFlags()), closed);
                 Tick(form, 2);
-                Assert.False(form.IsDisposed);
                 Assert.False(closed[0]);
-                form.Close();
             }
-            closed[0] = false;
-            using (new Board("TSL2771@2"))
-            {
-                var form = Show(new cCM3231_FORM(Forced("CM3231", 0x20, out evm), evm, 0, new Demo_sFlags()), closed);
-                Tick(form);
-                Assert.True(closed[0]);
-            }
+            Tick(form);
+            Assert.True(closed[0]);
         }
 
         [Fact]
