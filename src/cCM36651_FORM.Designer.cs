@@ -138,11 +138,7 @@ namespace LorviBex
 
             this.nALS_PERS.Location = new System.Drawing.Point(98, 186);
             this.nALS_PERS.Size = new System.Drawing.Size(70, 20);
-            this.nALS_PERS.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nALS_PERS.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nALS_PERS.ValueChanged += new System.EventHandler(this.nALS_PERS_ValueChanged);
 
             this.label2.AutoSize = true;
@@ -151,11 +147,7 @@ namespace LorviBex
 
             this.nCS_CH.Location = new System.Drawing.Point(98, 212);
             this.nCS_CH.Size = new System.Drawing.Size(70, 20);
-            this.nCS_CH.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nCS_CH.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nCS_CH.ValueChanged += new System.EventHandler(this.nCS_CH_ValueChanged);
 
             this.label3.AutoSize = true;
@@ -164,11 +156,7 @@ namespace LorviBex
 
             this.nALS_WH.Location = new System.Drawing.Point(98, 238);
             this.nALS_WH.Size = new System.Drawing.Size(70, 20);
-            this.nALS_WH.Maximum = new decimal(new int[] {
-            65535,
-            0,
-            0,
-            0});
+            this.nALS_WH.Maximum = new decimal(new int[] {65535, 0, 0, 0});
             this.nALS_WH.ValueChanged += new System.EventHandler(this.nALS_WH_ValueChanged);
 
             this.label4.AutoSize = true;
@@ -177,11 +165,7 @@ namespace LorviBex
 
             this.nALS_WL.Location = new System.Drawing.Point(98, 264);
             this.nALS_WL.Size = new System.Drawing.Size(70, 20);
-            this.nALS_WL.Maximum = new decimal(new int[] {
-            65535,
-            0,
-            0,
-            0});
+            this.nALS_WL.Maximum = new decimal(new int[] {65535, 0, 0, 0});
             this.nALS_WL.ValueChanged += new System.EventHandler(this.nALS_WL_ValueChanged);
 
             this.label5.AutoSize = true;
@@ -190,11 +174,7 @@ namespace LorviBex
 
             this.nR_IT.Location = new System.Drawing.Point(98, 290);
             this.nR_IT.Size = new System.Drawing.Size(70, 20);
-            this.nR_IT.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nR_IT.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nR_IT.ValueChanged += new System.EventHandler(this.nR_IT_ValueChanged);
 
             this.label6.AutoSize = true;
@@ -203,11 +183,7 @@ namespace LorviBex
 
             this.nALS_IT.Location = new System.Drawing.Point(98, 316);
             this.nALS_IT.Size = new System.Drawing.Size(70, 20);
-            this.nALS_IT.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nALS_IT.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nALS_IT.ValueChanged += new System.EventHandler(this.nALS_IT_ValueChanged);
 
             this.label7.AutoSize = true;
@@ -216,11 +192,7 @@ namespace LorviBex
 
             this.nB_IT.Location = new System.Drawing.Point(98, 342);
             this.nB_IT.Size = new System.Drawing.Size(70, 20);
-            this.nB_IT.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nB_IT.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nB_IT.ValueChanged += new System.EventHandler(this.nB_IT_ValueChanged);
 
             this.label8.AutoSize = true;
@@ -229,11 +201,7 @@ namespace LorviBex
 
             this.nW_IT.Location = new System.Drawing.Point(98, 368);
             this.nW_IT.Size = new System.Drawing.Size(70, 20);
-            this.nW_IT.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nW_IT.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nW_IT.ValueChanged += new System.EventHandler(this.nW_IT_ValueChanged);
 
             this.cbPS_SD.AutoSize = true;
@@ -272,11 +240,7 @@ namespace LorviBex
 
             this.nPS_DR.Location = new System.Drawing.Point(280, 264);
             this.nPS_DR.Size = new System.Drawing.Size(70, 20);
-            this.nPS_DR.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nPS_DR.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nPS_DR.ValueChanged += new System.EventHandler(this.nPS_DR_ValueChanged);
 
             this.label10.AutoSize = true;
@@ -285,11 +249,7 @@ namespace LorviBex
 
             this.nPS_IT.Location = new System.Drawing.Point(280, 290);
             this.nPS_IT.Size = new System.Drawing.Size(70, 20);
-            this.nPS_IT.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nPS_IT.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nPS_IT.ValueChanged += new System.EventHandler(this.nPS_IT_ValueChanged);
 
             this.label11.AutoSize = true;
@@ -298,11 +258,7 @@ namespace LorviBex
 
             this.nPS_PERS.Location = new System.Drawing.Point(280, 316);
             this.nPS_PERS.Size = new System.Drawing.Size(70, 20);
-            this.nPS_PERS.Maximum = new decimal(new int[] {
-            3,
-            0,
-            0,
-            0});
+            this.nPS_PERS.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nPS_PERS.ValueChanged += new System.EventHandler(this.nPS_PERS_ValueChanged);
 
             this.label12.AutoSize = true;
@@ -311,11 +267,7 @@ namespace LorviBex
 
             this.nPS_TH.Location = new System.Drawing.Point(280, 342);
             this.nPS_TH.Size = new System.Drawing.Size(70, 20);
-            this.nPS_TH.Maximum = new decimal(new int[] {
-            255,
-            0,
-            0,
-            0});
+            this.nPS_TH.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nPS_TH.ValueChanged += new System.EventHandler(this.nPS_TH_ValueChanged);
 
             this.label13.AutoSize = true;
@@ -324,11 +276,7 @@ namespace LorviBex
 
             this.nPS_CAN.Location = new System.Drawing.Point(280, 368);
             this.nPS_CAN.Size = new System.Drawing.Size(70, 20);
-            this.nPS_CAN.Maximum = new decimal(new int[] {
-            255,
-            0,
-            0,
-            0});
+            this.nPS_CAN.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nPS_CAN.ValueChanged += new System.EventHandler(this.nPS_CAN_ValueChanged);
 
             this.bLED.Location = new System.Drawing.Point(8, 402);

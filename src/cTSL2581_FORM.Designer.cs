@@ -131,11 +131,7 @@ namespace LorviBex
 
             this.nAILT.Location = new System.Drawing.Point(90, 192);
             this.nAILT.Size = new System.Drawing.Size(75, 20);
-            this.nAILT.Maximum = new decimal(new int[] {
-            65535,
-            0,
-            0,
-            0});
+            this.nAILT.Maximum = new decimal(new int[] {65535, 0, 0, 0});
             this.nAILT.ValueChanged += new System.EventHandler(this.nAILT_ValueChanged);
 
             this.label4.AutoSize = true;
@@ -144,11 +140,7 @@ namespace LorviBex
 
             this.nAIHT.Location = new System.Drawing.Point(90, 218);
             this.nAIHT.Size = new System.Drawing.Size(75, 20);
-            this.nAIHT.Maximum = new decimal(new int[] {
-            65535,
-            0,
-            0,
-            0});
+            this.nAIHT.Maximum = new decimal(new int[] {65535, 0, 0, 0});
             this.nAIHT.ValueChanged += new System.EventHandler(this.nAIHT_ValueChanged);
 
             this.bClearInt.Location = new System.Drawing.Point(170, 205);
