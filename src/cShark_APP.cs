@@ -148,7 +148,7 @@ namespace LorviBex
 
         public bool Get_Power_OnB()
         {
-            if ((Device.Enable & (byte)EnableBits.PON) == 0)
+            if ((Device.Enable & (byte)Sensor_EN.PON) == 0)
                 return false;
             return true;
         }
@@ -180,12 +180,12 @@ namespace LorviBex
         {
             double total = 0;
             // Count calc must be in this order due to possible interrupt events
-            if ((Device.Enable & (byte)EnableBits.PON) == 0)
+            if ((Device.Enable & (byte)Sensor_EN.PON) == 0)
                 return 1;       // don't return 0 since it is used as a divider
 
             // With power on but ALS disabled the total is 0, so callers must not divide by it in
             // that state.
-            if ((Device.Enable & (byte)EnableBits.AEN) != 0)
+            if ((Device.Enable & (byte)Sensor_EN.AEN) != 0)
             {
                 total = Device.ALS_Time_ms;
             }

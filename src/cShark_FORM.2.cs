@@ -386,6 +386,11 @@ namespace LorviBex
             }
         }
 
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (m_Blink_Test) Next_Blink_Test();
+        }
+
         private bool Next_Blink_Test()
         {
 
@@ -514,7 +519,7 @@ namespace LorviBex
 
         private void cShark_FORM_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            if (ac != null) ac(this);
+            if (CloseNotifier != null) CloseNotifier(this);
         }
     }
 }

@@ -4,12 +4,6 @@ using System.Windows.Forms;
 
 namespace LorviBex
 {
-    public delegate void ChildClosingNotifier(IChildClosing child);
-    public interface IChildClosing
-    {
-        void SetChildClosingNotifier(ChildClosingNotifier notifier);
-    };
-
     /// <summary>
     /// cShark_FORM class
     /// </summary>

@@ -4,6 +4,22 @@ using System.Windows.Forms;
 
 namespace LorviBex
 {
+    /// <summary>
+    /// Bits of the ENABLE register, masks for the register byte.
+    /// </summary>
+    public static class Sensor_EN
+    {
+        public const byte PON = 0x01, AEN = 0x02, AIEN = 0x10, SAI = 0x40, NPIEN = 0x80;
+    }
+
+    /// <summary>
+    /// Bits of the STATUS register.
+    /// </summary>
+    public static class Sensor_Status
+    {
+        public const byte AVALID = 0x01, AINT = 0x10, NPINTR = 0x20;
+    }
+
     public class cShark_HAL : cMB2_API_I2C
     {
         /// <summary>
@@ -34,11 +50,6 @@ namespace LorviBex
             public byte APers;		//ALS Interrupt Persistence register
 
         };
-
-        /// <summary>
-        /// Bits of the ENABLE register.
-        /// </summary>
-        public enum EnableBits : byte { PON = 0x01, AEN = 0x02, AIEN = 0x10, SAI = 0x40, NPIEN = 0x80 }
 
         /// <summary>
         /// Device is a field holding a struct, so members are assigned in place; copying it into a
