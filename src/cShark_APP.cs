@@ -306,10 +306,10 @@ namespace LorviBex
             // Zero clear counts give zero lux rather than a ratio with a zero divisor.
             if (Device.C0DATA == 0) return 0;
             double iac = Calc_IAC_DSx1000(Device.C0DATA, Device.C1DATA);
-            // Counts per lux: gain times time divided by 52 times glass attenuation. Example: 24x
-            // at 101 ms with GA 1 gives 2424 / 52, about 46.6, so an IAC of 466000 reads about
-            // 10000.
-            double cpl = ((double)Device.ALS_xGain * Device.ALS_Time_ms) / (52 * GA);
+            // Counts per lux: gain times time in µs divided by 52 times glass attenuation.
+            // Example: 24x at 100 ms with GA 1 gives 2400000 / 52, about 46154, so an IAC of
+            // 466000 reads about 10.
+            double cpl = ((double)Device.ALS_xGain * Device.ALS_Time_ms * 1000) / (52 * GA);
             // Guards the division below when gain or time reads as zero.
             if (cpl == 0) cpl = 1;
             double lux = iac / cpl;

@@ -267,8 +267,8 @@ namespace LorviBex
             // Time is the inner loop: gain advances only when Next_ATime reports a wrap. The
             // sequence ends when the gain wraps as well, after every time and gain pair has been
             // visited once.
-            if (mShark_Sensor.Next_ATime(false))
-                if (mShark_Sensor.Next_AGain(false))
+            if (!mShark_Sensor.Next_ATime(false))
+                if (!mShark_Sensor.Next_AGain(false))
                 {
                     nAllStates.Text = "Do All States";
                     m_Inc_All_States = false;
@@ -357,7 +357,7 @@ namespace LorviBex
                 Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
                 Save_Log_Data("Aperture_Test");
             }
-            else Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+            else Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
         }
 
         private void bBlinkTest_Click(object sender, System.EventArgs e)

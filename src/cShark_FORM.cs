@@ -390,7 +390,7 @@ namespace LorviBex
             if (m_Log_Index > count)
             {
                 int dex;
-                for (int i = (m_Log_Index - 1); i > (m_Log_Index - count-2); i--)
+                for (int i = (m_Log_Index - 1); i > (m_Log_Index - count-1); i--)
                 {
                     dex = i % count;
                     m_LineChart.Replace_Point_Wave(m_Plot_Clear_Wave, dex, mShark_Sensor.m_LogData[i].Device.C0DATA);
@@ -747,7 +747,7 @@ namespace LorviBex
             this.nRegUIHTH.Value = (int)(mShark_Sensor.Device.UIHT >> 8);
             LoadingData = false;
 
-            mShark_Sensor.Clear_ALS_Interrupt();
+            mShark_Sensor.Clear_U_Interrupt();
         }
 
         private void nRegAGAIN_X_SelectedIndexChanged(object sender, EventArgs e)
