@@ -635,23 +635,23 @@ namespace LorviBex
             }
 
             uint next = Device.ALS_Time_ms;
-            // Anything below 200, including 100, jumps to 300; 200 itself is never chosen.
-            if (next < 200)
+            // Anything below 300, including 100, jumps to 300; 200 itself is never chosen.
+            if (next < 300)
             {
                 Set_ALS_Time_ms(300);
                 return true;
             }
-            if (next < 300)
+            if (next < 400)
             {
                 Set_ALS_Time_ms(400);
                 return true;
             }
-            if (next < 400)
+            if (next < 500)
             {
                 Set_ALS_Time_ms(500);
                 return true;
             }
-            if (next < 500)
+            if (next < 600)
             {
                 Set_ALS_Time_ms(600);
                 return true;

@@ -117,7 +117,7 @@ namespace LorviBex
                 DateTime early = new DateTime(2011, 4, 01, 0, 0, 0);
                 long delta = (now.Ticks - early.Ticks) / 10000;
                 mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID = delta.ToString();
-                ok = mShark_Sensor.Write_Device_LinkedList(ref ptr, mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
+                ok = mShark_Sensor.Write_Device_LinkedList(ref control, mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
                 ok = mShark_Sensor.Read_Device_LinkedList(ref ptr, ref control, ref mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
             }
             return ok;
