@@ -35,4 +35,16 @@ namespace LorviBex
         MOVING = 0,
         STOPPED = 1
     }
+
+    /// <summary>
+    /// The optical switch demo's pressed switch: which one, and when its push and hold began
+    /// (ticks, -1 when not timing).
+    /// </summary>
+    internal struct sSwitchStates
+    {
+        public int active_switch;
+        public bool push_started;
+        public long push_start_time;
+        public long held_start_time;
+    }
 }

@@ -26,6 +26,12 @@ namespace LorviBex
             CloseNotifier += notifier;
         }
 
+        private void cTSL2771_FORM_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Tells the owner that this child closed, but only when a handler is set.
+            if (CloseNotifier != null) CloseNotifier(this);
+        }
+
         #endregion
         // old to new forms
 

@@ -868,6 +868,25 @@ namespace LorviBex
       nFcnProxPower.SelectedIndex = index;
     }
 
+    private void bFcnPowerUp_Click(object sender, EventArgs e)
+    {
+      byte num = (byte)(nFcnProxPower.SelectedIndex + 1);
+      // Prox power index 11 is the top of the range; the up button stops there instead of going
+      // past the end of the list.
+      if (num > 11) num = 11;
+      nFcnProxPower.SelectedIndex = num;
+      ProxPower_Changed_Functional();
+    }
+
+    private void bFcnPowerDown_Click(object sender, EventArgs e)
+    {
+      byte PowerDown = (byte)nFcnProxPower.SelectedIndex;
+      // Steps the power index down by one and stops at 0, so indices 0 and 1 both go to 0.
+      if (PowerDown <= 1) PowerDown = 0; else PowerDown--;
+      nFcnProxPower.SelectedIndex = PowerDown;
+      ProxPower_Changed_Functional();
+    }
+
     private void ProxDiode_SelectedIndexChanged(object sender, EventArgs e)
     {
       ProxDiode_Changed_Functional();
@@ -1027,6 +1046,69 @@ namespace LorviBex
       // The scale is chosen so that the current average reads 100. Example: a reading of 125 with
       // factor 1 gives a new factor of 0.8.
       m_Demo_DistScaleFactor = m_Demo_DistScaleFactor * 100 / r_Log;
+    }
+
+    #endregion
+
+    //----------------------------------------------------------------------
+    #region CONVERT
+
+    // convert x.y to double
+    private double Convert2Double(string text)
+    {
+      int[] IntValues = new int[8];
+      int NumParts = 0;
+      int div = 1;
+      double val;
+      string[] Values = text.Split('.');
+      // A part that is not an integer counts as 0 and is reported in nErrorMsg rather than thrown.
+      foreach (string Value in Values)
+        IntValues[NumParts++] = Convert2Int32(Value);
+      if (NumParts == 1) return IntValues[0];
+      else if (NumParts == 2)
+      {
+        // The divisor comes from the length of the fractional text, so "0.05" gives 0.05.
+        for (int i = 0; i < Values[1].Length; i++) div = 10 * div;
+        val = IntValues[1];
+        val = val / div;
+        // The sign is taken from the text, because "-0.5" parses its integer part as 0.
+        if (Values[0].TrimStart().StartsWith("-")) val = IntValues[0] - val;
+        else val = val + IntValues[0];
+        return val;
+      }
+      else
+      {
+        MessageBox.Show("Error in Convert2Double_Period");
+        return 0;
+      }
+    }
+
+    private Int32 Convert2Int32(string s)
+    {
+      try
+      {
+        return Convert.ToInt32(s);
+      }
+      catch (FormatException)
+      {
+        Convert2_error_count++;
+        nErrorMsg.Text = Convert2_error_count.ToString() + "FormatException in Convert2Int32 - " + s;
+        return 0;
+      }
+    }
+
+    private UInt16 Convert2UInt16(string s)
+    {
+      try
+      {
+        return Convert.ToUInt16(s);
+      }
+      catch (FormatException)
+      {
+        Convert2_error_count++;
+        nErrorMsg.Text = Convert2_error_count.ToString() + "FormatException in Convert2UInt16 - " + s;
+        return 0;
+      }
     }
 
     #endregion

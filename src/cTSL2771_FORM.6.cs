@@ -986,6 +986,34 @@ namespace LorviBex
             }
         }
 
+        // Long-distance offset calibration: a successive approximation of the prox offset
+        // register. Each step averages m_offset_array_length readings; while the average is above
+        // m_offset_threshold the offset is raised by m_offset_change, else lowered, and the change
+        // halves until it reaches 0.
+        private void bLD_OffsetCal_Click(object sender, EventArgs e)
+        {
+            m_offset_value = 64;
+            m_offset_change = 32;
+            m_offset_count = 0;
+            m_offset_iter = 0;
+            m_Offset_Cal_LD = true;
+        }
+
+        private void Do_Offset_Cal_LD()
+        {
+            m_offset_cal_array[m_offset_count++] = mTSL2771_Sensor.Device.Prox;
+            if (m_offset_count < m_offset_array_length) return;
+            m_offset_count = 0;
+            m_offset_iter++;
+            m_offset_cal_high = m_Util.Calc_Avg(m_offset_array_length, m_offset_array_length, m_offset_cal_array) > m_offset_threshold;
+            if (m_offset_cal_high) m_offset_value = (byte)(m_offset_value + m_offset_change);
+            else m_offset_value = (byte)(m_offset_value - m_offset_change);
+            m_offset_change >>= 1;
+            mTSL2771_Sensor.Set_Prox_Offset(m_offset_value);
+            nOffsetCal.Text = m_offset_value.ToString();
+            if (m_offset_change == 0) m_Offset_Cal_LD = false;
+        }
+
         // Clear Tests
         private void Clear_All_Tests()
         {

@@ -1065,6 +1065,51 @@ namespace LorviBex
             Update_TrackBar(prox);
             Update_Prox4(prox);
         }
+
+        private void Update_TrackBar(ushort[] prox)
+        {
+            TrackBar[] bars = { trackBar0, trackBar1, trackBar2, trackBar3, trackBar4, trackBar5, trackBar6, trackBar7 };
+            for (var i = 0; i < 8; i++)
+                bars[i].Value = prox[i];
+        }
+
+        private void Update_Prox4(ushort[] prox)
+        {
+            Label[] labels = { nProx0, nProx1, nProx2, nProx3, nProx4, nProx5, nProx6, nProx7 };
+            for (var i = 0; i < 8; i++)
+                labels[i].Text = prox[i].ToString();
+        }
+
+        private void Set_All_Switch_Color_White()
+        {
+            for (var i = 0; i < 8; i++)
+                Set_Switch_Color(i, Color.White);
+        }
+
+        private void Set_Switch_Color(int position, Color color)
+        {
+            Button[] switches = { Switch0, Switch1, Switch2, Switch3, Switch4, Switch5, Switch6, Switch7 };
+            switches[position].BackColor = color;
+            // The white LED under a switch is lit while that switch shows pressed (red).
+            mTSL2771_Sensor.Set_OpticalSwitch_White_LED(position, color == Color.Red);
+        }
+
+        // The EP box selects the board's embedded gang read (one report for all 8 channels)
+        // instead of switching the mux before each channel's read.
+        private void Check_EmbeddedPoll()
+        {
+            mTSL2771_Sensor.Embedded_Gang = cbEmbeddedPoll.Checked;
+        }
+
+        private void cbEmbeddedPoll_CheckedChanged(object sender, EventArgs e)
+        {
+            Check_EmbeddedPoll();
+        }
+
+        private void cbGangEnable_CheckedChanged(object sender, EventArgs e)
+        {
+            mTSL2771_Sensor.Gang_Enable = cbGangEnable.Checked;
+        }
         #endregion
     }
 }
