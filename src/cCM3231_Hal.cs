@@ -160,7 +160,7 @@ namespace LorviBex
         public byte Read_ByteFast(byte add)
         {
             byte[] buffer = new byte[65];
-            MB2_API.WriteReadI2C_HID(add, 0, 1, buffer, false);
+            Last_Status = MB2_API.WriteReadI2C_HID(add, 0, 1, buffer, false);
             return buffer[0];
         }
          public ushort Get_Data()
