@@ -987,7 +987,7 @@ namespace LorviBex
         ("Set Target at 100 mm (4 Inches)", "Pelneza Proximity Sensor",
          MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
       // The OK/Cancel result is not checked, so the calibration runs even after Cancel.
-      AdjustDist(mTSL2771_Sensor.m_LogArr[m_Log_Index].ProxAvg);
+      AdjustDist(mTSL2771_Sensor.m_Last_ProxStats.Avg);
       timer1.Enabled = true;
     }
 

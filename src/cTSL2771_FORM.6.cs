@@ -20,7 +20,8 @@ namespace LorviBex
             UInt32 tmp;
             double psc_mm;
 
-            nProxDemoDrive.Text = mTSL2771_Sensor.Get_Prox_Drive_mA() + " mA";
+            mTSL2771_Sensor.Get_Prox_Drive_mA();
+            nProxDemoDrive.Text = mTSL2771_Sensor.Device.Prox_Drive_mA + " mA";
             nProxDemoPulses.Text = mTSL2771_Sensor.Get_Prox_Pulse() + " Pulses";
 
             p = mTSL2771_Sensor.Device.Prox;
@@ -803,7 +804,7 @@ namespace LorviBex
 
             txtProx_Test.Text = "0mm";
             txtProx_Test2.Text = "Automation commencing...";
-            Form.ActiveForm.Update();
+            Update();   // this window (Form.ActiveForm is null under Mono without a window manager)
             // The 6 second wait gives the actuator time to return to zero; it is only done when
             // the carriage has not already been homed.
             if (!ZeroFlag)
