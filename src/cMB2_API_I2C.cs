@@ -11,6 +11,8 @@ namespace LorviBex
         // Enables Gang Command to target all the proxmity ICs    
         public bool Gang_Enable = false;
         public byte Gang_Mask = 0xFF;
+        // Gang word reads are clamped here: 1023, the 10-bit prox full scale, unless ALS words are read
+        public UInt16 Gang_Max = 1023;
 
         public bool Debug_Enabled = false;
 
@@ -404,10 +406,10 @@ namespace LorviBex
                 for (int i = 0; i < 16; i += 2)
                 {
                     retval = (UInt16)(buffer[i] + (buffer[i + 1] << 8));
-                    // Readings are clamped to 1023, the 10-bit full scale; for example 0x0412
-                    // (1042) is stored as 1023.
-                    if (retval > 1023)
-                        retval = 1023;
+                    // Readings are clamped to Gang_Max (1023, the 10-bit full scale); for example
+                    // 0x0412 (1042) is stored as 1023.
+                    if (retval > Gang_Max)
+                        retval = Gang_Max;
                     prox[i / 2] = retval;
                 }
             }
@@ -436,8 +438,8 @@ namespace LorviBex
             buffer[0] = reg;
             MB2_API.WriteReadI2C_HID(Port, Address, (byte)1, (byte)2, buffer, false);
             prox[i] = (UInt16)(buffer[0] + (buffer[1] << 8));
-            if (prox[i] > 1023)
-                prox[i] = 1023;  
+            if (prox[i] > Gang_Max)
+                prox[i] = Gang_Max;  
         }
 
         public bool Read_Device_LinkedList(ref byte entry, ref byte entries, ref String id) { return MB2_API.Read_LinkedList_HID(MB2_API.Active_Device.Port, ref entry, ref entries, ref id); }

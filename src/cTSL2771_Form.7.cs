@@ -530,6 +530,7 @@ namespace LorviBex
             cbGangEnable.Checked = true;
             mTSL2771_Sensor.Gang_Enable = true;
             mTSL2771_Sensor.Gang_Mask = byte.MaxValue;
+            mTSL2771_Sensor.Gang_Max = ushort.MaxValue;   // the 16-bit ALS words of Read_Gang_Lux
             Init_Gang();
             mTSL2771_Sensor.Set_LUX_Coef_Standard(53d, 2d, 0.6, 1d);
             mTSL2771_Sensor.Set_ALS_xGain(1);
