@@ -20,7 +20,8 @@ namespace LorviBex
             UInt32 tmp;
             double psc_mm;
 
-            nProxDemoDrive.Text = mTSL2771_Sensor.Get_Prox_Drive_mA() + " mA";
+            mTSL2771_Sensor.Get_Prox_Drive_mA();
+            nProxDemoDrive.Text = mTSL2771_Sensor.Device.Prox_Drive_mA + " mA";
             nProxDemoPulses.Text = mTSL2771_Sensor.Get_Prox_Pulse() + " Pulses";
 
             p = mTSL2771_Sensor.Device.Prox;
@@ -803,7 +804,7 @@ namespace LorviBex
 
             txtProx_Test.Text = "0mm";
             txtProx_Test2.Text = "Automation commencing...";
-            Form.ActiveForm.Update();
+            Update();   // this window (Form.ActiveForm is null under Mono without a window manager)
             // The 6 second wait gives the actuator time to return to zero; it is only done when
             // the carriage has not already been homed.
             if (!ZeroFlag)
@@ -984,6 +985,34 @@ namespace LorviBex
                     Do_AllState_Lux();
                 }
             }
+        }
+
+        // Long-distance offset calibration: a successive approximation of the prox offset
+        // register. Each step averages m_offset_array_length readings; while the average is above
+        // m_offset_threshold the offset is raised by m_offset_change, else lowered, and the change
+        // halves until it reaches 0.
+        private void bLD_OffsetCal_Click(object sender, EventArgs e)
+        {
+            m_offset_value = 64;
+            m_offset_change = 32;
+            m_offset_count = 0;
+            m_offset_iter = 0;
+            m_Offset_Cal_LD = true;
+        }
+
+        private void Do_Offset_Cal_LD()
+        {
+            m_offset_cal_array[m_offset_count++] = mTSL2771_Sensor.Device.Prox;
+            if (m_offset_count < m_offset_array_length) return;
+            m_offset_count = 0;
+            m_offset_iter++;
+            m_offset_cal_high = m_Util.Calc_Avg(m_offset_array_length, m_offset_array_length, m_offset_cal_array) > m_offset_threshold;
+            if (m_offset_cal_high) m_offset_value = (byte)(m_offset_value + m_offset_change);
+            else m_offset_value = (byte)(m_offset_value - m_offset_change);
+            m_offset_change >>= 1;
+            mTSL2771_Sensor.Set_Prox_Offset(m_offset_value);
+            nOffsetCal.Text = m_offset_value.ToString();
+            if (m_offset_change == 0) m_Offset_Cal_LD = false;
         }
 
         // Clear Tests
