@@ -141,49 +141,34 @@ namespace LorviBex
             this.tabOutputDemo.SuspendLayout();
             this.tabOutputPlot.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // timer1
-            // 
+
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
-            // 
-            // timer2
-            // 
+
             this.timer2.Tick += new System.EventHandler(this.timer2_Tick);
-            // 
-            // tabInputs
-            // 
+
             this.tabInputs.Controls.Add(this.tabInputFunctional);
             this.tabInputs.Controls.Add(this.tabInputRegister);
             this.tabInputs.Controls.Add(this.tabALSTest);
             this.tabInputs.Location = new System.Drawing.Point(8, 8);
-            this.tabInputs.Name = "tabInputs";
             this.tabInputs.Size = new System.Drawing.Size(370, 335);
             this.tabInputs.SelectedIndexChanged += new System.EventHandler(this.tabInputsChanged);
-            // 
-            // tabOutputs
-            // 
+
             this.tabOutputs.Controls.Add(this.tabOutputFunctional);
             this.tabOutputs.Controls.Add(this.tabOutputRegister);
             this.tabOutputs.Controls.Add(this.tabOutputDemo);
             this.tabOutputs.Controls.Add(this.tabOutputPlot);
             this.tabOutputs.Location = new System.Drawing.Point(386, 8);
-            this.tabOutputs.Name = "tabOutputs";
             this.tabOutputs.Size = new System.Drawing.Size(376, 335);
             this.tabOutputs.SelectedIndexChanged += new System.EventHandler(this.tabOutputsChanged);
-            // 
-            // tabInputFunctional
-            // 
+
             this.tabInputFunctional.Controls.Add(this.label26);
             this.tabInputFunctional.Controls.Add(this.nFcnALSTime);
             this.tabInputFunctional.Controls.Add(this.nFcnATime);
             this.tabInputFunctional.Controls.Add(this.label27);
             this.tabInputFunctional.Controls.Add(this.nFcnALSGain);
             this.tabInputFunctional.UseVisualStyleBackColor = true;
-            this.tabInputFunctional.Name = "tabInputFunctional";
             this.tabInputFunctional.Text = "Functional";
-            // 
-            // tabInputRegister
-            // 
+
             this.tabInputRegister.Controls.Add(this.cbRegPON);
             this.tabInputRegister.Controls.Add(this.cbRegAEN);
             this.tabInputRegister.Controls.Add(this.cbIntEnable);
@@ -222,11 +207,8 @@ namespace LorviBex
             this.tabInputRegister.Controls.Add(this.bRegCtlClearAllInts);
             this.tabInputRegister.Controls.Add(this.bRegCtlForceInt);
             this.tabInputRegister.UseVisualStyleBackColor = true;
-            this.tabInputRegister.Name = "tabInputRegister";
             this.tabInputRegister.Text = "Register";
-            // 
-            // tabALSTest
-            // 
+
             this.tabALSTest.Controls.Add(this.bLogLuxMeter);
             this.tabALSTest.Controls.Add(this.bCenterPoint);
             this.tabALSTest.Controls.Add(this.bPointLightTest);
@@ -244,11 +226,8 @@ namespace LorviBex
             this.tabALSTest.Controls.Add(this.label32);
             this.tabALSTest.Controls.Add(this.cbLightSource);
             this.tabALSTest.UseVisualStyleBackColor = true;
-            this.tabALSTest.Name = "tabALSTest";
             this.tabALSTest.Text = "Test";
-            // 
-            // tabOutputFunctional
-            // 
+
             this.tabOutputFunctional.Controls.Add(this.txtFcnChC);
             this.tabOutputFunctional.Controls.Add(this.nFcnChCValue);
             this.tabOutputFunctional.Controls.Add(this.txtFcnChR);
@@ -258,11 +237,8 @@ namespace LorviBex
             this.tabOutputFunctional.Controls.Add(this.label33);
             this.tabOutputFunctional.Controls.Add(this.nFcnIR_Clear);
             this.tabOutputFunctional.UseVisualStyleBackColor = true;
-            this.tabOutputFunctional.Name = "tabOutputFunctional";
             this.tabOutputFunctional.Text = "Functional";
-            // 
-            // tabOutputRegister
-            // 
+
             this.tabOutputRegister.Controls.Add(this.label35);
             this.tabOutputRegister.Controls.Add(this.nRegCDATA);
             this.tabOutputRegister.Controls.Add(this.tRegCDATAH);
@@ -279,20 +255,14 @@ namespace LorviBex
             this.tabOutputRegister.Controls.Add(this.tAINT);
             this.tabOutputRegister.Controls.Add(this.tUINT);
             this.tabOutputRegister.UseVisualStyleBackColor = true;
-            this.tabOutputRegister.Name = "tabOutputRegister";
             this.tabOutputRegister.Text = "Register";
-            // 
-            // tabOutputDemo
-            // 
+
             this.tabOutputDemo.Controls.Add(this.nDemoLux);
             this.tabOutputDemo.Controls.Add(this.nDemoClear);
             this.tabOutputDemo.Controls.Add(this.nDemoIR);
             this.tabOutputDemo.UseVisualStyleBackColor = true;
-            this.tabOutputDemo.Name = "tabOutputDemo";
             this.tabOutputDemo.Text = "Demo";
-            // 
-            // tabOutputPlot
-            // 
+
             this.tabOutputPlot.Controls.Add(this.chWavePlot);
             this.tabOutputPlot.Controls.Add(this.chClearLine);
             this.tabOutputPlot.Controls.Add(this.chIRLine);
@@ -300,18 +270,12 @@ namespace LorviBex
             this.tabOutputPlot.Controls.Add(this.dudYRange);
             this.tabOutputPlot.Controls.Add(this.tScale);
             this.tabOutputPlot.UseVisualStyleBackColor = true;
-            this.tabOutputPlot.Name = "tabOutputPlot";
             this.tabOutputPlot.Text = "Plot";
-            // 
-            // label26
-            // 
+
             this.label26.AutoSize = true;
             this.label26.Location = new System.Drawing.Point(10, 15);
-            this.label26.Name = "label26";
             this.label26.Text = "ALS Time (ms)";
-            // 
-            // nFcnALSTime
-            // 
+
             this.nFcnALSTime.Items.AddRange(new object[] {
             "100",
             "200",
@@ -320,95 +284,62 @@ namespace LorviBex
             "500",
             "600"});
             this.nFcnALSTime.Location = new System.Drawing.Point(120, 12);
-            this.nFcnALSTime.Name = "nFcnALSTime";
             this.nFcnALSTime.Size = new System.Drawing.Size(80, 21);
             this.nFcnALSTime.Text = "100";
             this.nFcnALSTime.SelectedIndexChanged += new System.EventHandler(this.ALSTime_SelectedIndexChanged);
-            // 
-            // nFcnATime
-            // 
+
             this.nFcnATime.AutoSize = true;
             this.nFcnATime.Location = new System.Drawing.Point(210, 15);
-            this.nFcnATime.Name = "nFcnATime";
             this.nFcnATime.Text = "100 ms";
-            // 
-            // label27
-            // 
+
             this.label27.AutoSize = true;
             this.label27.Location = new System.Drawing.Point(10, 45);
-            this.label27.Name = "label27";
             this.label27.Text = "ALS Gain (x)";
-            // 
-            // nFcnALSGain
-            // 
+
             this.nFcnALSGain.Items.AddRange(new object[] {
             "1",
             "24",
             "384",
             "9216"});
             this.nFcnALSGain.Location = new System.Drawing.Point(120, 42);
-            this.nFcnALSGain.Name = "nFcnALSGain";
             this.nFcnALSGain.Size = new System.Drawing.Size(80, 21);
             this.nFcnALSGain.Text = "1";
             this.nFcnALSGain.SelectedIndexChanged += new System.EventHandler(this.ALSGain_SelectedIndexChanged);
-            // 
-            // cbRegPON
-            // 
+
             this.cbRegPON.Location = new System.Drawing.Point(10, 10);
-            this.cbRegPON.Name = "cbRegPON";
             this.cbRegPON.Size = new System.Drawing.Size(55, 17);
             this.cbRegPON.Text = "PON";
             this.cbRegPON.CheckedChanged += new System.EventHandler(this.nPON_CheckedChanged);
-            // 
-            // cbRegAEN
-            // 
+
             this.cbRegAEN.Location = new System.Drawing.Point(70, 10);
-            this.cbRegAEN.Name = "cbRegAEN";
             this.cbRegAEN.Size = new System.Drawing.Size(55, 17);
             this.cbRegAEN.Text = "AEN";
             this.cbRegAEN.CheckedChanged += new System.EventHandler(this.nAEN_CheckedChanged);
-            // 
-            // cbIntEnable
-            // 
+
             this.cbIntEnable.Location = new System.Drawing.Point(130, 10);
-            this.cbIntEnable.Name = "cbIntEnable";
             this.cbIntEnable.Size = new System.Drawing.Size(55, 17);
             this.cbIntEnable.Text = "AIEN";
             this.cbIntEnable.CheckedChanged += new System.EventHandler(this.cbIntEnable_CheckedChanged);
-            // 
-            // cbSAIEnable
-            // 
+
             this.cbSAIEnable.Location = new System.Drawing.Point(190, 10);
-            this.cbSAIEnable.Name = "cbSAIEnable";
             this.cbSAIEnable.Size = new System.Drawing.Size(55, 17);
             this.cbSAIEnable.Text = "SAI";
             this.cbSAIEnable.CheckedChanged += new System.EventHandler(this.cbIntPDEnable_CheckedChanged);
-            // 
-            // cbUIntEnable
-            // 
+
             this.cbUIntEnable.Location = new System.Drawing.Point(250, 10);
-            this.cbUIntEnable.Name = "cbUIntEnable";
             this.cbUIntEnable.Size = new System.Drawing.Size(60, 17);
             this.cbUIntEnable.Text = "NPIEN";
             this.cbUIntEnable.CheckedChanged += new System.EventHandler(this.cbUIntEnable_CheckedChanged);
-            // 
-            // label3
-            // 
+
             this.label3.AutoSize = true;
             this.label3.Location = new System.Drawing.Point(10, 40);
-            this.label3.Name = "label3";
             this.label3.Text = "ATIME";
-            // 
-            // nRegATIME
-            // 
+
             this.nRegATIME.Maximum = new decimal(new int[] {5, 0, 0, 0});
             this.nRegATIME.Location = new System.Drawing.Point(70, 38);
-            this.nRegATIME.Name = "nRegATIME";
             this.nRegATIME.Size = new System.Drawing.Size(50, 20);
             this.nRegATIME.ValueChanged += new System.EventHandler(this.nRegATIME_ValueChanged);
-            // 
-            // nRegATIME_ms
-            // 
+
             this.nRegATIME_ms.Items.AddRange(new object[] {
             "100",
             "200",
@@ -417,562 +348,334 @@ namespace LorviBex
             "500",
             "600"});
             this.nRegATIME_ms.Location = new System.Drawing.Point(130, 38);
-            this.nRegATIME_ms.Name = "nRegATIME_ms";
             this.nRegATIME_ms.Size = new System.Drawing.Size(70, 21);
             this.nRegATIME_ms.SelectedIndexChanged += new System.EventHandler(this.nRegATIME_ms_SelectedIndexChanged);
-            // 
-            // tRegATIME_ms
-            // 
+
             this.tRegATIME_ms.AutoSize = true;
             this.tRegATIME_ms.Location = new System.Drawing.Point(210, 40);
-            this.tRegATIME_ms.Name = "tRegATIME_ms";
             this.tRegATIME_ms.Text = "100 ms";
-            // 
-            // label4
-            // 
+
             this.label4.AutoSize = true;
             this.label4.Location = new System.Drawing.Point(10, 68);
-            this.label4.Name = "label4";
             this.label4.Text = "AGAIN";
-            // 
-            // nRegAGAIN
-            // 
+
             this.nRegAGAIN.Maximum = new decimal(new int[] {3, 0, 0, 0});
             this.nRegAGAIN.Location = new System.Drawing.Point(70, 66);
-            this.nRegAGAIN.Name = "nRegAGAIN";
             this.nRegAGAIN.Size = new System.Drawing.Size(50, 20);
             this.nRegAGAIN.ValueChanged += new System.EventHandler(this.nRegAGAIN_ValueChanged);
-            // 
-            // nRegAGAIN_X
-            // 
+
             this.nRegAGAIN_X.Items.AddRange(new object[] {
             "1x",
             "24x",
             "384x",
             "9216x"});
             this.nRegAGAIN_X.Location = new System.Drawing.Point(130, 66);
-            this.nRegAGAIN_X.Name = "nRegAGAIN_X";
             this.nRegAGAIN_X.Size = new System.Drawing.Size(70, 21);
             this.nRegAGAIN_X.SelectedIndexChanged += new System.EventHandler(this.nRegAGAIN_X_SelectedIndexChanged);
-            // 
-            // tAGAIN
-            // 
+
             this.tAGAIN.AutoSize = true;
             this.tAGAIN.Location = new System.Drawing.Point(210, 68);
-            this.tAGAIN.Name = "tAGAIN";
             this.tAGAIN.Text = "1 x";
-            // 
-            // label5
-            // 
+
             this.label5.AutoSize = true;
             this.label5.Location = new System.Drawing.Point(10, 96);
-            this.label5.Name = "label5";
             this.label5.Text = "APERS";
-            // 
-            // nRegAPERS
-            // 
+
             this.nRegAPERS.Maximum = new decimal(new int[] {15, 0, 0, 0});
             this.nRegAPERS.Location = new System.Drawing.Point(70, 94);
-            this.nRegAPERS.Name = "nRegAPERS";
             this.nRegAPERS.Size = new System.Drawing.Size(50, 20);
             this.nRegAPERS.ValueChanged += new System.EventHandler(this.nRegAPERS_ValueChanged);
-            // 
-            // label7
-            // 
+
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(10, 124);
-            this.label7.Name = "label7";
             this.label7.Text = "AILT L/H";
-            // 
-            // nRegAILTL
-            // 
+
             this.nRegAILTL.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegAILTL.Location = new System.Drawing.Point(70, 122);
-            this.nRegAILTL.Name = "nRegAILTL";
             this.nRegAILTL.Size = new System.Drawing.Size(50, 20);
             this.nRegAILTL.ValueChanged += new System.EventHandler(this.nRegAILTL_ValueChanged);
-            // 
-            // nRegAILTH
-            // 
+
             this.nRegAILTH.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegAILTH.Location = new System.Drawing.Point(130, 122);
-            this.nRegAILTH.Name = "nRegAILTH";
             this.nRegAILTH.Size = new System.Drawing.Size(50, 20);
             this.nRegAILTH.ValueChanged += new System.EventHandler(this.nRegAILTH_ValueChanged);
-            // 
-            // tAILT
-            // 
+
             this.tAILT.Location = new System.Drawing.Point(190, 124);
-            this.tAILT.Name = "tAILT";
             this.tAILT.Size = new System.Drawing.Size(50, 13);
             this.tAILT.Text = "0";
-            // 
-            // bALS_T20
-            // 
+
             this.bALS_T20.Location = new System.Drawing.Point(250, 119);
-            this.bALS_T20.Name = "bALS_T20";
             this.bALS_T20.Size = new System.Drawing.Size(60, 23);
             this.bALS_T20.Text = "T20";
             this.bALS_T20.Click += new System.EventHandler(this.bALS_T20_Click);
-            // 
-            // label8
-            // 
+
             this.label8.AutoSize = true;
             this.label8.Location = new System.Drawing.Point(10, 152);
-            this.label8.Name = "label8";
             this.label8.Text = "AIHT L/H";
-            // 
-            // nRegAIHTL
-            // 
+
             this.nRegAIHTL.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegAIHTL.Location = new System.Drawing.Point(70, 150);
-            this.nRegAIHTL.Name = "nRegAIHTL";
             this.nRegAIHTL.Size = new System.Drawing.Size(50, 20);
             this.nRegAIHTL.ValueChanged += new System.EventHandler(this.nRegAIHTL_ValueChanged);
-            // 
-            // nRegAIHTH
-            // 
+
             this.nRegAIHTH.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegAIHTH.Location = new System.Drawing.Point(130, 150);
-            this.nRegAIHTH.Name = "nRegAIHTH";
             this.nRegAIHTH.Size = new System.Drawing.Size(50, 20);
             this.nRegAIHTH.ValueChanged += new System.EventHandler(this.nRegAIHTH_ValueChanged);
-            // 
-            // tAIHT
-            // 
+
             this.tAIHT.Location = new System.Drawing.Point(190, 152);
-            this.tAIHT.Name = "tAIHT";
             this.tAIHT.Size = new System.Drawing.Size(50, 13);
             this.tAIHT.Text = "0";
-            // 
-            // label11
-            // 
+
             this.label11.AutoSize = true;
             this.label11.Location = new System.Drawing.Point(10, 180);
-            this.label11.Name = "label11";
             this.label11.Text = "NPILT L/H";
-            // 
-            // nRegUILTL
-            // 
+
             this.nRegUILTL.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegUILTL.Location = new System.Drawing.Point(70, 178);
-            this.nRegUILTL.Name = "nRegUILTL";
             this.nRegUILTL.Size = new System.Drawing.Size(50, 20);
             this.nRegUILTL.ValueChanged += new System.EventHandler(this.nRegUILTL_ValueChanged);
-            // 
-            // nRegUILTH
-            // 
+
             this.nRegUILTH.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegUILTH.Location = new System.Drawing.Point(130, 178);
-            this.nRegUILTH.Name = "nRegUILTH";
             this.nRegUILTH.Size = new System.Drawing.Size(50, 20);
             this.nRegUILTH.ValueChanged += new System.EventHandler(this.nRegUILTH_ValueChanged);
-            // 
-            // tUILT
-            // 
+
             this.tUILT.Location = new System.Drawing.Point(190, 180);
-            this.tUILT.Name = "tUILT";
             this.tUILT.Size = new System.Drawing.Size(50, 13);
             this.tUILT.Text = "0";
-            // 
-            // bUI_T50
-            // 
+
             this.bUI_T50.Location = new System.Drawing.Point(250, 175);
-            this.bUI_T50.Name = "bUI_T50";
             this.bUI_T50.Size = new System.Drawing.Size(60, 23);
             this.bUI_T50.Text = "T50";
             this.bUI_T50.Click += new System.EventHandler(this.bUI_T50_Click);
-            // 
-            // label12
-            // 
+
             this.label12.AutoSize = true;
             this.label12.Location = new System.Drawing.Point(10, 208);
-            this.label12.Name = "label12";
             this.label12.Text = "NPIHT L/H";
-            // 
-            // nRegUIHTL
-            // 
+
             this.nRegUIHTL.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegUIHTL.Location = new System.Drawing.Point(70, 206);
-            this.nRegUIHTL.Name = "nRegUIHTL";
             this.nRegUIHTL.Size = new System.Drawing.Size(50, 20);
             this.nRegUIHTL.ValueChanged += new System.EventHandler(this.nRegUIHTL_ValueChanged);
-            // 
-            // nRegUIHTH
-            // 
+
             this.nRegUIHTH.Maximum = new decimal(new int[] {255, 0, 0, 0});
             this.nRegUIHTH.Location = new System.Drawing.Point(130, 206);
-            this.nRegUIHTH.Name = "nRegUIHTH";
             this.nRegUIHTH.Size = new System.Drawing.Size(50, 20);
             this.nRegUIHTH.ValueChanged += new System.EventHandler(this.nRegUIHTH_ValueChanged);
-            // 
-            // tUIHT
-            // 
+
             this.tUIHT.Location = new System.Drawing.Point(190, 208);
-            this.tUIHT.Name = "tUIHT";
             this.tUIHT.Size = new System.Drawing.Size(50, 13);
             this.tUIHT.Text = "0";
-            // 
-            // bRegCtlClearALSInt
-            // 
+
             this.bRegCtlClearALSInt.Location = new System.Drawing.Point(10, 240);
-            this.bRegCtlClearALSInt.Name = "bRegCtlClearALSInt";
             this.bRegCtlClearALSInt.Size = new System.Drawing.Size(80, 23);
             this.bRegCtlClearALSInt.Text = "Clear ALS Int";
             this.bRegCtlClearALSInt.Click += new System.EventHandler(this.bRegCtlClearALSInt_Click);
-            // 
-            // bRegCtlClearUInt
-            // 
+
             this.bRegCtlClearUInt.Location = new System.Drawing.Point(95, 240);
-            this.bRegCtlClearUInt.Name = "bRegCtlClearUInt";
             this.bRegCtlClearUInt.Size = new System.Drawing.Size(80, 23);
             this.bRegCtlClearUInt.Text = "Clear NP Int";
             this.bRegCtlClearUInt.Click += new System.EventHandler(this.bRegCtlClearUInt_Click);
-            // 
-            // bRegCtlClearAllInts
-            // 
+
             this.bRegCtlClearAllInts.Location = new System.Drawing.Point(180, 240);
-            this.bRegCtlClearAllInts.Name = "bRegCtlClearAllInts";
             this.bRegCtlClearAllInts.Size = new System.Drawing.Size(80, 23);
             this.bRegCtlClearAllInts.Text = "Clear All";
             this.bRegCtlClearAllInts.Click += new System.EventHandler(this.bRegCtlClearALLInts_Click);
-            // 
-            // bRegCtlForceInt
-            // 
+
             this.bRegCtlForceInt.Location = new System.Drawing.Point(265, 240);
-            this.bRegCtlForceInt.Name = "bRegCtlForceInt";
             this.bRegCtlForceInt.Size = new System.Drawing.Size(80, 23);
             this.bRegCtlForceInt.Text = "Force Int";
             this.bRegCtlForceInt.Click += new System.EventHandler(this.bRegCtlForceInt_Click);
-            // 
-            // bLogLuxMeter
-            // 
+
             this.bLogLuxMeter.Location = new System.Drawing.Point(10, 10);
-            this.bLogLuxMeter.Name = "bLogLuxMeter";
             this.bLogLuxMeter.Size = new System.Drawing.Size(150, 23);
             this.bLogLuxMeter.Text = "Start Lux Meter";
             this.bLogLuxMeter.Click += new System.EventHandler(this.bLogLuxMeter_Click);
-            // 
-            // bCenterPoint
-            // 
+
             this.bCenterPoint.Location = new System.Drawing.Point(10, 38);
-            this.bCenterPoint.Name = "bCenterPoint";
             this.bCenterPoint.Size = new System.Drawing.Size(150, 23);
             this.bCenterPoint.Text = "Center Point";
             this.bCenterPoint.Click += new System.EventHandler(this.bCenterPoint_Click);
-            // 
-            // bPointLightTest
-            // 
+
             this.bPointLightTest.Location = new System.Drawing.Point(10, 66);
-            this.bPointLightTest.Name = "bPointLightTest";
             this.bPointLightTest.Size = new System.Drawing.Size(150, 23);
             this.bPointLightTest.Text = "Spot Test";
             this.bPointLightTest.Click += new System.EventHandler(this.bPointLightTest_Click);
-            // 
-            // nAllStates
-            // 
+
             this.nAllStates.Location = new System.Drawing.Point(10, 94);
-            this.nAllStates.Name = "nAllStates";
             this.nAllStates.Size = new System.Drawing.Size(150, 23);
             this.nAllStates.Text = "Do All States";
             this.nAllStates.Click += new System.EventHandler(this.nAllStates_Click);
-            // 
-            // bAngularTest
-            // 
+
             this.bAngularTest.Location = new System.Drawing.Point(10, 122);
-            this.bAngularTest.Name = "bAngularTest";
             this.bAngularTest.Size = new System.Drawing.Size(150, 23);
             this.bAngularTest.Text = "Angular Test";
             this.bAngularTest.Click += new System.EventHandler(this.bAngularTest_Click);
-            // 
-            // bApertureTest
-            // 
+
             this.bApertureTest.Location = new System.Drawing.Point(10, 150);
-            this.bApertureTest.Name = "bApertureTest";
             this.bApertureTest.Size = new System.Drawing.Size(150, 23);
             this.bApertureTest.Text = "Aperture Test";
             this.bApertureTest.Click += new System.EventHandler(this.bApertureTest_Click);
-            // 
-            // bBlinkTest
-            // 
+
             this.bBlinkTest.Location = new System.Drawing.Point(10, 178);
-            this.bBlinkTest.Name = "bBlinkTest";
             this.bBlinkTest.Size = new System.Drawing.Size(150, 23);
             this.bBlinkTest.Text = "Blink Test";
             this.bBlinkTest.Click += new System.EventHandler(this.bBlinkTest_Click);
-            // 
-            // bLightBoxTest
-            // 
+
             this.bLightBoxTest.Location = new System.Drawing.Point(10, 206);
-            this.bLightBoxTest.Name = "bLightBoxTest";
             this.bLightBoxTest.Size = new System.Drawing.Size(150, 23);
             this.bLightBoxTest.Text = "LightBox Test";
             this.bLightBoxTest.Click += new System.EventHandler(this.bLightBoxTest_Click);
-            // 
-            // nLuxMeter
-            // 
+
             this.nLuxMeter.Location = new System.Drawing.Point(180, 15);
-            this.nLuxMeter.Name = "nLuxMeter";
             this.nLuxMeter.Size = new System.Drawing.Size(150, 13);
             this.nLuxMeter.Text = "0 Lux";
-            // 
-            // nRunning
-            // 
+
             this.nRunning.Location = new System.Drawing.Point(180, 43);
-            this.nRunning.Name = "nRunning";
             this.nRunning.Size = new System.Drawing.Size(150, 13);
             this.nRunning.Text = ".....";
-            // 
-            // nTestATime
-            // 
+
             this.nTestATime.Location = new System.Drawing.Point(180, 71);
-            this.nTestATime.Name = "nTestATime";
             this.nTestATime.Size = new System.Drawing.Size(150, 13);
             this.nTestATime.Text = "ATIME";
-            // 
-            // nTestAGain
-            // 
+
             this.nTestAGain.Location = new System.Drawing.Point(180, 99);
-            this.nTestAGain.Name = "nTestAGain";
             this.nTestAGain.Size = new System.Drawing.Size(150, 13);
             this.nTestAGain.Text = "AGain";
-            // 
-            // label20
-            // 
+
             this.label20.AutoSize = true;
             this.label20.Location = new System.Drawing.Point(180, 127);
-            this.label20.Name = "label20";
             this.label20.Text = "Attenuation";
-            // 
-            // cbAttenuation
-            // 
+
             this.cbAttenuation.Location = new System.Drawing.Point(180, 143);
-            this.cbAttenuation.Name = "cbAttenuation";
             this.cbAttenuation.Size = new System.Drawing.Size(150, 21);
-            // 
-            // label32
-            // 
+
             this.label32.AutoSize = true;
             this.label32.Location = new System.Drawing.Point(180, 171);
-            this.label32.Name = "label32";
             this.label32.Text = "Light Source";
-            // 
-            // cbLightSource
-            // 
+
             this.cbLightSource.Location = new System.Drawing.Point(180, 187);
-            this.cbLightSource.Name = "cbLightSource";
             this.cbLightSource.Size = new System.Drawing.Size(150, 21);
-            // 
-            // txtFcnChC
-            // 
+
             this.txtFcnChC.AutoSize = true;
             this.txtFcnChC.Location = new System.Drawing.Point(10, 15);
-            this.txtFcnChC.Name = "txtFcnChC";
             this.txtFcnChC.Text = "CH0";
-            // 
-            // nFcnChCValue
-            // 
+
             this.nFcnChCValue.Location = new System.Drawing.Point(100, 15);
-            this.nFcnChCValue.Name = "nFcnChCValue";
             this.nFcnChCValue.Size = new System.Drawing.Size(150, 13);
             this.nFcnChCValue.Text = "0";
-            // 
-            // txtFcnChR
-            // 
+
             this.txtFcnChR.AutoSize = true;
             this.txtFcnChR.Location = new System.Drawing.Point(10, 43);
-            this.txtFcnChR.Name = "txtFcnChR";
             this.txtFcnChR.Text = "CH1";
-            // 
-            // nFcnChRValue
-            // 
+
             this.nFcnChRValue.Location = new System.Drawing.Point(100, 43);
-            this.nFcnChRValue.Name = "nFcnChRValue";
             this.nFcnChRValue.Size = new System.Drawing.Size(150, 13);
             this.nFcnChRValue.Text = "0";
-            // 
-            // label31
-            // 
+
             this.label31.AutoSize = true;
             this.label31.Location = new System.Drawing.Point(10, 71);
-            this.label31.Name = "label31";
             this.label31.Text = "Lux";
-            // 
-            // nFcnLUX1
-            // 
+
             this.nFcnLUX1.Location = new System.Drawing.Point(100, 71);
-            this.nFcnLUX1.Name = "nFcnLUX1";
             this.nFcnLUX1.Size = new System.Drawing.Size(150, 13);
             this.nFcnLUX1.Text = "0";
-            // 
-            // label33
-            // 
+
             this.label33.AutoSize = true;
             this.label33.Location = new System.Drawing.Point(10, 99);
-            this.label33.Name = "label33";
             this.label33.Text = "IR/CH0";
-            // 
-            // nFcnIR_Clear
-            // 
+
             this.nFcnIR_Clear.Location = new System.Drawing.Point(100, 99);
-            this.nFcnIR_Clear.Name = "nFcnIR_Clear";
             this.nFcnIR_Clear.Size = new System.Drawing.Size(150, 13);
             this.nFcnIR_Clear.Text = "0";
-            // 
-            // label35
-            // 
+
             this.label35.AutoSize = true;
             this.label35.Location = new System.Drawing.Point(10, 15);
-            this.label35.Name = "label35";
             this.label35.Text = "CH0";
-            // 
-            // nRegCDATA
-            // 
+
             this.nRegCDATA.Location = new System.Drawing.Point(70, 15);
-            this.nRegCDATA.Name = "nRegCDATA";
             this.nRegCDATA.Size = new System.Drawing.Size(70, 13);
             this.nRegCDATA.Text = "0";
-            // 
-            // tRegCDATAH
-            // 
+
             this.tRegCDATAH.Location = new System.Drawing.Point(150, 12);
-            this.tRegCDATAH.Name = "tRegCDATAH";
             this.tRegCDATAH.Size = new System.Drawing.Size(50, 20);
-            // 
-            // tRegCDATAL
-            // 
+
             this.tRegCDATAL.Location = new System.Drawing.Point(205, 12);
-            this.tRegCDATAL.Name = "tRegCDATAL";
             this.tRegCDATAL.Size = new System.Drawing.Size(50, 20);
-            // 
-            // label36
-            // 
+
             this.label36.AutoSize = true;
             this.label36.Location = new System.Drawing.Point(10, 43);
-            this.label36.Name = "label36";
             this.label36.Text = "CH1";
-            // 
-            // nRegIRDATA
-            // 
+
             this.nRegIRDATA.Location = new System.Drawing.Point(70, 43);
-            this.nRegIRDATA.Name = "nRegIRDATA";
             this.nRegIRDATA.Size = new System.Drawing.Size(70, 13);
             this.nRegIRDATA.Text = "0";
-            // 
-            // tRegIRDATAH
-            // 
+
             this.tRegIRDATAH.Location = new System.Drawing.Point(150, 40);
-            this.tRegIRDATAH.Name = "tRegIRDATAH";
             this.tRegIRDATAH.Size = new System.Drawing.Size(50, 20);
-            // 
-            // tRegIRDATAL
-            // 
+
             this.tRegIRDATAL.Location = new System.Drawing.Point(205, 40);
-            this.tRegIRDATAL.Name = "tRegIRDATAL";
             this.tRegIRDATAL.Size = new System.Drawing.Size(50, 20);
-            // 
-            // label28
-            // 
+
             this.label28.AutoSize = true;
             this.label28.Location = new System.Drawing.Point(10, 71);
-            this.label28.Name = "label28";
             this.label28.Text = "ID/Rev";
-            // 
-            // tRegID
-            // 
+
             this.tRegID.Location = new System.Drawing.Point(70, 68);
-            this.tRegID.Name = "tRegID";
             this.tRegID.Size = new System.Drawing.Size(100, 20);
-            // 
-            // label29
-            // 
+
             this.label29.AutoSize = true;
             this.label29.Location = new System.Drawing.Point(10, 99);
-            this.label29.Name = "label29";
             this.label29.Text = "Status";
-            // 
-            // tRegStatus
-            // 
+
             this.tRegStatus.Location = new System.Drawing.Point(70, 96);
-            this.tRegStatus.Name = "tRegStatus";
             this.tRegStatus.Size = new System.Drawing.Size(50, 20);
-            // 
-            // tALS_Valid
-            // 
+
             this.tALS_Valid.Location = new System.Drawing.Point(130, 99);
-            this.tALS_Valid.Name = "tALS_Valid";
             this.tALS_Valid.Size = new System.Drawing.Size(100, 13);
             this.tALS_Valid.Text = "ALS";
-            // 
-            // tAINT
-            // 
+
             this.tAINT.Location = new System.Drawing.Point(10, 127);
-            this.tAINT.Name = "tAINT";
             this.tAINT.Size = new System.Drawing.Size(110, 13);
             this.tAINT.Text = "AINT";
-            // 
-            // tUINT
-            // 
+
             this.tUINT.Location = new System.Drawing.Point(130, 127);
-            this.tUINT.Name = "tUINT";
             this.tUINT.Size = new System.Drawing.Size(110, 13);
             this.tUINT.Text = "UINT";
-            // 
-            // nDemoLux
-            // 
+
             this.nDemoLux.Font = new System.Drawing.Font("Arial", 24F, System.Drawing.FontStyle.Bold);
             this.nDemoLux.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.nDemoLux.Location = new System.Drawing.Point(10, 10);
-            this.nDemoLux.Name = "nDemoLux";
             this.nDemoLux.Size = new System.Drawing.Size(345, 150);
             this.nDemoLux.Text = "0 LUX";
-            // 
-            // nDemoClear
-            // 
+
             this.nDemoClear.Location = new System.Drawing.Point(10, 170);
-            this.nDemoClear.Name = "nDemoClear";
             this.nDemoClear.Size = new System.Drawing.Size(150, 13);
             this.nDemoClear.Text = "0 CH0";
-            // 
-            // nDemoIR
-            // 
+
             this.nDemoIR.Location = new System.Drawing.Point(10, 195);
-            this.nDemoIR.Name = "nDemoIR";
             this.nDemoIR.Size = new System.Drawing.Size(150, 13);
             this.nDemoIR.Text = "0 CH1";
-            // 
-            // chWavePlot
-            // 
+
             this.chWavePlot.Location = new System.Drawing.Point(5, 5);
-            this.chWavePlot.Name = "chWavePlot";
             this.chWavePlot.Size = new System.Drawing.Size(355, 260);
-            // 
-            // chClearLine
-            // 
+
             this.chClearLine.Location = new System.Drawing.Point(5, 278);
-            this.chClearLine.Name = "chClearLine";
             this.chClearLine.Size = new System.Drawing.Size(60, 17);
             this.chClearLine.Text = "CH0";
             this.chClearLine.CheckedChanged += new System.EventHandler(this.chClearLine_CheckedChanged);
-            // 
-            // chIRLine
-            // 
+
             this.chIRLine.Location = new System.Drawing.Point(70, 278);
-            this.chIRLine.Name = "chIRLine";
             this.chIRLine.Size = new System.Drawing.Size(60, 17);
             this.chIRLine.Text = "CH1";
             this.chIRLine.CheckedChanged += new System.EventHandler(this.chIRLine_CheckedChanged);
-            // 
-            // chLuxLine
-            // 
+
             this.chLuxLine.Location = new System.Drawing.Point(135, 278);
-            this.chLuxLine.Name = "chLuxLine";
             this.chLuxLine.Size = new System.Drawing.Size(60, 17);
             this.chLuxLine.Text = "Lux";
             this.chLuxLine.CheckedChanged += new System.EventHandler(this.chLuxLine_CheckedChanged);
-            // 
-            // dudYRange
-            // 
+
             this.dudYRange.Items.AddRange(new object[] {
             "100000",
             "50000",
@@ -988,161 +691,94 @@ namespace LorviBex
             "20",
             "10"});
             this.dudYRange.Location = new System.Drawing.Point(205, 276);
-            this.dudYRange.Name = "dudYRange";
             this.dudYRange.Size = new System.Drawing.Size(70, 20);
             this.dudYRange.SelectedItemChanged += new System.EventHandler(this.dudYRange_SelectedItemChanged);
-            // 
-            // tScale
-            // 
+
             this.tScale.Location = new System.Drawing.Point(285, 279);
-            this.tScale.Name = "tScale";
             this.tScale.Size = new System.Drawing.Size(70, 13);
             this.tScale.Text = "1000";
-            // 
-            // bStartStopLog
-            // 
+
             this.bStartStopLog.Location = new System.Drawing.Point(8, 352);
-            this.bStartStopLog.Name = "bStartStopLog";
             this.bStartStopLog.Size = new System.Drawing.Size(75, 23);
             this.bStartStopLog.Text = "Start";
             this.bStartStopLog.Click += new System.EventHandler(this.bStartStopLog_Click);
-            // 
-            // bClearLog
-            // 
+
             this.bClearLog.Location = new System.Drawing.Point(88, 352);
-            this.bClearLog.Name = "bClearLog";
             this.bClearLog.Size = new System.Drawing.Size(75, 23);
             this.bClearLog.Text = "Clear Log";
             this.bClearLog.Click += new System.EventHandler(this.bClearLog_Click);
-            // 
-            // bLog
-            // 
+
             this.bLog.Location = new System.Drawing.Point(168, 352);
-            this.bLog.Name = "bLog";
             this.bLog.Size = new System.Drawing.Size(75, 23);
             this.bLog.Text = "Save Log";
             this.bLog.Click += new System.EventHandler(this.bLog_Click);
-            // 
-            // label17
-            // 
+
             this.label17.AutoSize = true;
             this.label17.Location = new System.Drawing.Point(255, 357);
-            this.label17.Name = "label17";
             this.label17.Text = "Samples";
-            // 
-            // cbLogSamples
-            // 
+
             this.cbLogSamples.Items.AddRange(new object[] {
             "100",
             "1000",
             "10000",
             "32000"});
             this.cbLogSamples.Location = new System.Drawing.Point(310, 353);
-            this.cbLogSamples.Name = "cbLogSamples";
             this.cbLogSamples.Size = new System.Drawing.Size(70, 21);
             this.cbLogSamples.Text = "32000";
             this.cbLogSamples.SelectedIndexChanged += new System.EventHandler(this.cbLogSamples_SelectedIndexChanged);
-            // 
-            // nLogCount
-            // 
+
             this.nLogCount.Location = new System.Drawing.Point(390, 357);
-            this.nLogCount.Name = "nLogCount";
             this.nLogCount.Size = new System.Drawing.Size(60, 13);
             this.nLogCount.Text = "0";
-            // 
-            // nTimeSpan
-            // 
+
             this.nTimeSpan.Location = new System.Drawing.Point(455, 357);
-            this.nTimeSpan.Name = "nTimeSpan";
             this.nTimeSpan.Size = new System.Drawing.Size(150, 13);
             this.nTimeSpan.Text = "0";
-            // 
-            // label15
-            // 
+
             this.label15.AutoSize = true;
             this.label15.Location = new System.Drawing.Point(8, 387);
-            this.label15.Name = "label15";
             this.label15.Text = "Data";
-            // 
-            // nData
-            // 
+
             this.nData.Location = new System.Drawing.Point(50, 384);
-            this.nData.Name = "nData";
             this.nData.Size = new System.Drawing.Size(120, 20);
-            // 
-            // label16
-            // 
+
             this.label16.AutoSize = true;
             this.label16.Location = new System.Drawing.Point(180, 387);
-            this.label16.Name = "label16";
             this.label16.Text = "Comments";
-            // 
-            // nComments
-            // 
+
             this.nComments.Location = new System.Drawing.Point(245, 384);
-            this.nComments.Name = "nComments";
             this.nComments.Size = new System.Drawing.Size(250, 20);
-            // 
-            // bLED
-            // 
+
             this.bLED.Location = new System.Drawing.Point(8, 414);
-            this.bLED.Name = "bLED";
             this.bLED.Size = new System.Drawing.Size(75, 23);
             this.bLED.Text = "LED On";
             this.bLED.Click += new System.EventHandler(this.bLED_Click);
-            // 
-            // bReset
-            // 
+
             this.bReset.Location = new System.Drawing.Point(88, 414);
-            this.bReset.Name = "bReset";
             this.bReset.Size = new System.Drawing.Size(75, 23);
             this.bReset.Text = "Reset";
             this.bReset.Click += new System.EventHandler(this.bReset_Click);
-            // 
-            // nAutoGain
-            // 
+
             this.nAutoGain.Location = new System.Drawing.Point(170, 419);
-            this.nAutoGain.Name = "nAutoGain";
             this.nAutoGain.Size = new System.Drawing.Size(100, 13);
-            this.nAutoGain.Text = "";
-            // 
-            // nPartName
-            // 
+
             this.nPartName.Location = new System.Drawing.Point(280, 419);
-            this.nPartName.Name = "nPartName";
             this.nPartName.Size = new System.Drawing.Size(250, 13);
-            this.nPartName.Text = "";
-            // 
-            // label18
-            // 
+
             this.label18.AutoSize = true;
             this.label18.Location = new System.Drawing.Point(8, 449);
-            this.label18.Name = "label18";
             this.label18.Text = "Target";
-            // 
-            // nTargetInterval
-            // 
+
             this.nTargetInterval.Location = new System.Drawing.Point(50, 449);
-            this.nTargetInterval.Name = "nTargetInterval";
             this.nTargetInterval.Size = new System.Drawing.Size(80, 13);
-            this.nTargetInterval.Text = "";
-            // 
-            // label21
-            // 
+
             this.label21.AutoSize = true;
             this.label21.Location = new System.Drawing.Point(140, 449);
-            this.label21.Name = "label21";
             this.label21.Text = "Actual";
-            // 
-            // nActualInterval
-            // 
+
             this.nActualInterval.Location = new System.Drawing.Point(180, 449);
-            this.nActualInterval.Name = "nActualInterval";
             this.nActualInterval.Size = new System.Drawing.Size(80, 13);
-            this.nActualInterval.Text = "";
-            // 
-            // cShark_FORM
-            // 
+
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(770, 470);
