@@ -210,7 +210,7 @@ namespace LorviBex
                     m_Monitor_Spot_Test = false;
                     m_MY = 0;
                     m_MX = 0;
-                    Log_Spot("Spot_Test");
+                    Log_Spot("Monitor_Spot_Test");
                 }
                 Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
             }

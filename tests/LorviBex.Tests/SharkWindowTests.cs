@@ -430,12 +430,14 @@ namespace LorviBex.Tests
                 Assert.Equal(24u, w.Part.Get_ALS_xGain());
                 Assert.True(white(0));
 
-                // a 5 x 5 raster, one point every second tick: a row of clear and of IR counts each
+                // a 5 x 5 raster, one point every second tick: its 25 samples, then a row of clear
+                // and of IR counts each
                 w.Click("bPointLightTest_Click");
                 Assert.False(white(0));
                 string[] lines = w.Saved(() => w.Tick(50));
-                Assert.Equal(11, lines.Length);
-                Assert.Equal(6, lines[1].Split(',').Length);
+                Assert.Equal(36, lines.Length);
+                Assert.Contains("\"200 200\",\"\",Monitor_Spot_Test,24,100.0,", lines[25]);
+                Assert.Equal(6, lines[26].Split(',').Length);
 
                 // the aperture grows by the spot size after each point
                 w.Click("bApertureTest_Click");
