@@ -172,7 +172,7 @@ namespace LorviBex.Tests
 
                 // +/-25% around the present count; prox +/-6 sigma around a steady 300
                 board.SetScene("lux 200\nprox 300");
-                Tick(form, 3);
+                Tick(form, 33);
                 uint c0 = Sensor(form).Device.C0DATA;
                 Ui.Click(form, "bALS_T20_Click");
                 Assert.Equal(c0 - (c0 >> 2), (uint)(Reg(form, 0x04) | Reg(form, 0x05) << 8));
