@@ -875,7 +875,7 @@ namespace LorviBex
         private void cTwoPortLux_FORM_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Tells the owner this child form has closed, when an owner handler is set.
-            if (af != null) af(this);
+            if (CloseNotifier != null) CloseNotifier(this);
         }
 
         private void rbAutoOff_CheckedChanged(object sender, EventArgs e)

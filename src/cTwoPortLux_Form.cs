@@ -23,6 +23,8 @@ namespace LorviBex
 
         Boolean mDoorClosed = false;
 
+        enum AutoStates { IDLE, DOOR_OPEN, DUT_OUT, DUT_IN, DOOR_CLOSED, SAMPLE_TRIGGERED };
+
         AutoStates AutoState = AutoStates.IDLE;
 
         int m_SkipCount = 0;
