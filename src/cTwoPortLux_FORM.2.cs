@@ -889,14 +889,13 @@ namespace LorviBex
         }
 
         /// <summary>
-        /// Picks the starting state from the present reference level. When mMaxAvgRefSample is
-        /// still 0, a positive sample divides to infinity and reads as closed, while a zero sample
-        /// gives NaN and reads as open.
+        /// Picks the starting state from the present reference level. While mMaxAvgRefSample is
+        /// still 0 no closed level is known yet, so the sequence starts with the door open.
         /// </summary>
         private void Start_AutoLog()
         {
             int currentSample = mTSL2771_Sensor2.Device.C0DATA;
-            if (currentSample / (double)mMaxAvgRefSample > 0.95)
+            if (mMaxAvgRefSample > 0 && currentSample / (double)mMaxAvgRefSample > 0.95)
             {
                 mDoorClosed = true;
                 labAutoState.Text = "Door Closed";
