@@ -701,7 +701,7 @@ namespace LorviBex
             this.label35.Location = new System.Drawing.Point(6, 20);
             this.label35.Name = "label35";
             this.label35.Size = new System.Drawing.Size(100, 18);
-            this.label35.Text = "CH0DATA(0x14/15)";
+            this.label35.Text = "CH0 (0x14/15)";
 
             this.tRegC0DATAH.Location = new System.Drawing.Point(108, 18);
             this.tRegC0DATAH.Name = "tRegC0DATAH";
@@ -719,7 +719,7 @@ namespace LorviBex
             this.label37.Location = new System.Drawing.Point(6, 46);
             this.label37.Name = "label37";
             this.label37.Size = new System.Drawing.Size(100, 18);
-            this.label37.Text = "CH1DATA(0x16/17)";
+            this.label37.Text = "CH1 (0x16/17)";
 
             this.tRegC1DATAH.Location = new System.Drawing.Point(108, 44);
             this.tRegC1DATAH.Name = "tRegC1DATAH";
