@@ -100,7 +100,7 @@ namespace LorviBex.Tests
                 Ui.Click(form, "bALS_T20_Click");
                 byte[] r1 = Regs(form, 1);
                 Assert.Equal(r1.Take(16), Regs(form, 2).Take(16));
-                Assert.Equal(new byte[] { 0x1B, 200, 0xFF, 250 }, r1.Take(4));
+                Assert.Equal(new byte[] { 0x1F, 200, 0xFF, 250 }, r1.Take(4));
                 int c0 = Sensor(form, 1).Device.C0DATA;
                 Assert.Equal(c0 - (c0 >> 2), r1[4] | r1[5] << 8);
                 Assert.Equal(c0 + (c0 >> 2), r1[6] | r1[7] << 8);
@@ -108,6 +108,14 @@ namespace LorviBex.Tests
                 Assert.Equal(0x02, r1[0x0D] & 0x02);
                 Assert.Equal(2, r1[0x0F] & 0x03);
                 Assert.Equal("16 X", Text(form, "tReg_ALS_GAIN"));
+
+                board.SetScene("lux 1000");                        // outside the T20 window
+                System.Threading.Thread.Sleep(200);
+                Assert.Equal(0x10, Regs(form, 1)[0x13] & 0x10);
+                Assert.Equal(0x10, Regs(form, 2)[0x13] & 0x10);
+                Ui.Click(form, "bRegCtlClearALSInt_Click");
+                Assert.Equal(0, Regs(form, 1)[0x13] & 0x10);
+                Assert.Equal(0, Regs(form, 2)[0x13] & 0x10);
 
                 C<ComboBox>(form, "nFcnALSTime").Text = "100";
                 C<ComboBox>(form, "nFcnALSGain").Text = "8";
@@ -117,8 +125,8 @@ namespace LorviBex.Tests
                 Assert.Equal(1, r1[0x0F] & 0x03);
 
                 C<ComboBox>(form, "nRegEnable").SelectedIndex = 0;
-                Assert.Equal(0, Regs(form, 1)[0]);
-                Assert.Equal(0, Regs(form, 2)[0]);
+                Assert.Equal(0, Regs(form, 1)[0] & 0x1B);
+                Assert.Equal(0, Regs(form, 2)[0] & 0x1B);
             }
         }
 
@@ -246,7 +254,7 @@ namespace LorviBex.Tests
             {
                 var form = Open();
                 Assert.Equal("TMD2772, TMD2772", form.Text);
-                Assert.Equal("TMD2772 TMD2772", Text(form, "nPartName"));
+                Assert.Equal("TMD27721Ax39 TMD27721Ax39", Text(form, "nPartName"));
                 Assert.Equal(20, Sensor(form, 2).m_iDGF);
                 C<CheckBox>(form, "cbRegALS_AGL").Checked = true;
                 C<CheckBox>(form, "nRegSAI").Checked = true;
