@@ -148,7 +148,7 @@ namespace LorviBex
 
         public bool Get_Power_OnB()
         {
-            if ((Device.Enable & (byte)EnableBits.PON) == 0)
+            if ((Device.Enable & (byte)Sensor_EN.PON) == 0)
                 return false;
             return true;
         }
@@ -180,12 +180,12 @@ namespace LorviBex
         {
             double total = 0;
             // Count calc must be in this order due to possible interrupt events
-            if ((Device.Enable & (byte)EnableBits.PON) == 0)
+            if ((Device.Enable & (byte)Sensor_EN.PON) == 0)
                 return 1;       // don't return 0 since it is used as a divider
 
             // With power on but ALS disabled the total is 0, so callers must not divide by it in
             // that state.
-            if ((Device.Enable & (byte)EnableBits.AEN) != 0)
+            if ((Device.Enable & (byte)Sensor_EN.AEN) != 0)
             {
                 total = Device.ALS_Time_ms;
             }
@@ -306,10 +306,10 @@ namespace LorviBex
             // Zero clear counts give zero lux rather than a ratio with a zero divisor.
             if (Device.C0DATA == 0) return 0;
             double iac = Calc_IAC_DSx1000(Device.C0DATA, Device.C1DATA);
-            // Counts per lux: gain times time divided by 52 times glass attenuation. Example: 24x
-            // at 101 ms with GA 1 gives 2424 / 52, about 46.6, so an IAC of 466000 reads about
-            // 10000.
-            double cpl = ((double)Device.ALS_xGain * Device.ALS_Time_ms) / (52 * GA);
+            // Counts per lux: gain times time in µs divided by 52 times glass attenuation.
+            // Example: 24x at 100 ms with GA 1 gives 2400000 / 52, about 46154, so an IAC of
+            // 466000 reads about 10.
+            double cpl = ((double)Device.ALS_xGain * Device.ALS_Time_ms * 1000) / (52 * GA);
             // Guards the division below when gain or time reads as zero.
             if (cpl == 0) cpl = 1;
             double lux = iac / cpl;
@@ -635,23 +635,23 @@ namespace LorviBex
             }
 
             uint next = Device.ALS_Time_ms;
-            // Anything below 200, including 100, jumps to 300; 200 itself is never chosen.
-            if (next < 200)
+            // Anything below 300, including 100, jumps to 300; 200 itself is never chosen.
+            if (next < 300)
             {
                 Set_ALS_Time_ms(300);
                 return true;
             }
-            if (next < 300)
+            if (next < 400)
             {
                 Set_ALS_Time_ms(400);
                 return true;
             }
-            if (next < 400)
+            if (next < 500)
             {
                 Set_ALS_Time_ms(500);
                 return true;
             }
-            if (next < 500)
+            if (next < 600)
             {
                 Set_ALS_Time_ms(600);
                 return true;
