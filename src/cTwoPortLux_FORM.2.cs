@@ -875,7 +875,7 @@ namespace LorviBex
         private void cTwoPortLux_FORM_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Tells the owner this child form has closed, when an owner handler is set.
-            if (af != null) af(this);
+            if (CloseNotifier != null) CloseNotifier(this);
         }
 
         private void rbAutoOff_CheckedChanged(object sender, EventArgs e)
@@ -889,14 +889,13 @@ namespace LorviBex
         }
 
         /// <summary>
-        /// Picks the starting state from the present reference level. When mMaxAvgRefSample is
-        /// still 0, a positive sample divides to infinity and reads as closed, while a zero sample
-        /// gives NaN and reads as open.
+        /// Picks the starting state from the present reference level. While mMaxAvgRefSample is
+        /// still 0 no closed level is known yet, so the sequence starts with the door open.
         /// </summary>
         private void Start_AutoLog()
         {
             int currentSample = mTSL2771_Sensor2.Device.C0DATA;
-            if (currentSample / (double)mMaxAvgRefSample > 0.95)
+            if (mMaxAvgRefSample > 0 && currentSample / (double)mMaxAvgRefSample > 0.95)
             {
                 mDoorClosed = true;
                 labAutoState.Text = "Door Closed";
