@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PELNEZA_MB2_API;
 
 
 namespace LorviBex {
@@ -16,12 +15,12 @@ namespace LorviBex {
             int i;
             int index;
             int plot_width = m_Plot_Width;
-            // Ring case. With width 100 and m_Log_Index 250, i runs from 249 down to 149, so it
-            // fills slots 49..0 and then 99..49.
+            // Ring case. With width 100 and m_Log_Index 250, i runs from 249 down to 150, so it
+            // fills slots 49..0 and then 99..50.
             if (m_Log_Index > plot_width) {
                 index = m_Log_Index - 1;
 
-                for (i = index; i > (m_Log_Index - plot_width - 2); i--) {
+                for (i = index; i > (m_Log_Index - plot_width - 1); i--) {
                     index = i % m_Plot_Width;
                     m_Scope.Replace_Point_Wave(m_Plot_Clear_Wave, index, mTCS3771_Sensor.m_LogArr[i].Device.Clear);
                     m_Scope.Replace_Point_Wave(m_Plot_Red_Wave, index, mTCS3771_Sensor.m_LogArr[i].Device.Red);

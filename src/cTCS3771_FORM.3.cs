@@ -146,8 +146,8 @@ namespace LorviBex
             mTCS3771_Sensor.Set_Prox_Power2(5);
             MessageBox.Show("Set Target at 100 mm (4 Inches)", "Pelneza Proximity Sensor",
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
-            // Calibrates from the stored log entry at m_Log_Index, whatever OK or Cancel returns.
-            AdjustDist(mTCS3771_Sensor.m_LogArr[m_Log_Index].ProxAvg);
+            // Calibrates from the latest prox average, whatever OK or Cancel returns.
+            AdjustDist(mTCS3771_Sensor.m_Last_ProxAvg);
             timer1.Enabled = true;
         }
 
@@ -1007,9 +1007,9 @@ namespace LorviBex
                 m_Lux_Set = 800;
             else if (m_Lux_Set == 800)
                 m_Lux_Set = 1000;
-            else if (m_Lux_Set == 800)
+            else if (m_Lux_Set == 1000)
                 m_Lux_Set = 2500;
-            else if (m_Lux_Set == 800)
+            else if (m_Lux_Set == 2500)
                 m_Lux_Set = 5000;
             else
                 return true;

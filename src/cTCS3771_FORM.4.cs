@@ -443,11 +443,11 @@ namespace LorviBex
             {
                 m_Aperture_Test = false;
                 m_Diameter = m_Spot_Size;
-                Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+                Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
                 Save_Log_Data("Aperture_Test");
             }
             else{
-                Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+                Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
             }
         }
 

@@ -36,7 +36,7 @@ namespace LorviBex
         public bool ZeroFlag = false;
 
         private int m_Lux_Set = 1;
-        private bool m_Lux_Flag = false;
+        private bool m_Lux_Flag = true;
 
         public bool m_Caliper_On = false;
 
@@ -95,6 +95,35 @@ namespace LorviBex
         int m_TestA_Sample_Count = 0;
 
         private System.ComponentModel.IContainer components = null;
+
+        // Application
+        private cUtilities m_Util;
+        private cHistogram m_Histo;
+        private cDraw_Scope m_Scope;
+        private cDraw_CIE_Plot m_CIE_Plot;
+        private cDraw_HSV_Plot m_HSV_Plot;
+
+        // Plot variables
+        Bitmap m_OffScreenPlotBM;           // empty bitmap to build plot image
+        Graphics m_PlotScreen;              // Graphics object to put data on bitmap
+        int m_Plot_Width;
+        int m_Plot_Clear_Wave, m_Plot_Red_Wave, m_Plot_Green_Wave, m_Plot_Blue_Wave;
+        int m_Plot_Prox_Wave, m_Plot_ProxStdev_Wave, m_Plot_ProxDist_Wave;
+        int m_Plot_Lux_Wave;
+
+        Bitmap m_OffScreenHistoBM;           // empty bitmap to build histogram image
+        Graphics m_HistoScreen;              // Graphics object to put data on bitmap
+
+        // Colour calibration: white and black levels
+        dColor m_White, m_Black;
+
+        // Bench tests
+        cMonitor2 Monitor2;
+        double[] LuxMeter_Log;
+        cLux_Meter m_Lux_Meter;
+        private int m_MX, m_MY, m_Diameter;
+        private System.Collections.ArrayList Spot_Array_Clear, Spot_Array_Red, Spot_Array_Green, Spot_Array_Blue;
+        private string Spot_Clear, Spot_Red, Spot_Green, Spot_Blue;
 
         public cTCS3771_FORM(sSensor_ID device_id, sEVM_ID evm_id, int off, Demo_sFlags flags)
         {
@@ -497,6 +526,7 @@ namespace LorviBex
 
             m_Plot_Prox_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
             m_Plot_ProxStdev_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
+            m_Plot_ProxDist_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
 
 
             // The lux wave exists only when m_Lux_Flag is set at this point, and Do_Plot uses it
@@ -506,6 +536,7 @@ namespace LorviBex
             Check_Clear_Scale();
             Check_RGB_Scale();
             Check_Prox_Scale();
+            Check_Lux_Scale();
         }
         private void Reset_Timer()
         {

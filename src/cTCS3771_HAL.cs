@@ -891,4 +891,17 @@ public SensorData Device = new SensorData();
 
         #endregion Sensor Data Functions
     }
+
+    /// <summary>
+    /// The ENABLE register (0x00) bits the window tests against Device.Enable.
+    /// </summary>
+    public static class cTCS3771_DEVICE
+    {
+        public static class cENABLE
+        {
+            public const byte PON = 0x01;
+            public const byte AEN = 0x02;
+            public const byte PEN = 0x04;
+        }
+    }
 }
