@@ -385,6 +385,7 @@ namespace LorviBex
             this.Tabs.SelectedIndex = 0;
             this.Tabs.SelectedIndexChanged += new System.EventHandler(this.tabInputsChanged);
 
+            this.tabInputRegister.Controls.Add(this.tabInputsRegister);
             this.tabInputRegister.Location = new System.Drawing.Point(4, 22);
             this.tabInputRegister.Name = "tabInputRegister";
             this.tabInputRegister.Size = new System.Drawing.Size(388, 218);

@@ -164,6 +164,9 @@ namespace LorviBex
 
             // The histogram is drawn into an off-screen bitmap sized to the tab, then copied to
             // the screen.
+            // The output tab control gets its window before the pages do: under Mono a page whose
+            // window is made first (CreateGraphics below) hides its controls.
+            IntPtr tabs_handle = this.tabOutput.Handle;
             m_HistoScreen = this.tabOutputHisto.CreateGraphics();
             m_OffScreenHistoBM = new Bitmap(this.tabOutputHisto.Width, this.tabOutputHisto.Height);
             this.m_Histo.InitHisto(this.BackColor, 32);

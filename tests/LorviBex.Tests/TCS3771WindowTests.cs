@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LorviBex.Tests
+{
+    /// <summary>
+    /// [E] the TCS3771-family window on the stand-in board: each job driven through its own handlers.
+    /// </summary>
+    public class TCS3771WindowTests
+    {
+        const string Scene = "lux 200\nrgb 0.3 0.4 0.3\nprox 300";
+
+        static Demo_sFlags Flags(bool tests, bool demo = false)
+        {
+            return new Demo_sFlags { Test_Tabs_Enabled = tests, Demo_Enabled = demo };
+        }
+
+        /// <summary>The part on port 1 found and its window opened as Open_Device_Form does.</summary>
+        static cTCS3771_FORM Open(Demo_sFlags flags, Func<sSensor_ID, sSensor_ID> part = null, ChildClosingNotifier closed = null)
+        {
+            sEVM_ID evm_id;
+            sSensor_ID id = Ui.Find(1, out evm_id);
+            if (part != null) id = part(id);
+            var form = new cTCS3771_FORM(id, evm_id, 0, flags);
+            form.SetChildClosingNotifier(closed ?? (f => { }));
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static cTCS3771_APP S(Form f) { return Ui.Get<cTCS3771_APP>(f, "mTCS3771_Sensor"); }
+        static T C<T>(Form f, string name) { return Ui.Get<T>(f, name); }
+        static string Txt(Form f, string name) { return C<Control>(f, name).Text; }
+        static int Reg(Form f, int reg) { return S(f).ReadRegByte((byte)reg); }
+        static int Word(Form f, int reg) { return Reg(f, reg) | Reg(f, reg + 1) << 8; }
+
+        static void Tick(Form f, int n = 1)
+        {
+            for (int i = 0; i < n; i++) Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
+        }
+
+        /// <summary>Brings the named input and output tabs to the front, as a click on them does.</summary>
+        static void Tabs(Form f, params string[] pages)
+        {
+            foreach (string p in pages)
+            {
+                var page = C<TabPage>(f, p);
+                ((TabControl)page.Parent).SelectedTab = page;
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers message boxes with OK/Yes and presses Save in file dialogs (saving in the working folder).</summary>
+        static string[] Answered(Action action, string button = "OK")
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "DialogForm")
+                        All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+            };
+            timer.Start();
+            try { return Ui.Answering(button, action); }
+            finally { timer.Dispose(); }
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls) { yield return k; foreach (Control x in All(k)) yield return x; }
+        }
+
+        static string Entry(Form f, byte entry)
+        {
+            byte entries = 0;
+            string s = "";
+            Assert.True(S(f).Read_Device_LinkedList(ref entry, ref entries, ref s));
+            return s;
+        }
+
+        // 1. polling loop and interval
+        [Fact]
+        public void The_timer_polls_the_part_at_its_cycle_time()
+        {
+            using (var board = new Board("TCS3771@1"))
+            {
+                board.SetScene(Scene);
+                Form closed = null;
+                var form = Open(Flags(false), null, f => closed = f);
+                var timer = C<Timer>(form, "timer1");
+                Assert.True(timer.Enabled);
+                Assert.Equal(Math.Max(15, (int)S(form).Get_Total_Time()), timer.Interval);
+                Assert.Equal(timer.Interval + " ms", Txt(form, "nTargetInterval"));
+
+                Tick(form, 2);
+                Assert.EndsWith(" ms", Txt(form, "nActualInterval"));
+                Assert.Equal(S(form).Device.Clear.ToString(), Txt(form, "nFcnChCValue"));
+                Assert.Equal("300", Txt(form, "nFcnProxValue"));
+
+                // a longer integration time stretches the interval
+                C<ComboBox>(form, "nFcnALSTime").SelectedIndex = 6;      // 200 ms
+                Assert.InRange(timer.Interval, 200, 220);
+
+                form.Close();
+                Assert.Same(form, closed);
+            }
+        }
+    }
+}
