@@ -237,7 +237,8 @@ namespace LorviBex
                 // reflects whether the read-back succeeded.
                 good = mTCS3771_Sensor.Write_Device_LinkedList(ref List_Start, mTCS3771_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
 
-                //reload and check
+                //reload and check (the write left the entry count in List_Start; the ID is entry 0)
+                List_Start = 0;
                 good = mTCS3771_Sensor.Read_Device_LinkedList(ref List_Start, ref List_Count, ref mTCS3771_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
 
 

@@ -110,5 +110,65 @@ namespace LorviBex.Tests
                 Assert.Same(form, closed);
             }
         }
+
+        // 2. part handling: Do_Parts, Do_Demo_Flags, the card's EEPROM id
+        [Fact]
+        public void A_TCS3771_gets_its_caption_and_tabs_and_its_card_an_id()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false)))
+            {
+                Assert.Equal("TCS3771", form.Text);
+                foreach (string gone in new[] { "tabInputNano", "pRegProxGain", "gbColorLux", "tabInputLuxMatrix", "tabInputTest", "tabInputDemo", "tabOutputCIE", "flpNewLux" })
+                    Assert.True(C<Control>(form, gone).IsDisposed, gone);
+                Assert.False(C<Control>(form, "tabInputFunctional").IsDisposed);
+
+                // a new card gets its id at entry 0 and its part name at entry 1, and the caption shows the id
+                string id = Entry(form, 0);
+                Assert.Matches(@"^\d+$", id);
+                Assert.Equal(S(form).MB2_API.Active_Device.PartName, Entry(form, 1));
+                Assert.Equal(S(form).MB2_API.Active_Device.PartName + " ID" + id, Txt(form, "nPartName"));
+            }
+        }
+
+        [Fact]
+        public void A_TCS3772_asks_whether_it_is_a_CT705_and_keeps_the_answer_on_its_card()
+        {
+            using (var board = new Board("TCS3772@1:29"))
+            {
+                // a TCS3772 away from 0x39 may be a CT705
+                cTCS3771_FORM form = null;
+                string[] shown = Ui.Answering("Yes", () => form = Open(Flags(true)));
+                Assert.Contains(shown, t => t.Contains("Is this a CT705?"));
+                Assert.Equal("CT705", form.Text);
+                Assert.Equal("CT705", Entry(form, 1));
+                Assert.True(C<Control>(form, "pRegProxDiode").IsDisposed);
+                Assert.True(C<Control>(form, "tabInputLuxMatrix").IsDisposed);
+                form.Close();
+
+                // the next window reads the stored name and asks nothing
+                shown = Ui.Answering("No", () => form = Open(Flags(true)));
+                Assert.Empty(shown);
+                Assert.Equal("CT705", form.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void A_TMD3782_has_a_one_bit_diode_and_its_own_lux_equation()
+        {
+            using (var board = new Board("TMD3782@1"))
+            using (var form = Open(Flags(false)))
+            {
+                Assert.Equal("TMD3782", form.Text);
+                var diode = C<ComboBox>(form, "nRegPDIODE_X");
+                Assert.Equal(new object[] { "Off", "On" }, diode.Items.Cast<object>().ToArray());
+                Assert.Equal("On", Txt(form, "tRegPDIODE"));
+                Assert.Equal(0x20, Reg(form, 0x0F) & 0x30);
+                Assert.Equal(300, S(form).mColorData.Lux_DF);
+                Assert.True(C<Control>(form, "pLuxDGF").Visible);
+                Assert.True(C<Control>(form, "gbPTIME").IsDisposed);
+            }
+        }
     }
 }
