@@ -124,7 +124,7 @@ namespace LorviBex
                 m_Monitor_Spot_Test = false;
                 m_MY = 0;
                 m_MX = 0;
-                Log_Spot("Spot_Test");
+                Log_Spot("Monitor_Spot_Test");
             }
             Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
         }
@@ -290,7 +290,7 @@ namespace LorviBex
                 Save_Log_Data("Aperture_Test");
                 return;
             }
-            Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+            Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
         }
         #endregion
 
@@ -530,6 +530,7 @@ namespace LorviBex
             cbGangEnable.Checked = true;
             mTSL2771_Sensor.Gang_Enable = true;
             mTSL2771_Sensor.Gang_Mask = byte.MaxValue;
+            mTSL2771_Sensor.Gang_Max = ushort.MaxValue;   // the 16-bit ALS words of Read_Gang_Lux
             Init_Gang();
             mTSL2771_Sensor.Set_LUX_Coef_Standard(53d, 2d, 0.6, 1d);
             mTSL2771_Sensor.Set_ALS_xGain(1);
@@ -1064,6 +1065,51 @@ namespace LorviBex
             mTSL2771_Sensor.GangReadI2C_Word_Mask(24, prox, mask);
             Update_TrackBar(prox);
             Update_Prox4(prox);
+        }
+
+        private void Update_TrackBar(ushort[] prox)
+        {
+            TrackBar[] bars = { trackBar0, trackBar1, trackBar2, trackBar3, trackBar4, trackBar5, trackBar6, trackBar7 };
+            for (var i = 0; i < 8; i++)
+                bars[i].Value = prox[i];
+        }
+
+        private void Update_Prox4(ushort[] prox)
+        {
+            Label[] labels = { nProx0, nProx1, nProx2, nProx3, nProx4, nProx5, nProx6, nProx7 };
+            for (var i = 0; i < 8; i++)
+                labels[i].Text = prox[i].ToString();
+        }
+
+        private void Set_All_Switch_Color_White()
+        {
+            for (var i = 0; i < 8; i++)
+                Set_Switch_Color(i, Color.White);
+        }
+
+        private void Set_Switch_Color(int position, Color color)
+        {
+            Button[] switches = { Switch0, Switch1, Switch2, Switch3, Switch4, Switch5, Switch6, Switch7 };
+            switches[position].BackColor = color;
+            // The white LED under a switch is lit while that switch shows pressed (red).
+            mTSL2771_Sensor.Set_OpticalSwitch_White_LED(position, color == Color.Red);
+        }
+
+        // The EP box selects the board's embedded gang read (one report for all 8 channels)
+        // instead of switching the mux before each channel's read.
+        private void Check_EmbeddedPoll()
+        {
+            mTSL2771_Sensor.Embedded_Gang = cbEmbeddedPoll.Checked;
+        }
+
+        private void cbEmbeddedPoll_CheckedChanged(object sender, EventArgs e)
+        {
+            Check_EmbeddedPoll();
+        }
+
+        private void cbGangEnable_CheckedChanged(object sender, EventArgs e)
+        {
+            mTSL2771_Sensor.Gang_Enable = cbGangEnable.Checked;
         }
         #endregion
     }
