@@ -227,7 +227,8 @@ namespace LorviBex
 
         private void Do_Demo_Prox()
         {
-            nDemoProxDrive.Text = mTCS3771_Sensor.Get_Prox_Drive_mA().ToString() + " mA";
+            mTCS3771_Sensor.Get_Prox_Drive_mA();
+            nDemoProxDrive.Text = mTCS3771_Sensor.Device.Prox_Drive_mA.ToString() + " mA";
             nDemoProxPulses.Text = mTCS3771_Sensor.Get_Prox_Pulse().ToString() + " Pulses";
 
             Double tValue = mTCS3771_Sensor.Device.Prox;
@@ -1064,7 +1065,7 @@ namespace LorviBex
                 txtProx_Test.Text = "0mm";
                 txtProx_Test2.Text = "Automation commencing...";
                 // Forces a repaint before the blocking actuator wait, so the status text shows.
-                Form.ActiveForm.Update();
+                Update();   // this window (Form.ActiveForm is null under Mono without a window manager)
 
                 //zero the linear actuator at the start of the test
                 if (!ZeroFlag)

@@ -1067,9 +1067,9 @@ namespace LorviBex
 			this.m_Distance_Set = 0;
 			this.txtProx_Test.Text = "0mm";
 			this.txtProx_Test2.Text = "Automation commencing...";
-			// The active form is repainted at once so the status text shows before the actuator
+			// The window is repainted at once so the status text shows before the actuator
 			// starts moving.
-			Form.ActiveForm.Update();
+			this.Update();   // this window (Form.ActiveForm is null under Mono without a window manager)
 			this.LinAct.StepLinearActuator();
 			this.nComments.Text = this.mDemo_Flags.Seq_Num.ToString();
 			this.m_Pulse_Distance_Test = true;

@@ -55,24 +55,14 @@ namespace LorviBex.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Answers message boxes with OK/Yes and presses Save in file dialogs (saving in the working folder).</summary>
-        static string[] Answered(Action action, string button = "OK")
+        /// <summary>Runs the action, answering its save dialog; the lines written.</summary>
+        static string[] Saved(Action action)
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                    if (f.GetType().Name == "DialogForm")
-                        All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
-            };
-            timer.Start();
-            try { return Ui.Answering(button, action); }
-            finally { timer.Dispose(); }
-        }
-
-        static IEnumerable<Control> All(Control c)
-        {
-            foreach (Control k in c.Controls) { yield return k; foreach (Control x in All(k)) yield return x; }
+            string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            Ui.Answering(csv, action);
+            string[] lines = File.Exists(csv) ? File.ReadAllLines(csv) : new string[0];
+            File.Delete(csv);
+            return lines;
         }
 
         static string Entry(Form f, byte entry)
@@ -139,7 +129,7 @@ namespace LorviBex.Tests
                 // a TCS3772 away from 0x39 may be a CT705
                 cTCS3771_FORM form = null;
                 string[] shown = Ui.Answering("Yes", () => form = Open(Flags(true)));
-                Assert.Contains(shown, t => t.Contains("Is this a CT705?"));
+                Assert.Single(shown);                                      // "Is this a CT705?"
                 Assert.Equal("CT705", form.Text);
                 Assert.Equal("CT705", Entry(form, 1));
                 Assert.True(C<Control>(form, "pRegProxDiode").IsDisposed);
