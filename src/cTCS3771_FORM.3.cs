@@ -1039,14 +1039,14 @@ namespace LorviBex
             mTCS3771_Sensor.m_Prox_PrefilterIIR = cbProxPrefilterIIR.Checked;
             // The IIR and FIR prefilters are mutually exclusive. Checking one clears the other,
             // which raises that box's own handler and another Reset_Log.
-            cbProxPrefilterFIR.Checked = false;
+            if (cbProxPrefilterIIR.Checked) cbProxPrefilterFIR.Checked = false;
             Reset_Log();
         }
 
         private void cbProxPrefilterFIR_CheckedChanged(object sender, EventArgs e)
         {
             mTCS3771_Sensor.m_Prox_PrefilterFIR = cbProxPrefilterFIR.Checked;
-            cbProxPrefilterIIR.Checked = false;
+            if (cbProxPrefilterFIR.Checked) cbProxPrefilterIIR.Checked = false;
             Reset_Log();
         }
 

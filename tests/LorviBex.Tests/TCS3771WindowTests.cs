@@ -160,5 +160,189 @@ namespace LorviBex.Tests
                 Assert.True(C<Control>(form, "gbPTIME").IsDisposed);
             }
         }
+
+        // 3. register input tab: each control written to its register
+        [Fact]
+        public void The_register_controls_write_the_part()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                Tabs(form, "tabInputRegister", "tabOutputRegister");
+                C<CheckBox>(form, "nRegAEN").Checked = false;
+                Assert.Equal(0, Reg(form, 0x00) & 0x02);
+                C<CheckBox>(form, "nRegAEN").Checked = true;
+                Assert.Equal(0x02, Reg(form, 0x00) & 0x02);
+
+                C<NumericUpDown>(form, "nRegATIME").Value = 0xC0;
+                Assert.Equal(0xC0, Reg(form, 0x01));
+                Assert.Equal("153.6 ms", Txt(form, "tRegATIME_ms"));
+                C<ComboBox>(form, "nRegATIME_ms").SelectedIndex = 5;          // 100 ms
+                Assert.Equal(256 - 42, Reg(form, 0x01));
+                C<NumericUpDown>(form, "nRegWTIME").Value = 0xF0;
+                Assert.Equal(0xF0, Reg(form, 0x03));
+                C<CheckBox>(form, "nRegWLONG").Checked = true;
+                Assert.Equal(0x02, Reg(form, 0x0D) & 0x02);
+                C<NumericUpDown>(form, "nRegPTIME").Value = 0xFE;
+                Assert.Equal(0xFE, Reg(form, 0x02));
+
+                C<ComboBox>(form, "nRegAGAIN_X").SelectedIndex = 2;           // 16x
+                Assert.Equal(2, Reg(form, 0x0F) & 0x03);
+                Assert.Equal("16 X", Txt(form, "tAGAIN"));
+                C<ComboBox>(form, "nRegPDRIVE_mA").SelectedIndex = 2;         // 25 mA
+                Assert.Equal(2, Reg(form, 0x0F) >> 6);
+                C<CheckBox>(form, "chSatDet").Checked = true;
+                Assert.Equal(0x10, Reg(form, 0x0F) & 0x10);
+                C<ComboBox>(form, "nRegPDIODE_X").SelectedIndex = 2;
+                Assert.Equal(0x20, Reg(form, 0x0F) & 0x30);
+                Assert.Equal("CH1", Txt(form, "tRegPDIODE"));
+
+                C<NumericUpDown>(form, "nRegAILTL").Value = 0x34;
+                C<NumericUpDown>(form, "nRegAILTH").Value = 0x12;
+                Assert.Equal(0x1234, Word(form, 0x04));
+                Assert.Equal("4660", Txt(form, "tAILT"));
+                C<NumericUpDown>(form, "nRegPIHTH").Value = 0x02;
+                Assert.Equal(0x02, Reg(form, 0x0B));
+                C<NumericUpDown>(form, "nRegAPERS").Value = 3;
+                C<NumericUpDown>(form, "nRegPPERS").Value = 2;
+                Assert.Equal(0x23, Reg(form, 0x0C));
+                C<NumericUpDown>(form, "nRegPPULSE").Value = 8;
+                Assert.Equal(8, Reg(form, 0x0E));
+                Assert.Equal("131 uS", Txt(form, "nRegPPULSE_us"));
+
+                // the T20 buttons: ALS window +/-25 % of Clear, prox window from the statistics
+                Tick(form, 40);
+                int clear = S(form).Device.Clear;
+                Ui.Click(form, "bALS_T20_Click");
+                Assert.Equal(clear - (clear >> 2), Word(form, 0x04));
+                Assert.Equal(clear + (clear >> 2), Word(form, 0x06));
+                Ui.Click(form, "bProx_T20_Click");
+                Assert.Equal(300, Word(form, 0x08));
+                Assert.Equal(300, Word(form, 0x0A));
+
+                // reset writes the controls back, the raw dump shows the registers
+                S(form).WriteRegByte(0x01, 0x00);
+                Ui.Click(form, "bReset_Click");
+                Assert.Equal((int)C<NumericUpDown>(form, "nRegATIME").Value, Reg(form, 0x01));
+                Ui.Click(form, "bRegReadRaw_Click");
+                Assert.StartsWith(Reg(form, 0x00).ToString("X2") + " " + Reg(form, 0x01).ToString("X2") + " ", Txt(form, "tRegReadRaw"));
+            }
+        }
+
+        // 4. register output tab
+        [Fact]
+        public void The_register_output_shows_the_data_and_clears_the_interrupts()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false)))
+            {
+                board.SetScene(Scene);
+                Tabs(form, "tabOutputRegister");
+                S(form).Set_ALS_Threshold(1, 0);                              // every cycle is outside
+                System.Threading.Thread.Sleep(120);
+                Tick(form, 2);
+                var d = S(form).Device;
+                Assert.Equal(d.Clear.ToString(), Txt(form, "nRegCDATA"));
+                Assert.Equal(d.Red.ToString(), Txt(form, "nRegRDATA"));
+                Assert.Equal(d.Green.ToString(), Txt(form, "nRegGDATA"));
+                Assert.Equal(d.Blue.ToString(), Txt(form, "nRegBDATA"));
+                Assert.Equal("300", Txt(form, "nRegPDATA"));
+                Assert.Equal("x" + (d.Blue >> 8).ToString("x"), Txt(form, "tRegBDATAH"));
+                Assert.Equal("x10", Txt(form, "tRegID"));
+                Assert.Equal("ALS OK", Txt(form, "tALS_Valid"));
+                Assert.Equal("AINT True", Txt(form, "tAINT"));
+
+                S(form).Set_ALS_Threshold(65535, 0);
+                Ui.Click(form, "bRegCtlClearALSInt_Click");
+                Assert.Equal(0, Reg(form, 0x13) & 0x10);
+                S(form).Set_Prox_Threshold(1, 0);
+                System.Threading.Thread.Sleep(120);
+                Assert.Equal(0x20, Reg(form, 0x13) & 0x20);
+                S(form).Set_Prox_Threshold(65535, 0);
+                Ui.Click(form, "bRegCtlClearProxInt_Click");
+                Assert.Equal(0, Reg(form, 0x13) & 0x30);
+            }
+        }
+
+        // 5. functional tab
+        [Fact]
+        public void The_functional_tab_sets_the_part_and_shows_its_outputs()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                C<ComboBox>(form, "nFcnALSGain").SelectedIndex = 2;           // 16x
+                Assert.Equal(2, Reg(form, 0x0F) & 0x03);
+                C<ComboBox>(form, "nFcnWaitTime").SelectedIndex = 4;          // 50 ms
+                Assert.Equal(256 - 21, Reg(form, 0x03));
+                Assert.Equal("50.4 ms", Txt(form, "nFcnWTime"));
+
+                var power = C<ComboBox>(form, "nFcnProxPower");
+                Ui.Click(form, "bFcnPowerUp_Click");
+                Assert.Equal(7, power.SelectedIndex);
+                Assert.Equal(16, Reg(form, 0x0E));
+                Ui.Click(form, "bFcnPowerDown_Click");
+                Ui.Click(form, "bFcnPowerDown_Click");
+                Assert.Equal(4, Reg(form, 0x0E));
+                C<ComboBox>(form, "nFcnProxDiode").SelectedIndex = 1;
+                Assert.Equal(0x10, Reg(form, 0x0F) & 0x30);
+
+                Tick(form, 40);
+                Assert.Equal(S(form).Device.Clear.ToString(), Txt(form, "nFcnChCValue"));
+                Assert.Equal(S(form).Device.Blue.ToString(), Txt(form, "nFcnBlue"));
+                Assert.Equal("ProxAvg = 300", Txt(form, "nFcnProxAvg"));
+                Assert.Equal("75", Txt(form, "nFcnProxTrunc"));                // 300 >> (10 - 8)
+
+                // detect / release from the statistics (a steady 300: no spread)
+                C<TrackBar>(form, "sldrProxDetect").Value = 900;
+                Ui.Call(form, "sldrProxDetect_Scroll", form, EventArgs.Empty);
+                Assert.Equal("900", Txt(form, "lProxDetectThresh"));
+                Ui.Click(form, "nFcnProxSet_Click");
+                Assert.Equal("300", Txt(form, "lProxDetectThresh"));
+                Assert.Equal("300", Txt(form, "lProxReleaseThresh"));
+
+                // the IIR and FIR prefilters exclude each other (switching from one to the other)
+                C<CheckBox>(form, "cbProxPrefilterIIR").Checked = true;
+                Assert.True(S(form).m_Prox_PrefilterIIR);
+                C<CheckBox>(form, "cbProxPrefilterFIR").Checked = true;
+                Assert.True(S(form).m_Prox_PrefilterFIR);
+                Assert.False(S(form).m_Prox_PrefilterIIR);
+                C<ComboBox>(form, "cbProxPrefilterSamples").SelectedIndex = 2;
+                Assert.Equal(8, S(form).PRE_SAMPLES);
+                C<ComboBox>(form, "cbTestProxSamples").SelectedIndex = 4;
+                Assert.Equal(16, S(form).SAMPLES);
+
+                // reset writes the functional settings to the part again
+                S(form).WriteRegByte(0x0E, 99);
+                S(form).Set_ALS_rGain(0);
+                Ui.Click(form, "bFcnReset_Click");
+                Assert.Equal(2, Reg(form, 0x0F) & 0x03);
+                Assert.Equal(4, Reg(form, 0x0E));
+            }
+        }
+
+        [Fact]
+        public void The_DGF_box_takes_a_value_on_Enter_and_refuses_a_negative_one()
+        {
+            using (var board = new Board("TMD3782@1"))
+            using (var form = Open(Flags(false)))
+            {
+                var box = C<TextBox>(form, "tFcnDGF");
+                Assert.Equal("300", box.Text);
+                box.Text = "250";
+                Ui.Call(form, "tFcnDGF_KeyDown", box, new KeyEventArgs(Keys.Return));
+                Assert.Equal(250, S(form).mColorData.Lux_DF);
+                box.Text = "-1";
+                Assert.Equal(Color.Yellow, box.BackColor);
+                var e = new System.ComponentModel.CancelEventArgs();
+                Ui.Call(form, "tFcnDGF2_Validating", box, e);
+                Assert.True(e.Cancel);
+                Assert.Equal(250, S(form).mColorData.Lux_DF);
+                Ui.Call(form, "tFcnDGF_KeyPress", box, new KeyPressEventArgs('\x1B'));
+                Assert.Equal("250", box.Text);
+            }
+        }
     }
 }
