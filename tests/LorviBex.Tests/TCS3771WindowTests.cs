@@ -344,5 +344,156 @@ namespace LorviBex.Tests
                 Assert.Equal("250", box.Text);
             }
         }
+
+        static double Num(Form f, string name)
+        {
+            return double.Parse(System.Text.RegularExpressions.Regex.Match(Txt(f, name), @"-?[\d.]+").Value);
+        }
+
+        static cDraw_Scope.PolyPoint Wave(Form f, string wave)
+        {
+            var poly = (Array)typeof(cDraw_Scope).GetField("m_Poly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(C<cDraw_Scope>(f, "m_Scope"));
+            return (cDraw_Scope.PolyPoint)poly.GetValue(C<int>(f, wave));
+        }
+
+        static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
+        }
+
+        // 6. demo tab
+        [Fact]
+        public void The_demo_shows_lux_on_a_grey_background_and_the_calibrated_distance()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false, true)))
+            {
+                board.SetScene(Scene);
+                Tabs(form, "tabInputDemo", "tabOutputDemo");
+                Assert.True(S(form).m_AutoGainALS);
+                Ui.Click(form, "nDemoReset_Click");
+                Assert.Equal(256 - 21, Reg(form, 0x01));                     // 50 ms
+                Tick(form, 5);
+                Assert.InRange(Num(form, "nDemoLux"), 180, 220);
+                Assert.EndsWith(" LUX", Txt(form, "nDemoLux"));
+                int grey = (int)(18 * Math.Log10(Num(form, "nDemoLux")) * 3 + 105);
+                Assert.Equal(Color.FromArgb(grey, grey, grey).ToArgb(), C<Control>(form, "nDemoLux").BackColor.ToArgb());
+                Assert.Equal("300 Counts", Txt(form, "nDemoProxCount"));
+                Assert.Equal(S(form).Device.Prox_Drive_mA + " mA", Txt(form, "nDemoProxDrive"));
+                Assert.NotEqual("0 mA", Txt(form, "nDemoProxDrive"));
+                Assert.EndsWith(" mm", Txt(form, "nDemoProxDistance"));
+
+                Ui.Click(form, "InchesMM_Click");
+                Tick(form);
+                Assert.EndsWith(" in", Txt(form, "nDemoProxDistance"));
+                Assert.Equal("Cal to 4 inches", Txt(form, "bDemoCal"));
+
+                // calibrating (not logging) takes the latest prox average
+                Assert.Single(Ui.Answering("OK", () => Ui.Click(form, "bDemoCal_Click")));
+                Assert.NotEqual(17d, C<double>(form, "m_Demo_DistScaleFactor"));
+            }
+        }
+
+        // 7. histogram
+        [Fact]
+        public void The_histogram_shows_the_prox_statistics_and_its_mode()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false)))
+            {
+                board.SetScene(Scene);
+                Tabs(form, "tabOutputHisto");
+                Tick(form, 40);
+                Assert.Equal("300", Txt(form, "nHistoProx"));
+                Assert.Equal("300", Txt(form, "nHistoMax"));
+                Assert.Equal("Max-Min = 0", Txt(form, "nHistoMaxMin"));
+                Assert.Equal("Stdev = 0.0", Txt(form, "nStdev"));
+                Assert.Equal(Color.White.ToArgb(), C<Control>(form, "bHistoProxEvent").BackColor.ToArgb());   // below release
+
+                C<ComboBox>(form, "cbHistBuckets").SelectedIndex = 3;
+                Assert.Equal(64u, Ui.Get<uint>(C<cHistogram>(form, "m_Histo"), "mResolution"));
+                Ui.Click(form, "bMode_Click");
+                Assert.False(C<bool>(form, "mHisto_Mode"));
+                Tick(form);
+                board.SetScene("lux 200\nrgb 0.3 0.4 0.3\nprox 700");
+                System.Threading.Thread.Sleep(100);
+                Tick(form, 40);
+                Assert.Equal("Max-Min = 400", Txt(form, "nHistoMaxMin"));            // long-term span
+                Assert.Equal(Color.Red.ToArgb(), C<Control>(form, "bHistoProxEvent").BackColor.ToArgb());
+                Ui.Click(form, "bHistoClear_Click");
+                Tick(form);
+                Assert.Equal("Max-Min = 0", Txt(form, "nHistoMaxMin"));
+            }
+        }
+
+        // 8. plot and its scale combos
+        [Fact]
+        public void The_plot_draws_the_log_and_each_scale_combo_switches_its_own_trace()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                Tabs(form, "tabOutputPlot");
+                Ui.Click(form, "bStartStopLog_Click");
+                Assert.Equal("", Txt(form, "nPressStartToBegin"));
+                Tick(form, 5);
+                var clear = Wave(form, "m_Plot_Clear_Wave");
+                Assert.NotEqual(clear.pt[100].Y, clear.pt[4].Y);                    // sample 4 drawn, 100 still blank
+
+                // the lux and distance traces are their own waves
+                C<ComboBox>(form, "cbLuxScale").SelectedIndex = 1;
+                C<ComboBox>(form, "cbProxScale").SelectedIndex = 4;
+                C<ComboBox>(form, "cbClearScale").SelectedIndex = 0;
+                Assert.True(Wave(form, "m_Plot_Lux_Wave").enable);
+                Assert.True(Wave(form, "m_Plot_ProxDist_Wave").enable);
+                Assert.False(Wave(form, "m_Plot_Clear_Wave").enable);
+                Assert.False(Wave(form, "m_Plot_Prox_Wave").enable);
+                C<ComboBox>(form, "cbLuxScale").SelectedIndex = 0;
+                C<ComboBox>(form, "cbClearScale").SelectedIndex = 1;
+                Assert.False(Wave(form, "m_Plot_Lux_Wave").enable);
+                Assert.True(Wave(form, "m_Plot_Clear_Wave").enable);
+                Tick(form);
+                Assert.NotEqual(Wave(form, "m_Plot_Lux_Wave").pt[100].Y, Wave(form, "m_Plot_Lux_Wave").pt[5].Y);
+
+                // once the log is wider than the plot, each column holds the newest sample that maps to it
+                int width = C<int>(form, "m_Plot_Width"), last = width + 10;
+                for (int i = 0; i < last; i++) S(form).m_LogArr[i].Device.Clear = (ushort)i;
+                Set(form, "m_Log_Index", last);
+                Ui.Call(form, "Update_Plot_Data");
+                int slot = (last - 1) % width, y = Wave(form, "m_Plot_Clear_Wave").pt[slot].Y;
+                C<cDraw_Scope>(form, "m_Scope").Replace_Point_Wave(C<int>(form, "m_Plot_Clear_Wave"), slot, S(form).m_LogArr[last - 1].Device.Clear);
+                Assert.Equal(Wave(form, "m_Plot_Clear_Wave").pt[slot].Y, y);
+            }
+        }
+
+        // 9. logging to CSV
+        [Fact]
+        public void Logging_writes_each_tick_and_saves_a_CSV_when_the_log_is_full()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false)))
+            {
+                board.SetScene(Scene);
+                Ui.Click(form, "bStartStopLog_Click");
+                Assert.Equal("Stop", Txt(form, "bStartStopLog"));
+                Tick(form, 3);
+                Assert.Equal("3", Txt(form, "nLogCount"));
+                Assert.EndsWith(" Minutes", Txt(form, "nTimeSpan"));
+                Assert.Equal(4, Saved(() => Ui.Click(form, "bLog_Click")).Length);
+                Ui.Click(form, "bClearLog_Click");
+                Assert.Equal("0", Txt(form, "nLogCount"));
+
+                // a full log is saved, cleared and stopped
+                C<ComboBox>(form, "cbLogSamples").Text = "2";
+                Ui.Call(form, "cbLogSamples_TextUpdate", form, EventArgs.Empty);
+                Assert.Equal(2, S(form).userLogMax);
+                Tick(form, 2);
+                string[] lines = Saved(() => Tick(form));
+                Assert.Equal(3, lines.Length);
+                Assert.Equal("Start", Txt(form, "bStartStopLog"));
+                Assert.Equal("0", Txt(form, "nLogCount"));
+            }
+        }
     }
 }
