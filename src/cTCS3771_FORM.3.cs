@@ -146,8 +146,8 @@ namespace LorviBex
             mTCS3771_Sensor.Set_Prox_Power2(5);
             MessageBox.Show("Set Target at 100 mm (4 Inches)", "Pelneza Proximity Sensor",
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
-            // Calibrates from the stored log entry at m_Log_Index, whatever OK or Cancel returns.
-            AdjustDist(mTCS3771_Sensor.m_LogArr[m_Log_Index].ProxAvg);
+            // Calibrates from the latest prox average, whatever OK or Cancel returns.
+            AdjustDist(mTCS3771_Sensor.m_Last_ProxAvg);
             timer1.Enabled = true;
         }
 
@@ -227,7 +227,8 @@ namespace LorviBex
 
         private void Do_Demo_Prox()
         {
-            nDemoProxDrive.Text = mTCS3771_Sensor.Get_Prox_Drive_mA().ToString() + " mA";
+            mTCS3771_Sensor.Get_Prox_Drive_mA();
+            nDemoProxDrive.Text = mTCS3771_Sensor.Device.Prox_Drive_mA.ToString() + " mA";
             nDemoProxPulses.Text = mTCS3771_Sensor.Get_Prox_Pulse().ToString() + " Pulses";
 
             Double tValue = mTCS3771_Sensor.Device.Prox;
@@ -1007,9 +1008,9 @@ namespace LorviBex
                 m_Lux_Set = 800;
             else if (m_Lux_Set == 800)
                 m_Lux_Set = 1000;
-            else if (m_Lux_Set == 800)
+            else if (m_Lux_Set == 1000)
                 m_Lux_Set = 2500;
-            else if (m_Lux_Set == 800)
+            else if (m_Lux_Set == 2500)
                 m_Lux_Set = 5000;
             else
                 return true;
@@ -1038,14 +1039,14 @@ namespace LorviBex
             mTCS3771_Sensor.m_Prox_PrefilterIIR = cbProxPrefilterIIR.Checked;
             // The IIR and FIR prefilters are mutually exclusive. Checking one clears the other,
             // which raises that box's own handler and another Reset_Log.
-            cbProxPrefilterFIR.Checked = false;
+            if (cbProxPrefilterIIR.Checked) cbProxPrefilterFIR.Checked = false;
             Reset_Log();
         }
 
         private void cbProxPrefilterFIR_CheckedChanged(object sender, EventArgs e)
         {
             mTCS3771_Sensor.m_Prox_PrefilterFIR = cbProxPrefilterFIR.Checked;
-            cbProxPrefilterIIR.Checked = false;
+            if (cbProxPrefilterFIR.Checked) cbProxPrefilterIIR.Checked = false;
             Reset_Log();
         }
 
@@ -1064,7 +1065,7 @@ namespace LorviBex
                 txtProx_Test.Text = "0mm";
                 txtProx_Test2.Text = "Automation commencing...";
                 // Forces a repaint before the blocking actuator wait, so the status text shows.
-                Form.ActiveForm.Update();
+                Update();   // this window (Form.ActiveForm is null under Mono without a window manager)
 
                 //zero the linear actuator at the start of the test
                 if (!ZeroFlag)
