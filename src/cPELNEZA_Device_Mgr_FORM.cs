@@ -79,7 +79,7 @@ namespace LorviBex
 
         public string VersionNo()
         {
-            var v = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            var v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             String rev = v.ToString(2);
             
             // A nonzero revision takes precedence over the build letters and is shown as " enh N".
@@ -732,6 +732,8 @@ namespace LorviBex
 
             /// Called when form is initialized to check if passwords are found
             /// 
+            // the demos follow the codes now stored (a cleared code no longer opens its demo)
+            mDemo_Flags.OpticalSwitch8_Enabled = mDemo_Flags.Gesture3_Enabled = mDemo_Flags.Gesture4_Enabled = mDemo_Flags.Track5_Enabled = false;
             Password_Proprietary(false);
             Password_Preliminary(false);
             Password_Demo(false);
