@@ -142,22 +142,18 @@ namespace LorviBex
             this.SuspendLayout();
 
             this.nPartName.Location = new System.Drawing.Point(8, 8);
-            this.nPartName.Name = "nPartName";
             this.nPartName.Size = new System.Drawing.Size(250, 18);
             this.nPartName.Text = "";
 
             this.nTargetInterval.Location = new System.Drawing.Point(270, 8);
-            this.nTargetInterval.Name = "nTargetInterval";
             this.nTargetInterval.Size = new System.Drawing.Size(70, 18);
             this.nTargetInterval.Text = "0 ms";
 
             this.nActualInterval.Location = new System.Drawing.Point(345, 8);
-            this.nActualInterval.Name = "nActualInterval";
             this.nActualInterval.Size = new System.Drawing.Size(70, 18);
             this.nActualInterval.Text = "0 ms";
 
             this.nErrorMsg.Location = new System.Drawing.Point(420, 8);
-            this.nErrorMsg.Name = "nErrorMsg";
             this.nErrorMsg.Size = new System.Drawing.Size(370, 18);
             this.nErrorMsg.Text = "";
 
@@ -165,72 +161,56 @@ namespace LorviBex
             this.tabInputs.Controls.Add(this.tabInputFunctional);
             this.tabInputs.Controls.Add(this.tabPage4);
             this.tabInputs.Location = new System.Drawing.Point(4, 30);
-            this.tabInputs.Name = "tabInputs";
             this.tabInputs.Size = new System.Drawing.Size(395, 270);
             this.tabInputs.SelectedIndex = 0;
 
             this.tabOutputs.Controls.Add(this.tabOutputRegister);
             this.tabOutputs.Controls.Add(this.tabOutputFunctional);
             this.tabOutputs.Location = new System.Drawing.Point(403, 30);
-            this.tabOutputs.Name = "tabOutputs";
             this.tabOutputs.Size = new System.Drawing.Size(395, 270);
             this.tabOutputs.SelectedIndex = 0;
 
             this.bRegReadRaw.Location = new System.Drawing.Point(8, 306);
-            this.bRegReadRaw.Name = "bRegReadRaw";
             this.bRegReadRaw.Size = new System.Drawing.Size(88, 23);
             this.bRegReadRaw.Text = "Read Raw";
 
             this.bSyncPort2_1.Location = new System.Drawing.Point(100, 306);
-            this.bSyncPort2_1.Name = "bSyncPort2_1";
             this.bSyncPort2_1.Size = new System.Drawing.Size(88, 23);
             this.bSyncPort2_1.Text = "Copy 1 -> 2";
 
             this.bSyncPort1_2.Location = new System.Drawing.Point(192, 306);
-            this.bSyncPort1_2.Name = "bSyncPort1_2";
             this.bSyncPort1_2.Size = new System.Drawing.Size(88, 23);
             this.bSyncPort1_2.Text = "Copy 2 -> 1";
 
             this.bInitPort12.Location = new System.Drawing.Point(284, 306);
-            this.bInitPort12.Name = "bInitPort12";
             this.bInitPort12.Size = new System.Drawing.Size(88, 23);
             this.bInitPort12.Text = "Init Ports";
 
             this.bPause.Location = new System.Drawing.Point(376, 306);
-            this.bPause.Name = "bPause";
             this.bPause.Size = new System.Drawing.Size(88, 23);
             this.bPause.Text = "Pause";
 
             this.bLED.Location = new System.Drawing.Point(468, 306);
-            this.bLED.Name = "bLED";
             this.bLED.Size = new System.Drawing.Size(88, 23);
             this.bLED.Text = "LED On";
 
             this.tRegReadRaw1.Location = new System.Drawing.Point(8, 334);
-            this.tRegReadRaw1.Name = "tRegReadRaw1";
             this.tRegReadRaw1.Size = new System.Drawing.Size(390, 60);
             this.tRegReadRaw1.Font = new System.Drawing.Font("Courier New", 8F);
             this.tRegReadRaw1.Text = "";
 
             this.tRegReadRaw2.Location = new System.Drawing.Point(403, 334);
-            this.tRegReadRaw2.Name = "tRegReadRaw2";
             this.tRegReadRaw2.Size = new System.Drawing.Size(390, 60);
             this.tRegReadRaw2.Font = new System.Drawing.Font("Courier New", 8F);
             this.tRegReadRaw2.Text = "";
 
             this.tabInputRegister.Controls.Add(this.tabInputsRegister);
-            this.tabInputRegister.Location = new System.Drawing.Point(4, 22);
-            this.tabInputRegister.Name = "tabInputRegister";
-            this.tabInputRegister.Size = new System.Drawing.Size(387, 244);
             this.tabInputRegister.UseVisualStyleBackColor = true;
             this.tabInputRegister.Text = "Register";
 
             this.tabInputFunctional.Controls.Add(this.gFunctALSSensor);
             this.tabInputFunctional.Controls.Add(this.fraWTIME);
             this.tabInputFunctional.Controls.Add(this.bChange_2772_TMD_Lux);
-            this.tabInputFunctional.Location = new System.Drawing.Point(4, 22);
-            this.tabInputFunctional.Name = "tabInputFunctional";
-            this.tabInputFunctional.Size = new System.Drawing.Size(387, 244);
             this.tabInputFunctional.UseVisualStyleBackColor = true;
             this.tabInputFunctional.Text = "Functional";
 
@@ -246,9 +226,6 @@ namespace LorviBex
             this.tabPage4.Controls.Add(this.nLogCount);
             this.tabPage4.Controls.Add(this.nTimeSpan);
             this.tabPage4.Controls.Add(this.nFinished);
-            this.tabPage4.Location = new System.Drawing.Point(4, 22);
-            this.tabPage4.Name = "tabPage4";
-            this.tabPage4.Size = new System.Drawing.Size(387, 244);
             this.tabPage4.UseVisualStyleBackColor = true;
             this.tabPage4.Text = "Log";
 
@@ -256,7 +233,6 @@ namespace LorviBex
             this.tabInputsRegister.Controls.Add(this.tabInputsRegisterALS);
             this.tabInputsRegister.Controls.Add(this.tabInputsRegisterALSInt);
             this.tabInputsRegister.Location = new System.Drawing.Point(3, 3);
-            this.tabInputsRegister.Name = "tabInputsRegister";
             this.tabInputsRegister.Size = new System.Drawing.Size(381, 238);
             this.tabInputsRegister.SelectedIndex = 0;
 
@@ -265,18 +241,12 @@ namespace LorviBex
             this.tabInputsRegisterControl.Controls.Add(this.gWTIME);
             this.tabInputsRegisterControl.Controls.Add(this.bReset);
             this.tabInputsRegisterControl.Controls.Add(this.bChange_2772_TMD);
-            this.tabInputsRegisterControl.Location = new System.Drawing.Point(4, 22);
-            this.tabInputsRegisterControl.Name = "tabInputsRegisterControl";
-            this.tabInputsRegisterControl.Size = new System.Drawing.Size(373, 212);
             this.tabInputsRegisterControl.UseVisualStyleBackColor = true;
             this.tabInputsRegisterControl.Text = "Control";
 
             this.tabInputsRegisterALS.Controls.Add(this.groupBox5);
             this.tabInputsRegisterALS.Controls.Add(this.groupBox24);
             this.tabInputsRegisterALS.Controls.Add(this.cbRegALS_AGL);
-            this.tabInputsRegisterALS.Location = new System.Drawing.Point(4, 22);
-            this.tabInputsRegisterALS.Name = "tabInputsRegisterALS";
-            this.tabInputsRegisterALS.Size = new System.Drawing.Size(373, 212);
             this.tabInputsRegisterALS.UseVisualStyleBackColor = true;
             this.tabInputsRegisterALS.Text = "ALS";
 
@@ -291,9 +261,6 @@ namespace LorviBex
             this.tabInputsRegisterALSInt.Controls.Add(this.bALS_T20);
             this.tabInputsRegisterALSInt.Controls.Add(this.label45);
             this.tabInputsRegisterALSInt.Controls.Add(this.nRegAPERS);
-            this.tabInputsRegisterALSInt.Location = new System.Drawing.Point(4, 22);
-            this.tabInputsRegisterALSInt.Name = "tabInputsRegisterALSInt";
-            this.tabInputsRegisterALSInt.Size = new System.Drawing.Size(373, 212);
             this.tabInputsRegisterALSInt.UseVisualStyleBackColor = true;
             this.tabInputsRegisterALSInt.Text = "ALS Interrupt";
 
@@ -304,12 +271,10 @@ namespace LorviBex
             this.groupBox4.Controls.Add(this.nRegAIEN);
             this.groupBox4.Controls.Add(this.nRegSAI);
             this.groupBox4.Location = new System.Drawing.Point(6, 6);
-            this.groupBox4.Name = "groupBox4";
             this.groupBox4.Size = new System.Drawing.Size(180, 140);
             this.groupBox4.Text = "Enable (0x00)";
 
             this.nRegEnable.Location = new System.Drawing.Point(8, 18);
-            this.nRegEnable.Name = "nRegEnable";
             this.nRegEnable.Size = new System.Drawing.Size(90, 21);
             this.nRegEnable.Items.AddRange(new object[] {
             "Off",
@@ -317,38 +282,31 @@ namespace LorviBex
             this.nRegEnable.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 
             this.nRegPON.Location = new System.Drawing.Point(8, 44);
-            this.nRegPON.Name = "nRegPON";
             this.nRegPON.Size = new System.Drawing.Size(80, 20);
             this.nRegPON.Text = "PON";
 
             this.nRegAEN.Location = new System.Drawing.Point(8, 66);
-            this.nRegAEN.Name = "nRegAEN";
             this.nRegAEN.Size = new System.Drawing.Size(80, 20);
             this.nRegAEN.Text = "AEN";
 
             this.nRegWEN.Location = new System.Drawing.Point(8, 88);
-            this.nRegWEN.Name = "nRegWEN";
             this.nRegWEN.Size = new System.Drawing.Size(80, 20);
             this.nRegWEN.Text = "WEN";
 
             this.nRegAIEN.Location = new System.Drawing.Point(8, 110);
-            this.nRegAIEN.Name = "nRegAIEN";
             this.nRegAIEN.Size = new System.Drawing.Size(80, 20);
             this.nRegAIEN.Text = "AIEN";
 
             this.nRegSAI.Location = new System.Drawing.Point(90, 44);
-            this.nRegSAI.Name = "nRegSAI";
             this.nRegSAI.Size = new System.Drawing.Size(80, 20);
             this.nRegSAI.Text = "SAI";
 
             this.gConfig.Controls.Add(this.nRegWLONG);
             this.gConfig.Location = new System.Drawing.Point(192, 6);
-            this.gConfig.Name = "gConfig";
             this.gConfig.Size = new System.Drawing.Size(175, 45);
             this.gConfig.Text = "Config (0x0D)";
 
             this.nRegWLONG.Location = new System.Drawing.Point(8, 18);
-            this.nRegWLONG.Name = "nRegWLONG";
             this.nRegWLONG.Size = new System.Drawing.Size(100, 20);
             this.nRegWLONG.Text = "WLONG";
 
@@ -356,17 +314,14 @@ namespace LorviBex
             this.gWTIME.Controls.Add(this.nRegWTIME_ms);
             this.gWTIME.Controls.Add(this.tRegWTIME_ms);
             this.gWTIME.Location = new System.Drawing.Point(192, 56);
-            this.gWTIME.Name = "gWTIME";
             this.gWTIME.Size = new System.Drawing.Size(175, 90);
             this.gWTIME.Text = "WTIME (0x03)";
 
             this.nRegWTIME.Location = new System.Drawing.Point(8, 18);
-            this.nRegWTIME.Name = "nRegWTIME";
             this.nRegWTIME.Size = new System.Drawing.Size(60, 20);
             this.nRegWTIME.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.nRegWTIME_ms.Location = new System.Drawing.Point(8, 44);
-            this.nRegWTIME_ms.Name = "nRegWTIME_ms";
             this.nRegWTIME_ms.Size = new System.Drawing.Size(74, 21);
             this.nRegWTIME_ms.Items.AddRange(new object[] {
             "2.72",
@@ -378,17 +333,14 @@ namespace LorviBex
             "692"});
 
             this.tRegWTIME_ms.Location = new System.Drawing.Point(88, 46);
-            this.tRegWTIME_ms.Name = "tRegWTIME_ms";
             this.tRegWTIME_ms.Size = new System.Drawing.Size(80, 18);
             this.tRegWTIME_ms.Text = "";
 
             this.bReset.Location = new System.Drawing.Point(6, 155);
-            this.bReset.Name = "bReset";
             this.bReset.Size = new System.Drawing.Size(88, 23);
             this.bReset.Text = "Reset";
 
             this.bChange_2772_TMD.Location = new System.Drawing.Point(100, 155);
-            this.bChange_2772_TMD.Name = "bChange_2772_TMD";
             this.bChange_2772_TMD.Size = new System.Drawing.Size(88, 23);
             this.bChange_2772_TMD.Text = "2772 Module";
 
@@ -396,17 +348,14 @@ namespace LorviBex
             this.groupBox5.Controls.Add(this.nRegATIME_ms);
             this.groupBox5.Controls.Add(this.tRegATIME_ms);
             this.groupBox5.Location = new System.Drawing.Point(6, 6);
-            this.groupBox5.Name = "groupBox5";
             this.groupBox5.Size = new System.Drawing.Size(175, 90);
             this.groupBox5.Text = "ATIME (0x01)";
 
             this.nRegATIME.Location = new System.Drawing.Point(8, 18);
-            this.nRegATIME.Name = "nRegATIME";
             this.nRegATIME.Size = new System.Drawing.Size(60, 20);
             this.nRegATIME.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.nRegATIME_ms.Location = new System.Drawing.Point(8, 44);
-            this.nRegATIME_ms.Name = "nRegATIME_ms";
             this.nRegATIME_ms.Size = new System.Drawing.Size(74, 21);
             this.nRegATIME_ms.Items.AddRange(new object[] {
             "2.72",
@@ -420,7 +369,6 @@ namespace LorviBex
             "692"});
 
             this.tRegATIME_ms.Location = new System.Drawing.Point(88, 46);
-            this.tRegATIME_ms.Name = "tRegATIME_ms";
             this.tRegATIME_ms.Size = new System.Drawing.Size(80, 18);
             this.tRegATIME_ms.Text = "";
 
@@ -428,17 +376,14 @@ namespace LorviBex
             this.groupBox24.Controls.Add(this.nRegAGAIN_X);
             this.groupBox24.Controls.Add(this.tReg_ALS_GAIN);
             this.groupBox24.Location = new System.Drawing.Point(192, 6);
-            this.groupBox24.Name = "groupBox24";
             this.groupBox24.Size = new System.Drawing.Size(175, 90);
             this.groupBox24.Text = "AGAIN (0x0F)";
 
             this.nRegAGAIN.Location = new System.Drawing.Point(8, 18);
-            this.nRegAGAIN.Name = "nRegAGAIN";
             this.nRegAGAIN.Size = new System.Drawing.Size(60, 20);
             this.nRegAGAIN.Maximum = new decimal(new int[] { 3, 0, 0, 0 });
 
             this.nRegAGAIN_X.Location = new System.Drawing.Point(8, 44);
-            this.nRegAGAIN_X.Name = "nRegAGAIN_X";
             this.nRegAGAIN_X.Size = new System.Drawing.Size(74, 21);
             this.nRegAGAIN_X.Items.AddRange(new object[] {
             "1",
@@ -447,67 +392,54 @@ namespace LorviBex
             "120"});
 
             this.tReg_ALS_GAIN.Location = new System.Drawing.Point(88, 46);
-            this.tReg_ALS_GAIN.Name = "tReg_ALS_GAIN";
             this.tReg_ALS_GAIN.Size = new System.Drawing.Size(80, 18);
             this.tReg_ALS_GAIN.Text = "";
 
             this.cbRegALS_AGL.Location = new System.Drawing.Point(6, 104);
-            this.cbRegALS_AGL.Name = "cbRegALS_AGL";
             this.cbRegALS_AGL.Size = new System.Drawing.Size(200, 20);
             this.cbRegALS_AGL.Text = "AGL (ALS Gain Normal)";
 
             this.label1.Location = new System.Drawing.Point(6, 10);
-            this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(110, 18);
             this.label1.Text = "AILT (0x04, 0x05)";
 
             this.nRegAILTL.Location = new System.Drawing.Point(120, 8);
-            this.nRegAILTL.Name = "nRegAILTL";
             this.nRegAILTL.Size = new System.Drawing.Size(55, 20);
             this.nRegAILTL.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.nRegAILTH.Location = new System.Drawing.Point(180, 8);
-            this.nRegAILTH.Name = "nRegAILTH";
             this.nRegAILTH.Size = new System.Drawing.Size(55, 20);
             this.nRegAILTH.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.tAILT.Location = new System.Drawing.Point(240, 10);
-            this.tAILT.Name = "tAILT";
             this.tAILT.Size = new System.Drawing.Size(60, 18);
             this.tAILT.Text = "0";
 
             this.label9.Location = new System.Drawing.Point(6, 36);
-            this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(110, 18);
             this.label9.Text = "AIHT (0x06, 0x07)";
 
             this.nRegAIHTL.Location = new System.Drawing.Point(120, 34);
-            this.nRegAIHTL.Name = "nRegAIHTL";
             this.nRegAIHTL.Size = new System.Drawing.Size(55, 20);
             this.nRegAIHTL.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.nRegAIHTH.Location = new System.Drawing.Point(180, 34);
-            this.nRegAIHTH.Name = "nRegAIHTH";
             this.nRegAIHTH.Size = new System.Drawing.Size(55, 20);
             this.nRegAIHTH.Maximum = new decimal(new int[] { 255, 0, 0, 0 });
 
             this.tAIHT.Location = new System.Drawing.Point(240, 36);
-            this.tAIHT.Name = "tAIHT";
             this.tAIHT.Size = new System.Drawing.Size(60, 18);
             this.tAIHT.Text = "0";
 
             this.bALS_T20.Location = new System.Drawing.Point(305, 20);
-            this.bALS_T20.Name = "bALS_T20";
             this.bALS_T20.Size = new System.Drawing.Size(60, 23);
             this.bALS_T20.Text = "T20";
 
             this.label45.Location = new System.Drawing.Point(6, 66);
-            this.label45.Name = "label45";
             this.label45.Size = new System.Drawing.Size(110, 18);
             this.label45.Text = "APERS (0x0C)";
 
             this.nRegAPERS.Location = new System.Drawing.Point(120, 64);
-            this.nRegAPERS.Name = "nRegAPERS";
             this.nRegAPERS.Size = new System.Drawing.Size(55, 20);
             this.nRegAPERS.Maximum = new decimal(new int[] { 15, 0, 0, 0 });
 
@@ -517,17 +449,14 @@ namespace LorviBex
             this.gFunctALSSensor.Controls.Add(this.nFcnALSTime);
             this.gFunctALSSensor.Controls.Add(this.nFcnATime);
             this.gFunctALSSensor.Location = new System.Drawing.Point(14, 9);
-            this.gFunctALSSensor.Name = "gFunctALSSensor";
             this.gFunctALSSensor.Size = new System.Drawing.Size(151, 83);
             this.gFunctALSSensor.Text = "ALS Sensor";
 
             this.label27.Location = new System.Drawing.Point(6, 15);
-            this.label27.Name = "label27";
             this.label27.Size = new System.Drawing.Size(54, 22);
             this.label27.Text = "Gain";
 
             this.nFcnALSGain.Location = new System.Drawing.Point(69, 15);
-            this.nFcnALSGain.Name = "nFcnALSGain";
             this.nFcnALSGain.Size = new System.Drawing.Size(74, 21);
             this.nFcnALSGain.Items.AddRange(new object[] {
             "1",
@@ -537,12 +466,10 @@ namespace LorviBex
             this.nFcnALSGain.Text = "1";
 
             this.label30.Location = new System.Drawing.Point(7, 41);
-            this.label30.Name = "label30";
             this.label30.Size = new System.Drawing.Size(56, 19);
             this.label30.Text = "Time (ms)";
 
             this.nFcnALSTime.Location = new System.Drawing.Point(69, 40);
-            this.nFcnALSTime.Name = "nFcnALSTime";
             this.nFcnALSTime.Size = new System.Drawing.Size(74, 21);
             this.nFcnALSTime.Items.AddRange(new object[] {
             "2.72",
@@ -557,7 +484,6 @@ namespace LorviBex
             this.nFcnALSTime.Text = "50";
 
             this.nFcnATime.Location = new System.Drawing.Point(71, 66);
-            this.nFcnATime.Name = "nFcnATime";
             this.nFcnATime.Size = new System.Drawing.Size(69, 16);
             this.nFcnATime.Text = "2.72 ms";
 
@@ -565,17 +491,14 @@ namespace LorviBex
             this.fraWTIME.Controls.Add(this.nFcnWaitTime);
             this.fraWTIME.Controls.Add(this.nFcnWTime);
             this.fraWTIME.Location = new System.Drawing.Point(14, 97);
-            this.fraWTIME.Name = "fraWTIME";
             this.fraWTIME.Size = new System.Drawing.Size(151, 62);
             this.fraWTIME.Text = "Wait Time";
 
             this.label26.Location = new System.Drawing.Point(5, 22);
-            this.label26.Name = "label26";
             this.label26.Size = new System.Drawing.Size(55, 19);
             this.label26.Text = "Time (ms)";
 
             this.nFcnWaitTime.Location = new System.Drawing.Point(66, 15);
-            this.nFcnWaitTime.Name = "nFcnWaitTime";
             this.nFcnWaitTime.Size = new System.Drawing.Size(74, 22);
             this.nFcnWaitTime.Items.AddRange(new object[] {
             "2.72",
@@ -588,41 +511,33 @@ namespace LorviBex
             this.nFcnWaitTime.Text = "2.72";
 
             this.nFcnWTime.Location = new System.Drawing.Point(75, 40);
-            this.nFcnWTime.Name = "nFcnWTime";
             this.nFcnWTime.Size = new System.Drawing.Size(65, 16);
             this.nFcnWTime.Text = "2.72 ms";
 
             this.bChange_2772_TMD_Lux.Location = new System.Drawing.Point(180, 15);
-            this.bChange_2772_TMD_Lux.Name = "bChange_2772_TMD_Lux";
             this.bChange_2772_TMD_Lux.Size = new System.Drawing.Size(88, 23);
             this.bChange_2772_TMD_Lux.Text = "2772 Module";
 
             this.label15.Location = new System.Drawing.Point(8, 10);
-            this.label15.Name = "label15";
             this.label15.Size = new System.Drawing.Size(60, 18);
             this.label15.Text = "Comments";
 
             this.nComments.Location = new System.Drawing.Point(70, 8);
-            this.nComments.Name = "nComments";
             this.nComments.Size = new System.Drawing.Size(200, 20);
 
             this.label16.Location = new System.Drawing.Point(8, 36);
-            this.label16.Name = "label16";
             this.label16.Size = new System.Drawing.Size(60, 18);
             this.label16.Text = "Data";
 
             this.nData.Location = new System.Drawing.Point(70, 34);
-            this.nData.Name = "nData";
             this.nData.Size = new System.Drawing.Size(60, 20);
             this.nData.Text = "0";
 
             this.label17.Location = new System.Drawing.Point(8, 62);
-            this.label17.Name = "label17";
             this.label17.Size = new System.Drawing.Size(60, 18);
             this.label17.Text = "Samples";
 
             this.cbLogSamples.Location = new System.Drawing.Point(70, 60);
-            this.cbLogSamples.Name = "cbLogSamples";
             this.cbLogSamples.Size = new System.Drawing.Size(74, 21);
             this.cbLogSamples.Items.AddRange(new object[] {
             "10",
@@ -632,32 +547,26 @@ namespace LorviBex
             this.cbLogSamples.Text = "32000";
 
             this.bStartStopLog.Location = new System.Drawing.Point(8, 90);
-            this.bStartStopLog.Name = "bStartStopLog";
             this.bStartStopLog.Size = new System.Drawing.Size(88, 23);
             this.bStartStopLog.Text = "Start";
 
             this.bClearLog.Location = new System.Drawing.Point(100, 90);
-            this.bClearLog.Name = "bClearLog";
             this.bClearLog.Size = new System.Drawing.Size(88, 23);
             this.bClearLog.Text = "Clear";
 
             this.bLog.Location = new System.Drawing.Point(192, 90);
-            this.bLog.Name = "bLog";
             this.bLog.Size = new System.Drawing.Size(88, 23);
             this.bLog.Text = "Save Log";
 
             this.nLogCount.Location = new System.Drawing.Point(8, 122);
-            this.nLogCount.Name = "nLogCount";
             this.nLogCount.Size = new System.Drawing.Size(88, 18);
             this.nLogCount.Text = "0";
 
             this.nTimeSpan.Location = new System.Drawing.Point(100, 122);
-            this.nTimeSpan.Name = "nTimeSpan";
             this.nTimeSpan.Size = new System.Drawing.Size(120, 18);
             this.nTimeSpan.Text = "";
 
             this.nFinished.Location = new System.Drawing.Point(230, 122);
-            this.nFinished.Name = "nFinished";
             this.nFinished.Size = new System.Drawing.Size(100, 18);
             this.nFinished.Text = "";
 
@@ -666,9 +575,6 @@ namespace LorviBex
             this.tabOutputRegister.Controls.Add(this.gInterrupt);
             this.tabOutputRegister.Controls.Add(this.label28);
             this.tabOutputRegister.Controls.Add(this.tRegID);
-            this.tabOutputRegister.Location = new System.Drawing.Point(4, 22);
-            this.tabOutputRegister.Name = "tabOutputRegister";
-            this.tabOutputRegister.Size = new System.Drawing.Size(387, 244);
             this.tabOutputRegister.UseVisualStyleBackColor = true;
             this.tabOutputRegister.Text = "Register";
 
@@ -679,9 +585,6 @@ namespace LorviBex
             this.tabOutputFunctional.Controls.Add(this.bFluorescent);
             this.tabOutputFunctional.Controls.Add(this.bIncandescent);
             this.tabOutputFunctional.Controls.Add(this.bLogLED);
-            this.tabOutputFunctional.Location = new System.Drawing.Point(4, 22);
-            this.tabOutputFunctional.Name = "tabOutputFunctional";
-            this.tabOutputFunctional.Size = new System.Drawing.Size(387, 244);
             this.tabOutputFunctional.UseVisualStyleBackColor = true;
             this.tabOutputFunctional.Text = "Functional";
 
@@ -694,59 +597,47 @@ namespace LorviBex
             this.gRegOutALS.Controls.Add(this.tRegC1DATAL);
             this.gRegOutALS.Controls.Add(this.nRegCh1DATA);
             this.gRegOutALS.Location = new System.Drawing.Point(6, 6);
-            this.gRegOutALS.Name = "gRegOutALS";
             this.gRegOutALS.Size = new System.Drawing.Size(225, 75);
             this.gRegOutALS.Text = "ALS Data";
 
             this.label35.Location = new System.Drawing.Point(6, 20);
-            this.label35.Name = "label35";
             this.label35.Size = new System.Drawing.Size(100, 18);
             this.label35.Text = "CH0 (0x14/15)";
 
             this.tRegC0DATAH.Location = new System.Drawing.Point(108, 18);
-            this.tRegC0DATAH.Name = "tRegC0DATAH";
             this.tRegC0DATAH.Size = new System.Drawing.Size(32, 20);
 
             this.tRegC0DATAL.Location = new System.Drawing.Point(142, 18);
-            this.tRegC0DATAL.Name = "tRegC0DATAL";
             this.tRegC0DATAL.Size = new System.Drawing.Size(32, 20);
 
             this.nRegCh0DATA.Location = new System.Drawing.Point(176, 20);
-            this.nRegCh0DATA.Name = "nRegCh0DATA";
             this.nRegCh0DATA.Size = new System.Drawing.Size(45, 18);
             this.nRegCh0DATA.Text = "0";
 
             this.label37.Location = new System.Drawing.Point(6, 46);
-            this.label37.Name = "label37";
             this.label37.Size = new System.Drawing.Size(100, 18);
             this.label37.Text = "CH1 (0x16/17)";
 
             this.tRegC1DATAH.Location = new System.Drawing.Point(108, 44);
-            this.tRegC1DATAH.Name = "tRegC1DATAH";
             this.tRegC1DATAH.Size = new System.Drawing.Size(32, 20);
 
             this.tRegC1DATAL.Location = new System.Drawing.Point(142, 44);
-            this.tRegC1DATAL.Name = "tRegC1DATAL";
             this.tRegC1DATAL.Size = new System.Drawing.Size(32, 20);
 
             this.nRegCh1DATA.Location = new System.Drawing.Point(176, 46);
-            this.nRegCh1DATA.Name = "nRegCh1DATA";
             this.nRegCh1DATA.Size = new System.Drawing.Size(45, 18);
             this.nRegCh1DATA.Text = "0";
 
             this.gStatus.Controls.Add(this.tRegStatus);
             this.gStatus.Controls.Add(this.tALS_Valid);
             this.gStatus.Location = new System.Drawing.Point(237, 6);
-            this.gStatus.Name = "gStatus";
             this.gStatus.Size = new System.Drawing.Size(140, 75);
             this.gStatus.Text = "Status (0x13)";
 
             this.tRegStatus.Location = new System.Drawing.Point(8, 18);
-            this.tRegStatus.Name = "tRegStatus";
             this.tRegStatus.Size = new System.Drawing.Size(40, 20);
 
             this.tALS_Valid.Location = new System.Drawing.Point(8, 46);
-            this.tALS_Valid.Name = "tALS_Valid";
             this.tALS_Valid.Size = new System.Drawing.Size(120, 18);
             this.tALS_Valid.Text = "";
 
@@ -754,32 +645,26 @@ namespace LorviBex
             this.gInterrupt.Controls.Add(this.bRegCtlClearBothInt);
             this.gInterrupt.Controls.Add(this.tAINT);
             this.gInterrupt.Location = new System.Drawing.Point(6, 88);
-            this.gInterrupt.Name = "gInterrupt";
             this.gInterrupt.Size = new System.Drawing.Size(225, 75);
             this.gInterrupt.Text = "Interrupt";
 
             this.bRegCtlClearALSInt.Location = new System.Drawing.Point(8, 18);
-            this.bRegCtlClearALSInt.Name = "bRegCtlClearALSInt";
             this.bRegCtlClearALSInt.Size = new System.Drawing.Size(100, 23);
             this.bRegCtlClearALSInt.Text = "Clear ALS Int";
 
             this.bRegCtlClearBothInt.Location = new System.Drawing.Point(114, 18);
-            this.bRegCtlClearBothInt.Name = "bRegCtlClearBothInt";
             this.bRegCtlClearBothInt.Size = new System.Drawing.Size(100, 23);
             this.bRegCtlClearBothInt.Text = "Clear Both Int";
 
             this.tAINT.Location = new System.Drawing.Point(8, 48);
-            this.tAINT.Name = "tAINT";
             this.tAINT.Size = new System.Drawing.Size(120, 18);
             this.tAINT.Text = "";
 
             this.label28.Location = new System.Drawing.Point(237, 92);
-            this.label28.Name = "label28";
             this.label28.Size = new System.Drawing.Size(60, 18);
             this.label28.Text = "ID (0x12)";
 
             this.tRegID.Location = new System.Drawing.Point(300, 90);
-            this.tRegID.Name = "tRegID";
             this.tRegID.Size = new System.Drawing.Size(40, 20);
 
             this.gOutFunctALS.Controls.Add(this.txtFcnChC);
@@ -791,50 +676,41 @@ namespace LorviBex
             this.gOutFunctALS.Controls.Add(this.label33);
             this.gOutFunctALS.Controls.Add(this.nFcnLUX1);
             this.gOutFunctALS.Location = new System.Drawing.Point(6, 6);
-            this.gOutFunctALS.Name = "gOutFunctALS";
             this.gOutFunctALS.Size = new System.Drawing.Size(180, 110);
             this.gOutFunctALS.Text = "Port 1 (DUT)";
 
             this.txtFcnChC.Location = new System.Drawing.Point(8, 20);
-            this.txtFcnChC.Name = "txtFcnChC";
             this.txtFcnChC.Size = new System.Drawing.Size(60, 18);
             this.txtFcnChC.Text = "CH0";
 
             this.nFcnCh0Value1.Location = new System.Drawing.Point(80, 20);
-            this.nFcnCh0Value1.Name = "nFcnCh0Value1";
             this.nFcnCh0Value1.Size = new System.Drawing.Size(90, 18);
             this.nFcnCh0Value1.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCh0Value1.Text = "0";
 
             this.txtFcnChR.Location = new System.Drawing.Point(8, 42);
-            this.txtFcnChR.Name = "txtFcnChR";
             this.txtFcnChR.Size = new System.Drawing.Size(60, 18);
             this.txtFcnChR.Text = "CH1";
 
             this.nFcnCh1Value1.Location = new System.Drawing.Point(80, 42);
-            this.nFcnCh1Value1.Name = "nFcnCh1Value1";
             this.nFcnCh1Value1.Size = new System.Drawing.Size(90, 18);
             this.nFcnCh1Value1.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCh1Value1.Text = "0";
 
             this.label31.Location = new System.Drawing.Point(8, 64);
-            this.label31.Name = "label31";
             this.label31.Size = new System.Drawing.Size(60, 18);
             this.label31.Text = "CH0/CH1";
 
             this.nFcnCH1_CH0_Port1.Location = new System.Drawing.Point(80, 64);
-            this.nFcnCH1_CH0_Port1.Name = "nFcnCH1_CH0_Port1";
             this.nFcnCH1_CH0_Port1.Size = new System.Drawing.Size(90, 18);
             this.nFcnCH1_CH0_Port1.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCH1_CH0_Port1.Text = "0";
 
             this.label33.Location = new System.Drawing.Point(8, 86);
-            this.label33.Name = "label33";
             this.label33.Size = new System.Drawing.Size(60, 18);
             this.label33.Text = "Lux";
 
             this.nFcnLUX1.Location = new System.Drawing.Point(80, 86);
-            this.nFcnLUX1.Name = "nFcnLUX1";
             this.nFcnLUX1.Size = new System.Drawing.Size(90, 18);
             this.nFcnLUX1.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnLUX1.Text = "0";
@@ -848,56 +724,46 @@ namespace LorviBex
             this.groupBox3.Controls.Add(this.label11);
             this.groupBox3.Controls.Add(this.nFcnLUX2);
             this.groupBox3.Location = new System.Drawing.Point(192, 6);
-            this.groupBox3.Name = "groupBox3";
             this.groupBox3.Size = new System.Drawing.Size(180, 110);
             this.groupBox3.Text = "Port 2 (REF)";
 
             this.label20.Location = new System.Drawing.Point(8, 20);
-            this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(60, 18);
             this.label20.Text = "CH0";
 
             this.nFcnCh0Value2.Location = new System.Drawing.Point(80, 20);
-            this.nFcnCh0Value2.Name = "nFcnCh0Value2";
             this.nFcnCh0Value2.Size = new System.Drawing.Size(90, 18);
             this.nFcnCh0Value2.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCh0Value2.Text = "0";
 
             this.label13.Location = new System.Drawing.Point(8, 42);
-            this.label13.Name = "label13";
             this.label13.Size = new System.Drawing.Size(60, 18);
             this.label13.Text = "CH1";
 
             this.nFcnCh1Value2.Location = new System.Drawing.Point(80, 42);
-            this.nFcnCh1Value2.Name = "nFcnCh1Value2";
             this.nFcnCh1Value2.Size = new System.Drawing.Size(90, 18);
             this.nFcnCh1Value2.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCh1Value2.Text = "0";
 
             this.label14.Location = new System.Drawing.Point(8, 64);
-            this.label14.Name = "label14";
             this.label14.Size = new System.Drawing.Size(60, 18);
             this.label14.Text = "CH0/CH1";
 
             this.nFcnCH1_CH0_Port2.Location = new System.Drawing.Point(80, 64);
-            this.nFcnCH1_CH0_Port2.Name = "nFcnCH1_CH0_Port2";
             this.nFcnCH1_CH0_Port2.Size = new System.Drawing.Size(90, 18);
             this.nFcnCH1_CH0_Port2.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnCH1_CH0_Port2.Text = "0";
 
             this.label11.Location = new System.Drawing.Point(8, 86);
-            this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(60, 18);
             this.label11.Text = "Lux";
 
             this.nFcnLUX2.Location = new System.Drawing.Point(80, 86);
-            this.nFcnLUX2.Name = "nFcnLUX2";
             this.nFcnLUX2.Size = new System.Drawing.Size(90, 18);
             this.nFcnLUX2.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.nFcnLUX2.Text = "0";
 
             this.labFcnSaturation.Location = new System.Drawing.Point(6, 120);
-            this.labFcnSaturation.Name = "labFcnSaturation";
             this.labFcnSaturation.Size = new System.Drawing.Size(200, 18);
             this.labFcnSaturation.ForeColor = System.Drawing.Color.Red;
             this.labFcnSaturation.Visible = false;
@@ -909,48 +775,39 @@ namespace LorviBex
             this.groupBox6.Controls.Add(this.rbAutoLED);
             this.groupBox6.Controls.Add(this.labAutoState);
             this.groupBox6.Location = new System.Drawing.Point(6, 140);
-            this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(250, 75);
             this.groupBox6.Text = "Auto Log";
 
             this.rbAutoOff.Location = new System.Drawing.Point(8, 18);
-            this.rbAutoOff.Name = "rbAutoOff";
             this.rbAutoOff.Size = new System.Drawing.Size(58, 20);
             this.rbAutoOff.Checked = true;
             this.rbAutoOff.Text = "Off";
 
             this.rbAutoFluor.Location = new System.Drawing.Point(68, 18);
-            this.rbAutoFluor.Name = "rbAutoFluor";
             this.rbAutoFluor.Size = new System.Drawing.Size(58, 20);
             this.rbAutoFluor.Text = "Fluor";
 
             this.rbAutoIncan.Location = new System.Drawing.Point(128, 18);
-            this.rbAutoIncan.Name = "rbAutoIncan";
             this.rbAutoIncan.Size = new System.Drawing.Size(58, 20);
             this.rbAutoIncan.Text = "Incan";
 
             this.rbAutoLED.Location = new System.Drawing.Point(188, 18);
-            this.rbAutoLED.Name = "rbAutoLED";
             this.rbAutoLED.Size = new System.Drawing.Size(58, 20);
             this.rbAutoLED.Text = "LED";
 
             this.labAutoState.Location = new System.Drawing.Point(8, 46);
-            this.labAutoState.Name = "labAutoState";
             this.labAutoState.Size = new System.Drawing.Size(200, 18);
             this.labAutoState.Text = "";
 
             this.bFluorescent.Location = new System.Drawing.Point(264, 140);
-            this.bFluorescent.Name = "bFluorescent";
             this.bFluorescent.Size = new System.Drawing.Size(110, 23);
             this.bFluorescent.Text = "Fluorescent";
 
             this.bIncandescent.Location = new System.Drawing.Point(264, 166);
-            this.bIncandescent.Name = "bIncandescent";
             this.bIncandescent.Size = new System.Drawing.Size(110, 23);
             this.bIncandescent.Text = "Incandescent";
 
             this.bLogLED.Location = new System.Drawing.Point(264, 192);
-            this.bLogLED.Name = "bLogLED";
             this.bLogLED.Size = new System.Drawing.Size(110, 23);
             this.bLogLED.Text = "LED";
 
