@@ -495,5 +495,231 @@ namespace LorviBex.Tests
                 Assert.Equal("0", Txt(form, "nLogCount"));
             }
         }
+
+        // 10. the Test tab: prox tests
+        [Fact]
+        public void The_prox_tests_set_up_the_part_log_their_blocks_and_stop_on_a_second_click()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                Ui.Click(form, "bProxPulseTest_Click");
+                Assert.Equal(1, Reg(form, 0x0E));
+                Assert.Equal(64, S(form).SAMPLES);
+                Tick(form, 65);
+                Assert.Equal(2, Reg(form, 0x0E));
+                Assert.EndsWith("Pulse=2, Samples=64", Txt(form, "nProxTestText"));
+                Ui.Click(form, "bProxPulseTest_Click");
+                Assert.False(C<bool>(form, "m_Prox_ManyPulse_Test"));
+
+                Ui.Click(form, "bProxPowerTest_Click");
+                Assert.Equal(3, Reg(form, 0x0F) >> 6);                             // 12 mA, 1 pulse
+                Assert.Equal(1, Reg(form, 0x0E));
+                Ui.Click(form, "bProxPowerTest_Click");
+                Assert.False(C<bool>(form, "m_Prox_Power_Test"));
+
+                Assert.Single(Ui.Answering("OK", () => Ui.Click(form, "bAllPulseTest_Click")));
+                Assert.Equal(255, Reg(form, 0x0E));
+                Assert.Equal(0, Reg(form, 0x0F) >> 6);                             // 100 mA
+                Tick(form, 65);                                                    // a block of SAMPLES (64 since the pulse test)
+                Assert.Equal(254, Reg(form, 0x0E));
+                Ui.Click(form, "bAllPulseTest_Click");
+                Assert.False(C<bool>(form, "m_Prox_AllPulse_Test"));
+
+                Ui.Click(form, "bDistTest_Click");                                 // homes the actuator first
+                Assert.True(C<bool>(form, "m_Pulse_Distance_Test"));
+                Assert.Equal(0, Reg(form, 0x0F) & 0x30);                           // diode 0 first
+                Assert.Equal("0mm", Txt(form, "txtProx_Test"));
+                Ui.Click(form, "bDistTest_Click");
+                Assert.False(C<bool>(form, "m_Pulse_Distance_Test"));
+            }
+        }
+
+        // 10. the Test tab: ALS all-states sweeps, the lux meter and the lux ladder
+        [Fact]
+        public void The_ALS_sweeps_step_the_gain_log_the_lux_meter_and_climb_the_whole_lux_ladder()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                Ui.Click(form, "nAllStates_Click");
+                int control = Reg(form, 0x0F);
+                Tick(form, 2);                                                     // every third log entry steps
+                Assert.NotEqual(control & 3, Reg(form, 0x0F) & 3);
+                Assert.Equal("AGain " + S(form).Device.ALS_xGain, Txt(form, "nTestAGain"));
+                Ui.Click(form, "nAllStates_Click");
+                Assert.False(C<bool>(form, "m_Inc_All_States"));
+
+                Ui.Click(form, "nAllStates_LuxMeter_Click");
+                Assert.Equal("Stop Lux Meter", Txt(form, "bLogLuxMeter"));
+                Tick(form);
+                Assert.Equal("200 Lux", Txt(form, "nLuxMeter"));
+                Ui.Click(form, "nAllStates_LuxMeter_Click");
+                Ui.Click(form, "bLogLuxMeter_Click");
+                Assert.Equal("Start Lux Meter", Txt(form, "bLogLuxMeter"));
+
+                Assert.Single(Ui.Answering("OK", () => Ui.Click(form, "bAllStatesLux_Click")));
+                Assert.Equal("1", Txt(form, "nData"));
+                Ui.Click(form, "bAllStatesLux_Click");
+                Set(form, "m_Lux_Set", 800);
+                var steps = new List<string>();
+                Ui.Answering("OK", () => { while (!(bool)Ui.Call(form, "Next_Lux", false)) steps.Add(Txt(form, "nData")); });
+                Assert.Equal(new[] { "1000", "2500", "5000" }, steps);
+            }
+        }
+
+        // 10. the Test tab: light box, angular test, caliper and linear actuator
+        [Fact]
+        public void The_manual_tests_log_a_step_per_click_and_the_actuator_moves_the_caliper()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                Ui.Click(form, "bLightBoxTest_Click");                              // starts the lux meter
+                Assert.Equal("WarmLED(1) Off 110V", Txt(form, "bLightBoxTest"));
+                Ui.Click(form, "bLightBoxTest_Click");
+                Assert.Equal("CoolLED(2) Off 110V", Txt(form, "bLightBoxTest"));
+                Assert.Equal("1", Txt(form, "nLogCount"));
+
+                Ui.Click(form, "bAngularTest_Click");
+                Assert.Equal("Set to -90deg", Txt(form, "bAngularTest"));
+                Ui.Click(form, "bAngularTest_Click");
+                Assert.Equal("Set to -85 Deg", Txt(form, "bAngularTest"));
+                Assert.Equal("1", Txt(form, "nLogCount"));
+
+                Ui.Click(form, "bStartCaliper2_Click");
+                Tick(form);
+                string before = Txt(form, "nCaliper");
+                Ui.Click(form, "bManualStep_Click");
+                Tick(form);
+                Assert.NotEqual(before, Txt(form, "nCaliper"));
+
+                // the auto test starts on one click and stops on the next
+                Ui.Click(form, "bLAAutoTest_Click");
+                Assert.True(C<bool>(form, "m_Pulse_Distance_Test"));
+                Assert.Equal("Automation commencing...", Txt(form, "txtProx_Test2"));
+                Ui.Click(form, "bLAAutoTest_Click");
+                Assert.False(C<bool>(form, "m_Pulse_Distance_Test"));
+                Ui.Click(form, "bLAStop_Click");
+                Assert.Equal("999", Txt(form, "txtProx_Test"));
+            }
+        }
+
+        // 10. the Test tab: second-monitor tests
+        [Fact]
+        public void The_second_monitor_shows_the_centre_the_scan_the_growing_aperture_and_the_blinks()
+        {
+            if (Screen.AllScreens.Length < 2) return;
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                board.SetScene(Scene);
+                var monitor = C<cMonitor2>(form, "Monitor2");
+                Func<Bitmap> screen = () => C<Bitmap>(form, "m_OffScreenMonitor");
+                int cx = screen().Width / 2, cy = screen().Height / 2;
+                try
+                {
+                    Ui.Click(form, "bCenterPoint_Click");
+                    Assert.Equal(Color.White.ToArgb(), screen().GetPixel(cx + 5, cy + 5).ToArgb());
+
+                    Ui.Click(form, "bPointLightTest_Click");
+                    Assert.Equal(-100, C<int>(form, "m_MX"));
+                    Tick(form, 2);
+                    Assert.Equal(-90, C<int>(form, "m_MX"));
+
+                    Ui.Click(form, "bApertureTest_Click");
+                    Tick(form, 5);
+                    Assert.Equal(40, C<int>(form, "m_Diameter"));
+                    Assert.Equal(Color.White.ToArgb(), screen().GetPixel(cx + 15, cy).ToArgb());   // a 40 spot
+
+                    Ui.Click(form, "bBlinkTest_Click");
+                    Assert.Equal(Color.White, monitor.Monitor2.BackColor);
+                    Assert.True(C<Timer>(form, "timer2").Enabled);
+                    Ui.Call(form, "timer2_Tick", form, EventArgs.Empty);
+                    Assert.Equal(Color.Black, monitor.Monitor2.BackColor);
+                }
+                finally { monitor.Monitor2.Close(); }
+            }
+        }
+
+        // 11. the nano test register (TCS3771t)
+        [Fact]
+        public void A_TCS3771t_sets_its_test_register_and_scans_the_structures()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false), id => { id.Flags.TCS3771 = false; id.Flags.TCS3771t = true; return id; }))
+            {
+                Func<int> test = () => { S(form).Set_Test_Mode(); int v = Reg(form, 0); S(form).Set_User_Mode(); return v; };
+                Assert.Equal("TCS3771Test", form.Text);
+                Tabs(form, "tabInputTest", "tabInputNano");
+                C<ComboBox>(form, "cbNanoFunction").SelectedIndex = 2;
+                Assert.Equal(0x40, test());
+                Assert.True(C<CheckBox>(form, "cbTestA_B6").Checked);
+                C<CheckBox>(form, "cbTestA_B0").Checked = true;
+                Assert.Equal(0x41, test());
+                Assert.Equal(1, C<ComboBox>(form, "cbNanoStructure").SelectedIndex);
+                C<ComboBox>(form, "cbNanoStructure").SelectedIndex = 5;
+                Assert.Equal(0x45, test());
+                Assert.Equal("0x45", Txt(form, "nTestA_Data"));
+
+                C<ComboBox>(form, "cbTestA_First").Text = "2";
+                C<ComboBox>(form, "cbTestA_Last").Text = "3";
+                C<ComboBox>(form, "cbTestA_Samples").Text = "1";
+                Ui.Click(form, "bTestA_Start_Click");
+                Assert.Equal(0x42, test());
+                Assert.Equal("Running", Txt(form, "nTestA_Running"));
+                Tick(form);
+                Assert.Equal(0x43, test());
+                Tick(form);
+                Assert.Equal("Click Log to Save Data", Txt(form, "nTestA_Running"));
+                Assert.Equal(2, C<int>(form, "m_Log_Index"));
+            }
+        }
+
+        // 12. card maintenance
+        [Fact]
+        public void The_card_codes_are_read_and_cleared_keeping_the_id_or_all_of_them()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(true)))
+            {
+                string id = Entry(form, 0);
+                Assert.True(S(form).LinkedList_Add_Device_Password("Demo"));
+                Ui.Click(form, "bRead_EEPROM_Click");
+                Assert.Contains("Demo", Txt(form, "tDevicePasswords"));
+                Ui.Click(form, "bClearPasswords_Click");
+                Ui.Click(form, "bRead_EEPROM_Click");
+                Assert.Equal(id + "\n\r", Txt(form, "tDevicePasswords"));
+                Ui.Click(form, "bClearAll_Click");
+                Ui.Click(form, "bRead_EEPROM_Click");
+                Assert.Equal("", Txt(form, "tDevicePasswords"));
+            }
+        }
+
+        // 13. LEDs
+        [Fact]
+        public void The_LED_buttons_switch_the_board_LEDs()
+        {
+            using (var board = new Board("TCS3771@1"))
+            using (var form = Open(Flags(false)))
+            {
+                bool level;
+                Ui.Click(form, "bLED_Click");
+                Assert.Equal("LED Off", Txt(form, "bLED"));
+                Ui.Click(form, "bLED_Click");
+                Assert.Equal("LED On", Txt(form, "bLED"));
+                Ui.Click(form, "bDB_LED_Click");
+                Assert.Equal("LED Off", Txt(form, "bDB_LED"));
+                S(form).MB2_API.Set_Port_Bit_Level(1, 7, true);
+                Ui.Click(form, "bDB_LED_Click");                                    // "LED On" again
+                Ui.Click(form, "bDB_LED_Click");                                    // on: bit 7 driven low
+                Assert.True(S(form).MB2_API.Get_Port_Bit_Level(1, 7, out level));
+                Assert.False(level);
+                Assert.True(S(form).Check_No_Error());
+            }
+        }
     }
 }
