@@ -942,7 +942,7 @@ namespace LorviBex
 
         private void bLoad_PELNEZA_Gamut_Click(object sender, EventArgs e)
         {
-            m_CIE_Plot.Load_MacBeth_Gamut();
+            m_CIE_Plot.Load_PELNEZA_Gamut();
         }
 
         private void bCal_Gamut_Outline_Click(object sender, EventArgs e)

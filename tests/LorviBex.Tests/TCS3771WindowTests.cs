@@ -13,15 +13,15 @@ namespace LorviBex.Tests
     /// </summary>
     public class TCS3771WindowTests
     {
-        const string Scene = "lux 200\nrgb 0.3 0.4 0.3\nprox 300";
+        internal const string Scene = "lux 200\nrgb 0.3 0.4 0.3\nprox 300";
 
-        static Demo_sFlags Flags(bool tests, bool demo = false)
+        internal static Demo_sFlags Flags(bool tests, bool demo = false)
         {
             return new Demo_sFlags { Test_Tabs_Enabled = tests, Demo_Enabled = demo };
         }
 
         /// <summary>The part on port 1 found and its window opened as Open_Device_Form does.</summary>
-        static cTCS3771_FORM Open(Demo_sFlags flags, Func<sSensor_ID, sSensor_ID> part = null, ChildClosingNotifier closed = null)
+        internal static cTCS3771_FORM Open(Demo_sFlags flags, Func<sSensor_ID, sSensor_ID> part = null, ChildClosingNotifier closed = null)
         {
             sEVM_ID evm_id;
             sSensor_ID id = Ui.Find(1, out evm_id);
@@ -33,19 +33,19 @@ namespace LorviBex.Tests
             return form;
         }
 
-        static cTCS3771_APP S(Form f) { return Ui.Get<cTCS3771_APP>(f, "mTCS3771_Sensor"); }
-        static T C<T>(Form f, string name) { return Ui.Get<T>(f, name); }
-        static string Txt(Form f, string name) { return C<Control>(f, name).Text; }
-        static int Reg(Form f, int reg) { return S(f).ReadRegByte((byte)reg); }
+        internal static cTCS3771_APP S(Form f) { return Ui.Get<cTCS3771_APP>(f, "mTCS3771_Sensor"); }
+        internal static T C<T>(Form f, string name) { return Ui.Get<T>(f, name); }
+        internal static string Txt(Form f, string name) { return C<Control>(f, name).Text; }
+        internal static int Reg(Form f, int reg) { return S(f).ReadRegByte((byte)reg); }
         static int Word(Form f, int reg) { return Reg(f, reg) | Reg(f, reg + 1) << 8; }
 
-        static void Tick(Form f, int n = 1)
+        internal static void Tick(Form f, int n = 1)
         {
             for (int i = 0; i < n; i++) Ui.Call(f, "timer1_Tick", f, EventArgs.Empty);
         }
 
         /// <summary>Brings the named input and output tabs to the front, as a click on them does.</summary>
-        static void Tabs(Form f, params string[] pages)
+        internal static void Tabs(Form f, params string[] pages)
         {
             foreach (string p in pages)
             {
@@ -345,7 +345,7 @@ namespace LorviBex.Tests
             }
         }
 
-        static double Num(Form f, string name)
+        internal static double Num(Form f, string name)
         {
             return double.Parse(System.Text.RegularExpressions.Regex.Match(Txt(f, name), @"-?[\d.]+").Value);
         }
@@ -356,7 +356,7 @@ namespace LorviBex.Tests
             return (cDraw_Scope.PolyPoint)poly.GetValue(C<int>(f, wave));
         }
 
-        static void Set(object target, string field, object value)
+        internal static void Set(object target, string field, object value)
         {
             target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
         }
