@@ -210,7 +210,7 @@ namespace LorviBex
                     m_Monitor_Spot_Test = false;
                     m_MY = 0;
                     m_MX = 0;
-                    Log_Spot("Spot_Test");
+                    Log_Spot("Monitor_Spot_Test");
                 }
                 Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
             }
@@ -267,8 +267,8 @@ namespace LorviBex
             // Time is the inner loop: gain advances only when Next_ATime reports a wrap. The
             // sequence ends when the gain wraps as well, after every time and gain pair has been
             // visited once.
-            if (mShark_Sensor.Next_ATime(false))
-                if (mShark_Sensor.Next_AGain(false))
+            if (!mShark_Sensor.Next_ATime(false))
+                if (!mShark_Sensor.Next_AGain(false))
                 {
                     nAllStates.Text = "Do All States";
                     m_Inc_All_States = false;
@@ -357,7 +357,7 @@ namespace LorviBex
                 Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
                 Save_Log_Data("Aperture_Test");
             }
-            else Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+            else Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
         }
 
         private void bBlinkTest_Click(object sender, System.EventArgs e)
@@ -384,6 +384,11 @@ namespace LorviBex
                 m_Blink_Count = m_Blinks;
                 nRunning.Text = "Running";
             }
+        }
+
+        private void timer2_Tick(object sender, EventArgs e)
+        {
+            if (m_Blink_Test) Next_Blink_Test();
         }
 
         private bool Next_Blink_Test()
@@ -514,7 +519,7 @@ namespace LorviBex
 
         private void cShark_FORM_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
         {
-            if (ac != null) ac(this);
+            if (CloseNotifier != null) CloseNotifier(this);
         }
     }
 }

@@ -4,12 +4,6 @@ using System.Windows.Forms;
 
 namespace LorviBex
 {
-    public delegate void ChildClosingNotifier(IChildClosing child);
-    public interface IChildClosing
-    {
-        void SetChildClosingNotifier(ChildClosingNotifier notifier);
-    };
-
     /// <summary>
     /// cShark_FORM class
     /// </summary>
@@ -123,7 +117,7 @@ namespace LorviBex
                 DateTime early = new DateTime(2011, 4, 01, 0, 0, 0);
                 long delta = (now.Ticks - early.Ticks) / 10000;
                 mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID = delta.ToString();
-                ok = mShark_Sensor.Write_Device_LinkedList(ref ptr, mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
+                ok = mShark_Sensor.Write_Device_LinkedList(ref control, mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
                 ok = mShark_Sensor.Read_Device_LinkedList(ref ptr, ref control, ref mShark_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
             }
             return ok;
@@ -396,7 +390,7 @@ namespace LorviBex
             if (m_Log_Index > count)
             {
                 int dex;
-                for (int i = (m_Log_Index - 1); i > (m_Log_Index - count-2); i--)
+                for (int i = (m_Log_Index - 1); i > (m_Log_Index - count-1); i--)
                 {
                     dex = i % count;
                     m_LineChart.Replace_Point_Wave(m_Plot_Clear_Wave, dex, mShark_Sensor.m_LogData[i].Device.C0DATA);
@@ -753,7 +747,7 @@ namespace LorviBex
             this.nRegUIHTH.Value = (int)(mShark_Sensor.Device.UIHT >> 8);
             LoadingData = false;
 
-            mShark_Sensor.Clear_ALS_Interrupt();
+            mShark_Sensor.Clear_U_Interrupt();
         }
 
         private void nRegAGAIN_X_SelectedIndexChanged(object sender, EventArgs e)
