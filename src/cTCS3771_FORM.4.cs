@@ -443,11 +443,11 @@ namespace LorviBex
             {
                 m_Aperture_Test = false;
                 m_Diameter = m_Spot_Size;
-                Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+                Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
                 Save_Log_Data("Aperture_Test");
             }
             else{
-                Monitor2.Paint_Spot(m_MX, m_MY, m_Spot_Size, m_Square_Size, ref m_OffScreenMonitor);
+                Monitor2.Paint_Spot(m_MX, m_MY, m_Diameter, m_Square_Size, ref m_OffScreenMonitor);
             }
         }
 
@@ -942,7 +942,7 @@ namespace LorviBex
 
         private void bLoad_PELNEZA_Gamut_Click(object sender, EventArgs e)
         {
-            m_CIE_Plot.Load_MacBeth_Gamut();
+            m_CIE_Plot.Load_PELNEZA_Gamut();
         }
 
         private void bCal_Gamut_Outline_Click(object sender, EventArgs e)

@@ -36,7 +36,7 @@ namespace LorviBex
         public bool ZeroFlag = false;
 
         private int m_Lux_Set = 1;
-        private bool m_Lux_Flag = false;
+        private bool m_Lux_Flag = true;
 
         public bool m_Caliper_On = false;
 
@@ -96,6 +96,35 @@ namespace LorviBex
 
         private System.ComponentModel.IContainer components = null;
 
+        // Application
+        private cUtilities m_Util;
+        private cHistogram m_Histo;
+        private cDraw_Scope m_Scope;
+        private cDraw_CIE_Plot m_CIE_Plot;
+        private cDraw_HSV_Plot m_HSV_Plot;
+
+        // Plot variables
+        Bitmap m_OffScreenPlotBM;           // empty bitmap to build plot image
+        Graphics m_PlotScreen;              // Graphics object to put data on bitmap
+        int m_Plot_Width;
+        int m_Plot_Clear_Wave, m_Plot_Red_Wave, m_Plot_Green_Wave, m_Plot_Blue_Wave;
+        int m_Plot_Prox_Wave, m_Plot_ProxStdev_Wave, m_Plot_ProxDist_Wave;
+        int m_Plot_Lux_Wave;
+
+        Bitmap m_OffScreenHistoBM;           // empty bitmap to build histogram image
+        Graphics m_HistoScreen;              // Graphics object to put data on bitmap
+
+        // Colour calibration: white and black levels
+        dColor m_White, m_Black;
+
+        // Bench tests
+        cMonitor2 Monitor2;
+        double[] LuxMeter_Log;
+        cLux_Meter m_Lux_Meter;
+        private int m_MX, m_MY, m_Diameter;
+        private System.Collections.ArrayList Spot_Array_Clear, Spot_Array_Red, Spot_Array_Green, Spot_Array_Blue;
+        private string Spot_Clear, Spot_Red, Spot_Green, Spot_Blue;
+
         public cTCS3771_FORM(sSensor_ID device_id, sEVM_ID evm_id, int off, Demo_sFlags flags)
         {
             // The order of the steps below matters. The HID link and device ID must be set before
@@ -135,6 +164,9 @@ namespace LorviBex
 
             // The histogram is drawn into an off-screen bitmap sized to the tab, then copied to
             // the screen.
+            // The output tab control gets its window before the pages do: under Mono a page whose
+            // window is made first (CreateGraphics below) hides its controls.
+            IntPtr tabs_handle = this.tabOutput.Handle;
             m_HistoScreen = this.tabOutputHisto.CreateGraphics();
             m_OffScreenHistoBM = new Bitmap(this.tabOutputHisto.Width, this.tabOutputHisto.Height);
             this.m_Histo.InitHisto(this.BackColor, 32);
@@ -205,7 +237,8 @@ namespace LorviBex
                 // reflects whether the read-back succeeded.
                 good = mTCS3771_Sensor.Write_Device_LinkedList(ref List_Start, mTCS3771_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
 
-                //reload and check
+                //reload and check (the write left the entry count in List_Start; the ID is entry 0)
+                List_Start = 0;
                 good = mTCS3771_Sensor.Read_Device_LinkedList(ref List_Start, ref List_Count, ref mTCS3771_Sensor.MB2_API.Active_Device.Flags.EEPROM_ID);
 
 
@@ -497,6 +530,7 @@ namespace LorviBex
 
             m_Plot_Prox_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
             m_Plot_ProxStdev_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
+            m_Plot_ProxDist_Wave = m_Scope.Gen_Add_Blank_Wave(m_Plot_Width);
 
 
             // The lux wave exists only when m_Lux_Flag is set at this point, and Do_Plot uses it
@@ -506,6 +540,7 @@ namespace LorviBex
             Check_Clear_Scale();
             Check_RGB_Scale();
             Check_Prox_Scale();
+            Check_Lux_Scale();
         }
         private void Reset_Timer()
         {
