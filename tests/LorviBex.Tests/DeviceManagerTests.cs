@@ -244,7 +244,7 @@ namespace LorviBex.Tests
                 Ui.Click(mgr, "bPassword_Click");
                 timer.Stop();
                 Assert.True(Ui.Get<bool>(mgr, "m_Proprietary"));
-                Assert.StartsWith("Preliminary\n\rProprietary", Text(mgr, "tPasswords"));
+                Assert.Equal("Proprietary\n\rPreliminary\n\r", Ui.Get<cPELNEZA_Device_Mgr_App>(mgr, "mDevice_Mgr").LinkedList_Get_Passwords());
                 Close(mgr);
             }
         }
