@@ -13,5 +13,5 @@ rm -f "$MB2_HID_DEVICE"
 "$here/stubs/mb2-evm.sh" "$@" &
 board=$!
 trap 'kill $board 2>/dev/null' EXIT
-while [ ! -e "$MB2_HID_DEVICE" ]; do sleep 0.2; done
+while [ ! -e "$MB2_HID_DEVICE" ]; do kill -0 $board || exit 1; sleep 0.2; done
 mono "$exe"
