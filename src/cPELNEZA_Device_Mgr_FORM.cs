@@ -435,7 +435,8 @@ namespace LorviBex
             device_id.Port = 1;
 
             // Setting the demo flag from the chosen name lets Check_Device_Type fall through to
-            // the mux branch for these entries.
+            // the mux branch for these entries; any other name opens without a demo.
+            mDemo_Flags.OpticalSwitch8_Enabled = mDemo_Flags.Gesture3_Enabled = mDemo_Flags.Gesture4_Enabled = mDemo_Flags.Track5_Enabled = false;
             if (str1 == "OpticalSwitch8") mDemo_Flags.OpticalSwitch8_Enabled = true;
             if (str1 == "Gesture3") mDemo_Flags.Gesture3_Enabled = true;
             if (str1 == "Gesture4") mDemo_Flags.Gesture4_Enabled = true;

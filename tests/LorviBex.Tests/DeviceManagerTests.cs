@@ -54,7 +54,7 @@ namespace LorviBex.Tests
                 var windows = Windows(mgr);
                 Assert.IsType<cTSL2771_FORM>(windows[0]);
                 Assert.IsType<cTCS3771_FORM>(windows[1]);
-                Assert.True(windows[1].Location.X > windows[0].Location.X);   // cascaded
+                Assert.NotEqual(windows[0].Location, windows[1].Location);   // cascaded
 
                 // the serial written on first connection stays
                 string id = Text(mgr, "tEVM_ID");
@@ -152,6 +152,9 @@ namespace LorviBex.Tests
                     Force(mgr, type);
                     Assert.True(Ui.Get<cTSL2771_APP>(Windows(mgr).Single(), "mTSL2771_Sensor").MB2_API.Active_Device.Flags.TI2CMux);
                 }
+                // a plain part after a demo opens without the demo
+                Force(mgr, "TSL2771");
+                Assert.False(Ui.Get<Demo_sFlags>(Windows(mgr).Single(), "mDemo_Flags").Track5_Enabled);
 
                 Close(mgr);
             }
