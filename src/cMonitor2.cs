@@ -31,6 +31,9 @@ namespace LorviBex
             monitor.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             monitor.Location = Screen.Bounds.Location;
             monitor.Size = Screen.Bounds.Size;
+            // The blink test turns the whole screen white or black through BackColor, which the
+            // spot's bitmap would cover; the monitor it changes comes to the front.
+            monitor.BackColorChanged += delegate { monitor.BackgroundImage = null; monitor.BringToFront(); };
             monitor.Show();
             return monitor;
         }
@@ -49,6 +52,8 @@ namespace LorviBex
         {
             if (!Exists) return;
             Monitor2.BackgroundImage = OffScreen;
+            // Each sensor window has a monitor window of its own: the one painted is the one shown.
+            Monitor2.BringToFront();
             using (Graphics g = Monitor2.CreateGraphics()) g.DrawImageUnscaled(OffScreen, 0, 0);
         }
 

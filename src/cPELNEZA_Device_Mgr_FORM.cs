@@ -934,7 +934,7 @@ namespace LorviBex
                 mPassword_Dialog.Dispose();
 
                 // Trailing CR/LF is removed so that a pasted code still matches exactly.
-                if (str.Contains("\r\n")) str = str.TrimEnd("\r\n".ToCharArray());
+                str = str.TrimEnd("\r\n".ToCharArray());
                 if (str == "Preliminary") Password_Preliminary(true);
                 if (str == "Proprietary") Password_Proprietary(true);
                 if (str == "Demo") Password_Demo(true);

@@ -685,12 +685,12 @@ namespace LorviBex
                 Set_ALS_xGain(8);
                 return true;
             }
-            if (gain <= 5)
+            if (gain <= 12)
             {
                 Set_ALS_xGain(16);
                 return true;
             }
-            if (gain <= 12)
+            if (gain <= 16)
             {
                 Set_ALS_xGain(120);
                 return true;

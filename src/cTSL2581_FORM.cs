@@ -253,6 +253,8 @@ namespace LorviBex
         {
             m_Inc_All_States = false;
             bAllStates.Text = "Do All States";
+            // The part goes back to the time the box shows; the gain box follows the sweep.
+            ALSTime_Changed();
             m_Log_Enable = false;
             bStartStopLog.Text = "Start";
         }

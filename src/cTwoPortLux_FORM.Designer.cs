@@ -699,7 +699,7 @@ namespace LorviBex
 
             this.label31.Location = new System.Drawing.Point(8, 64);
             this.label31.Size = new System.Drawing.Size(60, 18);
-            this.label31.Text = "CH0/CH1";
+            this.label31.Text = "CH1/CH0";
 
             this.nFcnCH1_CH0_Port1.Location = new System.Drawing.Point(80, 64);
             this.nFcnCH1_CH0_Port1.Size = new System.Drawing.Size(90, 18);
@@ -747,7 +747,7 @@ namespace LorviBex
 
             this.label14.Location = new System.Drawing.Point(8, 64);
             this.label14.Size = new System.Drawing.Size(60, 18);
-            this.label14.Text = "CH0/CH1";
+            this.label14.Text = "CH1/CH0";
 
             this.nFcnCH1_CH0_Port2.Location = new System.Drawing.Point(80, 64);
             this.nFcnCH1_CH0_Port2.Size = new System.Drawing.Size(90, 18);

@@ -241,7 +241,7 @@ namespace LorviBex.Tests
                 timer.Tick += delegate
                 {
                     foreach (cPassword dialog in Application.OpenForms.OfType<cPassword>().ToArray())
-                        Ui.Get<TextBox>(dialog, "tbPassword").Text = "Proprietary\r\n";
+                        Ui.Get<TextBox>(dialog, "tbPassword").Text = "Proprietary\n";   // Return, as Mono's box ends it
                 };
                 timer.Start();
                 Ui.Click(mgr, "bPassword_Click");

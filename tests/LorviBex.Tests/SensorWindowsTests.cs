@@ -170,6 +170,18 @@ namespace LorviBex.Tests
                 Assert.Equal(18u, part.Get_ALS_xTime());
                 Assert.Equal(1, part.Get_ALS_xGain());
                 Assert.Equal("10", Ui.Get<Label>(form, "nLogCount").Text);
+
+                // every gain in turn, then the part goes back to the time the box shows
+                var gains = new System.Collections.Generic.List<int> { 1 };
+                var sensor = Ui.Get<cTSL2581_APP>(form, "mTSL2581_Sensor");
+                for (int i = 0; i < 200 && Ui.Get<bool>(form, "m_Inc_All_States"); i++)
+                {
+                    Tick(form);
+                    if (gains[gains.Count - 1] != sensor.Device.ALS_xGain) gains.Add(sensor.Device.ALS_xGain);
+                }
+                Assert.Equal(new[] { 1, 8, 16, 120, 1 }, gains);
+                Assert.Equal(37u, part.Get_ALS_xTime());
+                Assert.Equal("100", Ui.Get<ComboBox>(form, "cbATime").Text);
                 form.Close();
             }
         }

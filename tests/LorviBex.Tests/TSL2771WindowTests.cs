@@ -524,6 +524,18 @@ namespace LorviBex.Tests
             {
                 var form = Open(new Demo_sFlags { Test_Tabs_Enabled = true });
                 var monitor = Ui.Get<cMonitor2>(form, "Monitor2");
+                var newer = new cMonitor2();                                    // a later window's monitor, on top
+                Func<int> shown = () =>                       // the centre of the second screen
+                {
+                    Application.DoEvents();
+                    var b = Screen.AllScreens[1].Bounds;
+                    using (var bm = new System.Drawing.Bitmap(1, 1))
+                    using (var g = System.Drawing.Graphics.FromImage(bm))
+                    {
+                        g.CopyFromScreen(b.X + b.Width / 2, b.Y + b.Height / 2, 0, 0, new System.Drawing.Size(1, 1));
+                        return bm.GetPixel(0, 0).ToArgb();
+                    }
+                };
                 Func<int, int, bool> white = (x, y) =>
                 {
                     var bm = Ui.Get<System.Drawing.Bitmap>(form, "m_OffScreenMonitor");
@@ -531,6 +543,7 @@ namespace LorviBex.Tests
                 };
                 Ui.Click(form, "bCenterPoint_Click");
                 Assert.True(white(0, 0));
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), shown());
 
                 Ui.Click(form, "bPointLightTest_Click_1");                       // spot at (-100,-100)
                 Assert.True(white(-100, -100));
@@ -549,13 +562,15 @@ namespace LorviBex.Tests
                 Assert.True(white(70, 0));
                 Ui.Click(form, "bApertureTest_Click");
 
+                newer.Monitor2.BringToFront();
                 Ui.Click(form, "bBlinkTest_Click");
-                Assert.Equal(System.Drawing.Color.White, monitor.Monitor2.BackColor);
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), shown());
                 Ui.Call(form, "timer2_Tick_1", form, EventArgs.Empty);
-                Assert.Equal(System.Drawing.Color.Black, monitor.Monitor2.BackColor);
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), shown());
                 Assert.Equal("3200 Off", Text(form, "nData"));
                 form.Close();
                 monitor.Monitor2.Close();
+                newer.Monitor2.Close();
             }
         }
     }

@@ -73,7 +73,8 @@ namespace LorviBex.Tests
                 byte[] r2 = Regs(form, 2);
                 Assert.Equal((r2[0x14] | r2[0x15] << 8).ToString(), Text(form, "nFcnCh0Value2"));
                 Assert.Equal((r2[0x16] | r2[0x17] << 8).ToString(), Text(form, "nFcnCh1Value2"));
-                Assert.InRange(double.Parse(Text(form, "nFcnCH1_CH0_Port1")), 0.01, 0.5);
+                Assert.InRange(double.Parse(Text(form, "nFcnCH1_CH0_Port1")), 0.01, 0.5);   // CH1 below CH0
+                Assert.Equal("CH1/CH0 CH1/CH0", Text(form, "label31") + " " + Text(form, "label14"));
                 Assert.False(C<Label>(form, "labFcnSaturation").Visible);
 
                 board.SetScene("lux 200 100000");
