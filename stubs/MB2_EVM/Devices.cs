@@ -1,6 +1,6 @@
 // Stand-in for the MB2/EVM evaluation board: the simulated I2C devices on its card ports (sensor
 // parts, mux, LED driver). Not the maker's firmware; register behaviour is read off the program's
-// HAL/APP callers and /work/shared/board-protocol.md.
+// HAL/APP callers and ../shared/board-protocol.md.
 using System;
 using System.Collections.Generic;
 
@@ -103,8 +103,7 @@ namespace MB2_EVM
     ///  TCS3x7x/TMD3782 (cTCS3771_APP.Get_LUX): lux = Gt * DF / (gain * t_ms), Gt = gr*R + gg*G + gb*B,
     ///    with C = R+G+B (so the program's IR estimate is 0); DF 245 / 300, G-row (0.10,1,-0.2) / (0.15,1,-0.33).
     ///  TSL2591 (cShark_APP.Get_LUX_DS_FP, physically: its IAC is x1000, so cpl must use us, not ms)
-    ///    and TSL2581 (cTSL2581_APP.Get_LUX_DS_FP): lux = (C0 - 1.846*C1) * 52 / (gain * t_ms), C1 = 0.2*C0;
-    ///    TSL2581 top gain taken as 120 (the APP's gain ladder), not the HAL's 111.
+    ///    and TSL2581 (cTSL2581_APP.Get_LUX_DS_FP): lux = (C0 - 1.846*C1) * 52 / (gain * t_ms), C1 = 0.2*C0.
     ///  TSL4531 (cTSL4531_App.Get_LUX): lux = Data * multiplier (x1 400 ms, x2 200 ms, x4 100 ms).
     ///  TCS3414: the program has no lux equation; Clear = lux * gain * t_ms / (10 * prescale), R/G/B = Clear * rgb.
     /// </summary>
@@ -116,20 +115,20 @@ namespace MB2_EVM
         readonly double df, k1, k2, k3;                  // TSL27: B, C, D; TCS37: the lux (green) row
         readonly byte[] reg = new byte[256], ro = new byte[256];
         readonly Scene scene;
-        readonly int luxPort, proxIdx;
+        readonly int idx;                                // the scene's lux and prox: port - 1, or the mux channel
         int ptr;
         bool inc, test, aint, pint;                      // pint = the second interrupt (prox, or TSL2591 no-persist)
         byte testA;                                      // register 0 as seen in test mode (0xE8 .. 0xE9)
         DateTime lastCycle = DateTime.MinValue;
 
-        Part(Fam fam, int addr, double df, double k1, double k2, double k3, Scene scene, int luxPort, int proxIdx)
+        Part(Fam fam, int addr, double df, double k1, double k2, double k3, Scene scene, int idx)
         {
             this.fam = fam; Addr = addr; this.df = df; this.k1 = k1; this.k2 = k2; this.k3 = k3;
-            this.scene = scene; this.luxPort = luxPort; this.proxIdx = proxIdx;
+            this.scene = scene; this.idx = idx;
         }
 
         /// <summary>addr &lt; 0 = the part's usual address. null = unknown name.</summary>
-        public static Part Create(string name, int addr, Scene s, int luxPort, int proxIdx)
+        public static Part Create(string name, int addr, Scene s, int idx)
         {
             int id;
             Fam f;
@@ -154,6 +153,7 @@ namespace MB2_EVM
                 case "TCS3471": f = Fam.TCS37; id = 0x1D; df = 245; k1 = 0.10; k2 = 1; k3 = -0.2; break;
                 case "TCS3772": f = Fam.TCS37; id = 0x40; df = 245; k1 = 0.10; k2 = 1; k3 = -0.2; break;
                 case "TCS3472": f = Fam.TCS37; id = 0x4D; df = 245; k1 = 0.10; k2 = 1; k3 = -0.2; break;
+                case "TCS3771T": f = Fam.TCS37; id = 0xF0; df = 245; k1 = 0.10; k2 = 1; k3 = -0.2; break;
                 case "TMD3782": f = Fam.TCS37; id = 0x60; df = 300; k1 = 0.15; k2 = 1; k3 = -0.33; break;
                 case "TSL2591": f = Fam.TSL2591; id = 0x50; usual = 0x29; break;
                 case "TSL2581": f = Fam.TSL2581; id = 0x90; break;
@@ -162,13 +162,14 @@ namespace MB2_EVM
                 default: return null;
             }
             if (addr < 0) addr = usual;
-            Part p = new Part(f, addr, df, k1, k2, k3, s, luxPort, proxIdx);
+            Part p = new Part(f, addr, df, k1, k2, k3, s, idx);
             byte[] reg = p.reg, ro = p.ro;
             switch (f)
             {
                 case Fam.TSL27:
                 case Fam.TCS37:                         // REV 0x11, ID 0x12, STATUS 0x13, data 0x14..0x1D
                     reg[0x12] = (byte)id;
+                    if (id >= 0xF0) reg[0x11] = 0x0F;   // TCS3771t: REV 0x0F reads as "Test"
                     for (int r = 0x11; r <= 0x1D; r++) ro[r] = 0xFF;
                     reg[1] = reg[2] = reg[3] = 0xFF;    // ATIME/PTIME/WTIME power-on value: 1 cycle
                     break;
@@ -258,8 +259,8 @@ namespace MB2_EVM
         /// <summary>Recompute the read-only registers.</summary>
         void Update()
         {
-            double lux = scene.Lux[luxPort];
-            int prox = scene.Prox[proxIdx];
+            double lux = scene.Lux[idx];
+            int prox = scene.Prox[idx];
             bool pon = (reg[0] & 1) != 0, aen = pon && (reg[0] & 2) != 0, pen = pon && (reg[0] & 4) != 0;
             switch (fam)
             {
@@ -374,7 +375,7 @@ namespace MB2_EVM
             int v = 0;
             if ((reg[0] & 1) == 0)                                                             // CS_SD = shut down
             {
-                double white = scene.Lux[port] / (Sens[reg[6] >> 4 & 3] * Mpy(2.1 * scene.G));
+                double white = scene.Lux[port - 1] / (Sens[reg[6] >> 4 & 3] * Mpy(2.1 * scene.G));
                 double[] chan = { 2.1 * scene.R * white, 2.1 * scene.G * white, 2.1 * scene.B * white, white };
                 v = (int)Math.Round(Math.Min(Math.Max(chan[ch], 0), 65535));
             }
@@ -400,7 +401,7 @@ namespace MB2_EVM
             Func<int> data = () =>
             {
                 if ((main & 0x80) != 0) return 0;
-                double d = scene.Lux[port] * ItMs[main >> 4 & 7] * Mpy[itime >> 2 & 3] * ((main & 4) != 0 ? 2 : 1) / 15;
+                double d = scene.Lux[port - 1] * ItMs[main >> 4 & 7] * Mpy[itime >> 2 & 3] * ((main & 4) != 0 ? 2 : 1) / 15;
                 return (int)Math.Round(Math.Min(d, 65535));
             };
             return new I2CDev[]

@@ -1,6 +1,6 @@
 // Stand-in for the MB2/EVM evaluation board: a simulated device that answers the program's HID
 // reports (65-byte output report in on stdin, one 64-byte input report out on stdout). It is not
-// the maker's firmware; it is written from the program's own callers and /work/shared/board-protocol.md.
+// the maker's firmware; it is written from the program's own callers and ../shared/board-protocol.md.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -42,13 +42,13 @@ namespace MB2_EVM
 
     /// <summary>
     /// The light the sensors see, from the file named by MB2_EVM_SCENE, read again whenever its
-    /// modification time (or size) changes. Lines: "lux L" or "lux L1 L2 L3" (ports 1..3),
-    /// "rgb r g b" (fractions for the colour parts), "prox P1 P2 ..." (ports 1..3, or mux channels
-    /// 0..7). Unknown lines are ignored. No file: lux 100, rgb 0.33 0.33 0.34, prox 0.
+    /// modification time (or size) changes. Lines: "lux L" or "lux L1 L2 ..." (ports 1..3, or mux
+    /// channels 0..7), "rgb r g b" (fractions for the colour parts), "prox P1 P2 ..." (the same).
+    /// Unknown lines are ignored. No file: lux 100, rgb 0.33 0.33 0.34, prox 0.
     /// </summary>
     class Scene
     {
-        public double[] Lux = new double[4];     // by port 1..3
+        public double[] Lux = new double[8];     // port p uses Lux[p-1], mux channel c uses Lux[c]
         public double R, G, B;
         public int[] Prox = new int[8];          // port p uses Prox[p-1], mux channel c uses Prox[c]
         readonly string path = Environment.GetEnvironmentVariable("MB2_EVM_SCENE");
@@ -65,7 +65,7 @@ namespace MB2_EVM
             if (now == stamp) return;
             stamp = now;
 
-            for (int i = 0; i < 4; i++) Lux[i] = 100;
+            for (int i = 0; i < 8; i++) Lux[i] = 100;
             R = 0.33; G = 0.33; B = 0.34;
             Array.Clear(Prox, 0, Prox.Length);
             if (now == "") return;
@@ -85,8 +85,8 @@ namespace MB2_EVM
                 switch (f[0].ToLowerInvariant())
                 {
                     case "lux":
-                        if (v.Length == 1) { Lux[1] = Lux[2] = Lux[3] = v[0]; }
-                        else for (int i = 0; i < v.Length && i < 3; i++) Lux[i + 1] = v[i];
+                        if (v.Length == 1) { for (int i = 0; i < 8; i++) Lux[i] = v[0]; }
+                        else for (int i = 0; i < v.Length && i < 8; i++) Lux[i] = v[i];
                         break;
                     case "rgb":
                         if (v.Length >= 3) { R = v[0]; G = v[1]; B = v[2]; }
@@ -152,7 +152,7 @@ namespace MB2_EVM
                     bus.MuxAddr = 0x70 + index;
                     bus.Add(new SimpleDev(bus.MuxAddr, b => bus.MuxSel = b, () => (byte)bus.MuxSel));
                     for (int ch = 0; ch < 8; ch++)
-                        bus.Behind[ch] = Part.Create("TSL2771", addr < 0 ? 0x39 : addr, scene, port, ch);
+                        bus.Behind[ch] = Part.Create("TSL2771", addr < 0 ? 0x39 : addr, scene, ch);
                     bus.Add(new RegFile(0x23));        // optical-switch white-LED driver
                 }
                 else if (name == "CM36651")
@@ -167,7 +167,7 @@ namespace MB2_EVM
                 }
                 else
                 {
-                    Part p = Part.Create(name, addr, scene, port, port - 1);
+                    Part p = Part.Create(name, addr, scene, port - 1);
                     if (p == null) throw new ArgumentException("unknown part '" + name + "'");
                     bus.Add(p);
                     if (name == "TCS3414") bus.AlertCapable = true;

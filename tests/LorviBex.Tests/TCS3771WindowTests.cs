@@ -649,8 +649,8 @@ namespace LorviBex.Tests
         [Fact]
         public void A_TCS3771t_sets_its_test_register_and_scans_the_structures()
         {
-            using (var board = new Board("TCS3771@1"))
-            using (var form = Open(Flags(false), id => { id.Flags.TCS3771 = false; id.Flags.TCS3771t = true; return id; }))
+            using (var board = new Board("TCS3771T@1"))
+            using (var form = Open(Flags(false)))
             {
                 Func<int> test = () => { S(form).Set_Test_Mode(); int v = Reg(form, 0); S(form).Set_User_Mode(); return v; };
                 Assert.Equal("TCS3771Test", form.Text);
