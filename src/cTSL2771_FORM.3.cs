@@ -165,6 +165,9 @@ namespace LorviBex
             nErrorMsg.Text = "";
             // The histogram graphics and bitmap take the tab's size at construction time. A later
             // resize of the tab is not reflected in the bitmap.
+            // The output tab control gets its window before the pages do: under Mono a page whose
+            // window is made first (CreateGraphics here and in the plot inits) is never shown.
+            IntPtr tabs_handle = tabOutputs.Handle;
             m_HistoScreen = tabOutputHisto.CreateGraphics();
             m_OffScreenHistoBM = new Bitmap(tabOutputHisto.Width, tabOutputHisto.Height);
             m_Histo.InitHisto(this.BackColor, 32);

@@ -16,47 +16,33 @@ namespace LorviBex
         private void Do_Demo_Prox()
         {
 
-            Int32 p, count, j;
-            UInt32 tmp;
-            double psc_mm;
+            Int32 p;
+            double distance;
 
             mTSL2771_Sensor.Get_Prox_Drive_mA();
             nProxDemoDrive.Text = mTSL2771_Sensor.Device.Prox_Drive_mA + " mA";
             nProxDemoPulses.Text = mTSL2771_Sensor.Get_Prox_Pulse() + " Pulses";
 
             p = mTSL2771_Sensor.Device.Prox;
-            // A zero reading returns before any estimate, which keeps zero out of the ring buffer
-            // and the labels unchanged.
+            // A zero reading returns before any distance, which keeps the labels unchanged.
             if (p == 0)
                 return;
 
-            // Convert power to inverse square root
             if (p > 1022)
             {
                 nProxDemoCount.Text = "Saturated";
             }
             else
             {
-                // Clears the two lowest bits before the power lookup, so readings that differ only
-                // there give the same result, e.g. 1021 becomes 1020.
-                p &= 0x3fc;
-                psc_mm = mTSL2771_Sensor.Calc_Ref_Power((UInt32)p);
-                count = 20000;
-                // Distance estimate scales as the inverse square root of the reference power, e.g.
-                // psc_mm = 100 gives 20000 / 10 = 2000.
-                tmp = (UInt32)(count / Math.Sqrt(psc_mm));
-                // Fills a 16-entry ring buffer; the index wraps to 0 after slot 15, so the average
-                // covers the last 16 readings once the buffer has filled.
-                m_Prox_Demo_Power[m_Prox_Demo_Index++] = (Int32)tmp;
-                j = 16;
-                if (m_Prox_Demo_Index == j)
-                    m_Prox_Demo_Index = 0;
-                tmp = (UInt32)m_Util.Calc_Avg(j, j, m_Prox_Demo_Power);
-                if (tmp < 2000)
-                    nProxDemoDistance.Text = tmp.ToString("F0");
+                // The distance is Get_Distance's, which Cal to 100 mm scales so that the
+                // calibration point reads 100 mm (3.9 in).
+                distance = Get_Distance((UInt32)p);
+                if (m_Demo_Inches)
+                    nProxDemoDistance.Text = (distance / 25.4).ToString("F1") + " in";
                 else
-                    nProxDemoDistance.Text = "Infinity";
-                nProxDemoDistance.Text = tmp.ToString("F0");
+                    nProxDemoDistance.Text = distance.ToString("F0") + " mm";
+                // Clears the two lowest bits of the count shown, e.g. 1021 becomes 1020.
+                p &= 0x3fc;
                 nProxDemoCount.Text = p + " Counts";
             }
         }

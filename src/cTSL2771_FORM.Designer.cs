@@ -553,7 +553,7 @@ namespace LorviBex
             this.bRegReadRaw.Click += new System.EventHandler(this.bRegReadRaw_Click);
             this.tRegReadRaw.Location = new System.Drawing.Point(65, 143);
             this.tRegReadRaw.Name = "tRegReadRaw";
-            this.tRegReadRaw.Size = new System.Drawing.Size(305, 40);
+            this.tRegReadRaw.Size = new System.Drawing.Size(305, 44);
             this.tRegReadRaw.Text = "";
             //
             // groupBox4
@@ -1403,6 +1403,7 @@ namespace LorviBex
             this.nFcnLUX2.Text = "";
             this.tGA.Location = new System.Drawing.Point(8, 62);
             this.tGA.Name = "tGA";
+            this.tGA.AllowDecimalPoint = true;
             this.tGA.Size = new System.Drawing.Size(60, 20);
             this.tGA.Text = "1";
             this.cbIRR.Location = new System.Drawing.Point(74, 62);

@@ -68,8 +68,11 @@ namespace LorviBex.Tests
 
         static void Select(Form form, string tabs, string page)
         {
-            Ui.Get<TabControl>(form, tabs).SelectedTab = Ui.Get<TabPage>(form, page);
+            var p = Ui.Get<TabPage>(form, page);
+            Ui.Get<TabControl>(form, tabs).SelectedTab = p;
             Application.DoEvents();
+            // the page's window is in its tab control's, not in Mono's hidden parking window
+            Assert.Equal(p.Parent.PointToScreen(p.Location), p.PointToScreen(System.Drawing.Point.Empty));
         }
 
         /// <summary>Runs the action, answering its save dialog; the lines written.</summary>
@@ -215,6 +218,8 @@ namespace LorviBex.Tests
                 string[] dump = Text(form, "tRegReadRaw").Split(new[] { ' ', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
                 Assert.Equal(32, dump.Length);
                 Assert.Equal("2C", dump[0x18]);            // PDATA low byte: 300 = 0x012C
+                var raw = Ui.Get<Label>(form, "tRegReadRaw");
+                Assert.InRange(TextRenderer.MeasureText(raw.Text, raw.Font).Height, 1, raw.Height);   // both rows drawn
                 form.Close();
             }
         }
@@ -248,9 +253,12 @@ namespace LorviBex.Tests
                 Assert.Equal("300", Text(form, "lProxDetectThresh"));
                 Assert.Equal("300", Text(form, "lProxReleaseThresh"));
                 Assert.InRange(Num(form, "nFcnLUX1"), 190, 210);
-                Ui.Get<TextBox>(form, "tGA").Text = "2";
+                var ga = Ui.Get<TextBox>(form, "tGA");
+                ga.Text = "";
+                foreach (char key in "2.5") Ui.Call(ga, "WndProc", Message.Create(ga.Handle, 0x0102, (IntPtr)key, IntPtr.Zero));   // typed
+                Assert.Equal("2.5", ga.Text);
                 Tick(form);
-                Assert.InRange(Num(form, "nFcnLUX2"), 380, 420);
+                Assert.InRange(Num(form, "nFcnLUX2"), 475, 525);
                 Assert.InRange(Num(form, "nFcnIR_Clear"), 0.24, 0.26);  // C1/C0
                 Assert.Equal("", Text(form, "nFcnCustomLux"));
                 Assert.Equal("300", Text(form, "nFcnProxValue"));
@@ -277,8 +285,12 @@ namespace LorviBex.Tests
                 double scale = Ui.Get<double>(form, "m_Demo_DistScaleFactor");
                 Assert.False(double.IsInfinity(scale) || double.IsNaN(scale));
                 Assert.Equal(100, (double)Ui.Call(form, "Get_Distance", (uint)300), 3);
+                Tick(form);
+                Assert.Equal("100 mm", Text(form, "nProxDemoDistance"));
                 Ui.Click(form, "InchesMM_Click");
                 Assert.Equal("Cal to 4 inches", Text(form, "bDemoCal"));
+                Tick(form);
+                Assert.Equal("3.9 in", Text(form, "nProxDemoDistance"));
                 form.Close();
             }
         }
