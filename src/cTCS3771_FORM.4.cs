@@ -605,7 +605,7 @@ namespace LorviBex
         private void bWhiteCal_Click(object sender, EventArgs e)
         {
             // Uses the white capture as the A diagonal, inverts it, and folds it into the device
-            // calibration, so that C = A⁻¹·B becomes the new device array. White is recaptured
+            // calibration, so that C = B·A⁻¹ becomes the new device array. White is recaptured
             // through the new calibration and black is reset to 0.
             AMatrix_Cap_White();
             double[,] A = new double[3, 3];
@@ -617,7 +617,7 @@ namespace LorviBex
             Set_A_Matrix(A);
             Set_B_Matrix(mTCS3771_Sensor.m_rgb_CalibrationArray);
 
-            B = clsMatrix.Multiply(A, mTCS3771_Sensor.m_rgb_CalibrationArray);
+            B = clsMatrix.Multiply(mTCS3771_Sensor.m_rgb_CalibrationArray, A);
             Set_C_Matrix(B);
             mTCS3771_Sensor.m_rgb_CalibrationArray = B;
             

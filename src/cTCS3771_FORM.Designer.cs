@@ -2691,7 +2691,7 @@ namespace LorviBex
 
             this.label114.Location = new System.Drawing.Point(8, 153);
             this.label114.Name = "label114";
-            this.label114.Size = new System.Drawing.Size(46, 13);
+            this.label114.Size = new System.Drawing.Size(46, 17);
             this.label114.TabIndex = 430;
             this.label114.Text = "b\'/r\' =";
             this.label114.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2701,7 +2701,7 @@ namespace LorviBex
             this.lBRratio.Location = new System.Drawing.Point(54, 153);
             this.lBRratio.Margin = new System.Windows.Forms.Padding(0);
             this.lBRratio.Name = "lBRratio";
-            this.lBRratio.Size = new System.Drawing.Size(43, 13);
+            this.lBRratio.Size = new System.Drawing.Size(43, 17);
             this.lBRratio.TabIndex = 429;
             this.lBRratio.Text = "00000";
             this.lBRratio.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -2714,7 +2714,7 @@ namespace LorviBex
             this.lNewClear.Location = new System.Drawing.Point(258, 42);
             this.lNewClear.Name = "lNewClear";
             this.lNewClear.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewClear.Size = new System.Drawing.Size(47, 13);
+            this.lNewClear.Size = new System.Drawing.Size(47, 17);
             this.lNewClear.TabIndex = 428;
             this.lNewClear.Text = "0";
             this.lNewClear.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2727,7 +2727,7 @@ namespace LorviBex
             this.lNewRedT.Location = new System.Drawing.Point(320, 65);
             this.lNewRedT.Name = "lNewRedT";
             this.lNewRedT.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewRedT.Size = new System.Drawing.Size(47, 13);
+            this.lNewRedT.Size = new System.Drawing.Size(47, 17);
             this.lNewRedT.TabIndex = 425;
             this.lNewRedT.Text = "0";
             this.lNewRedT.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2740,7 +2740,7 @@ namespace LorviBex
             this.lNewGreenT.Location = new System.Drawing.Point(320, 88);
             this.lNewGreenT.Name = "lNewGreenT";
             this.lNewGreenT.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewGreenT.Size = new System.Drawing.Size(47, 13);
+            this.lNewGreenT.Size = new System.Drawing.Size(47, 17);
             this.lNewGreenT.TabIndex = 426;
             this.lNewGreenT.Text = "0";
             this.lNewGreenT.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2753,7 +2753,7 @@ namespace LorviBex
             this.lNewBlueT.Location = new System.Drawing.Point(320, 111);
             this.lNewBlueT.Name = "lNewBlueT";
             this.lNewBlueT.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewBlueT.Size = new System.Drawing.Size(47, 13);
+            this.lNewBlueT.Size = new System.Drawing.Size(47, 17);
             this.lNewBlueT.TabIndex = 427;
             this.lNewBlueT.Text = "0";
             this.lNewBlueT.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2774,7 +2774,7 @@ namespace LorviBex
             this.lNewRed.Location = new System.Drawing.Point(258, 65);
             this.lNewRed.Name = "lNewRed";
             this.lNewRed.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewRed.Size = new System.Drawing.Size(47, 13);
+            this.lNewRed.Size = new System.Drawing.Size(47, 17);
             this.lNewRed.TabIndex = 421;
             this.lNewRed.Text = "0";
             this.lNewRed.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2787,7 +2787,7 @@ namespace LorviBex
             this.lNewGreen.Location = new System.Drawing.Point(258, 88);
             this.lNewGreen.Name = "lNewGreen";
             this.lNewGreen.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewGreen.Size = new System.Drawing.Size(47, 13);
+            this.lNewGreen.Size = new System.Drawing.Size(47, 17);
             this.lNewGreen.TabIndex = 422;
             this.lNewGreen.Text = "0";
             this.lNewGreen.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2800,7 +2800,7 @@ namespace LorviBex
             this.lNewBlue.Location = new System.Drawing.Point(258, 111);
             this.lNewBlue.Name = "lNewBlue";
             this.lNewBlue.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lNewBlue.Size = new System.Drawing.Size(47, 13);
+            this.lNewBlue.Size = new System.Drawing.Size(47, 17);
             this.lNewBlue.TabIndex = 423;
             this.lNewBlue.Text = "0";
             this.lNewBlue.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2817,7 +2817,7 @@ namespace LorviBex
             // label112
             this.label112.Location = new System.Drawing.Point(8, 103);
             this.label112.Name = "label112";
-            this.label112.Size = new System.Drawing.Size(46, 13);
+            this.label112.Size = new System.Drawing.Size(46, 17);
             this.label112.TabIndex = 419;
             this.label112.Text = "CCT =";
             this.label112.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2828,7 +2828,7 @@ namespace LorviBex
             this.lNewCCT.Location = new System.Drawing.Point(54, 103);
             this.lNewCCT.Margin = new System.Windows.Forms.Padding(0);
             this.lNewCCT.Name = "lNewCCT";
-            this.lNewCCT.Size = new System.Drawing.Size(43, 13);
+            this.lNewCCT.Size = new System.Drawing.Size(43, 17);
             this.lNewCCT.TabIndex = 418;
             this.lNewCCT.Text = "00000";
             this.lNewCCT.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -2839,7 +2839,7 @@ namespace LorviBex
             this.lNewLux1.Location = new System.Drawing.Point(54, 16);
             this.lNewLux1.Margin = new System.Windows.Forms.Padding(0);
             this.lNewLux1.Name = "lNewLux1";
-            this.lNewLux1.Size = new System.Drawing.Size(43, 13);
+            this.lNewLux1.Size = new System.Drawing.Size(43, 17);
             this.lNewLux1.TabIndex = 417;
             this.lNewLux1.Text = "00000";
             this.lNewLux1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -2847,7 +2847,7 @@ namespace LorviBex
             // label74
             this.label74.Location = new System.Drawing.Point(8, 16);
             this.label74.Name = "label74";
-            this.label74.Size = new System.Drawing.Size(46, 13);
+            this.label74.Size = new System.Drawing.Size(46, 17);
             this.label74.TabIndex = 416;
             this.label74.Text = "LUX 1 =";
             this.label74.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2858,7 +2858,7 @@ namespace LorviBex
             this.lNewLux2.Location = new System.Drawing.Point(54, 45);
             this.lNewLux2.Margin = new System.Windows.Forms.Padding(0);
             this.lNewLux2.Name = "lNewLux2";
-            this.lNewLux2.Size = new System.Drawing.Size(43, 13);
+            this.lNewLux2.Size = new System.Drawing.Size(43, 17);
             this.lNewLux2.TabIndex = 415;
             this.lNewLux2.Text = "00000";
             this.lNewLux2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -2866,7 +2866,7 @@ namespace LorviBex
             // label116
             this.label116.Location = new System.Drawing.Point(8, 45);
             this.label116.Name = "label116";
-            this.label116.Size = new System.Drawing.Size(46, 13);
+            this.label116.Size = new System.Drawing.Size(46, 17);
             this.label116.TabIndex = 414;
             this.label116.Text = "LUX 2 =";
             this.label116.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2874,7 +2874,7 @@ namespace LorviBex
             // label24
             this.label24.Location = new System.Drawing.Point(8, 74);
             this.label24.Name = "label24";
-            this.label24.Size = new System.Drawing.Size(46, 13);
+            this.label24.Size = new System.Drawing.Size(46, 17);
             this.label24.TabIndex = 413;
             this.label24.Text = "LUX 3 =";
             this.label24.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -2885,7 +2885,7 @@ namespace LorviBex
             this.lNewLux3.Location = new System.Drawing.Point(54, 74);
             this.lNewLux3.Margin = new System.Windows.Forms.Padding(0);
             this.lNewLux3.Name = "lNewLux3";
-            this.lNewLux3.Size = new System.Drawing.Size(43, 13);
+            this.lNewLux3.Size = new System.Drawing.Size(43, 17);
             this.lNewLux3.TabIndex = 410;
             this.lNewLux3.Text = "00000";
             this.lNewLux3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -133,6 +133,8 @@ namespace LorviBex.Tests
                     Assert.Equal(d.Clear.ToString(), Txt(form, "lNewClear"));
                     double lux3 = 94.1 * (0.76 * d.Clear - 0.48 * d.Red + 0.76 * d.Green - 1.19 * d.Blue) / (d.ALS_xGain * d.ALS_xTime);
                     Assert.Equal(lux3.ToString("F0"), Txt(form, "lNewLux3"));
+                    foreach (Label l in C<TabPage>(form, "tabOutputLux").Controls.OfType<Label>())
+                        Assert.True(l.Height >= l.PreferredHeight, l.Name);     // Mono draws nothing in a shorter label
 
                     // a double-click edits the coefficient; text that is no number changes nothing
                     Edit(form, "lLuxConst", "50");
@@ -252,14 +254,12 @@ namespace LorviBex.Tests
                 Assert.Equal("1.000", Txt(form, "nCMatrix_A11"));
                 Assert.Equal("0.000", Txt(form, "nCMatrix_A01"));
 
-                // white calibration (from a diagonal device matrix) makes the white neutral;
-                // white and black levels follow the light
-                SetMatrix(form, 'C', 1, 0, 0, 0, 1, 0, 0, 0, 1);
-                Ui.Click(form, "bCMatrix_SetDevCalMatrix_Click");
+                // white calibration (from the default, not diagonal, device matrix) makes the white
+                // neutral; white and black levels follow the light
                 Ui.Click(form, "bWhiteCal_Click");
                 dColor white = C<dColor>(form, "m_White");
-                Assert.Equal(white.Green, white.Red, 0);
-                Assert.Equal(white.Green, white.Blue, 0);
+                Assert.Equal(1, white.Red / white.Green, 2);   // A is read back from 3-decimal text
+                Assert.Equal(1, white.Blue / white.Green, 2);
                 board.SetScene("lux 20\nrgb 0.3 0.4 0.3\nprox 300");
                 System.Threading.Thread.Sleep(100);
                 Tick(form, 2);
@@ -267,7 +267,7 @@ namespace LorviBex.Tests
                 dColor black = C<dColor>(form, "m_Black");
                 Assert.InRange(black.Green, 1, white.Green / 5);
                 Ui.Click(form, "bWhiteLevel_Click");
-                Assert.Equal(black.Green, C<dColor>(form, "m_White").Green, 0);
+                Assert.Equal(black.Green, C<dColor>(form, "m_White").Green, 3);
             }
         }
     }
