@@ -1376,8 +1376,8 @@ namespace LorviBex
         }
 
         /// <summary>
-        /// Integration time steps 2.7, 10, 50, 100, 200, 400 ms and wraps to 2.7 ms with true after
-        /// 400.
+        /// Integration time steps 2.4, 9.6, 50, 100, 200, 400 ms (2.4 ms cycles) and wraps to 2.4 ms
+        /// with true after 400.
         /// </summary>
         public bool Next_ATime(bool reset)
         {
@@ -1390,7 +1390,7 @@ namespace LorviBex
                 return (true);
             }
 
-            if (ms < 10) Set_ALS_Time_us(10000);
+            if (ms < 5) Set_ALS_Time_us(10000);
             else if (ms < 25) Set_ALS_Time_us(50000);
             else if (ms < 75) Set_ALS_Time_us(100000);
             else if (ms < 150) Set_ALS_Time_us(200000);
@@ -1407,12 +1407,12 @@ namespace LorviBex
         }
 
         /// <summary>
-        /// Gain steps 1, 8, 16, 120; any gain above 64 restarts at 1 and returns true.
+        /// Gain steps 1, 4, 16, 60; after 60 it restarts at 1 and returns true.
         /// </summary>
         public bool Next_AGain(bool reset)
         {
             byte gain = Device.ALS_xGain;
-            if (gain > 64) reset = true;
+            if (gain >= 60) reset = true;
 
             if (reset)
             {
@@ -1420,10 +1420,10 @@ namespace LorviBex
                 return (true);
             }
 
-            if (gain <= 4) Set_ALS_xGain(8);
-            else if (gain <= 9) Set_ALS_xGain(16);
+            if (gain < 4) Set_ALS_xGain(4);
+            else if (gain < 16) Set_ALS_xGain(16);
             else
-                Set_ALS_xGain(120);
+                Set_ALS_xGain(60);
 
             return (false);
         }

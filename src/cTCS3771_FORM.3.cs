@@ -201,9 +201,6 @@ namespace LorviBex
 
             Double tDist = 0;
             tDist = Get_Distance(Prox);
-            // Applies the scale factor a second time on top of Get_Distance, so the display tracks
-            // the factor squared.
-            tDist = tDist * m_Demo_DistScaleFactor;
 
             if (m_Demo_Inches == true)
                 nDemoProxDistance.Text = (tDist / 25.4).ToString("F1") + " in";

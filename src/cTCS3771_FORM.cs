@@ -867,6 +867,9 @@ namespace LorviBex
             double db_stdev = mTCS3771_Sensor.m_LogArr[m_Log_Index - 1].ProxStdev;
             m_Scope.Replace_Point_Wave(m_Plot_ProxStdev_Wave, i, db_stdev * m_Plot_Prox_Scale);
 
+            double db_dist = mTCS3771_Sensor.m_LogArr[m_Log_Index - 1].ProxDist;
+            m_Scope.Replace_Point_Wave(m_Plot_ProxDist_Wave, i, db_dist * m_Plot_Prox_Scale);
+
 
             if (m_Lux_Flag)
             {

@@ -388,9 +388,12 @@ namespace LorviBex.Tests
                 Assert.EndsWith(" in", Txt(form, "nDemoProxDistance"));
                 Assert.Equal("Cal to 4 inches", Txt(form, "bDemoCal"));
 
-                // calibrating (not logging) takes the latest prox average
+                // calibrating (not logging) takes the latest prox average, once it holds only the target
+                Tick(form, 32);
                 Assert.Single(Ui.Answering("OK", () => Ui.Click(form, "bDemoCal_Click")));
                 Assert.NotEqual(17d, C<double>(form, "m_Demo_DistScaleFactor"));
+                Tick(form);
+                Assert.Equal("3.9 in", Txt(form, "nDemoProxDistance"));         // the target reads 100 mm
             }
         }
 
@@ -455,6 +458,7 @@ namespace LorviBex.Tests
                 Assert.True(Wave(form, "m_Plot_Clear_Wave").enable);
                 Tick(form);
                 Assert.NotEqual(Wave(form, "m_Plot_Lux_Wave").pt[100].Y, Wave(form, "m_Plot_Lux_Wave").pt[5].Y);
+                Assert.NotEqual(Wave(form, "m_Plot_ProxDist_Wave").pt[100].Y, Wave(form, "m_Plot_ProxDist_Wave").pt[5].Y);
 
                 // once the log is wider than the plot, each column holds the newest sample that maps to it
                 int width = C<int>(form, "m_Plot_Width"), last = width + 10;
@@ -549,8 +553,14 @@ namespace LorviBex.Tests
                 Tick(form, 2);                                                     // every third log entry steps
                 Assert.NotEqual(control & 3, Reg(form, 0x0F) & 3);
                 Assert.Equal("AGain " + S(form).Device.ALS_xGain, Txt(form, "nTestAGain"));
-                Ui.Click(form, "nAllStates_Click");
-                Assert.False(C<bool>(form, "m_Inc_All_States"));
+                var gains = new List<int>();
+                string[] saved = Saved(() =>
+                {
+                    for (int i = 0; i < 200 && C<bool>(form, "m_Inc_All_States"); i++) { gains.Add(S(form).Device.ALS_xGain); Tick(form); }
+                });
+                Assert.False(C<bool>(form, "m_Inc_All_States"));                   // 4 gains x 6 times, then saved
+                Assert.Equal(new[] { 4, 16, 60, 1 }, gains.Distinct().Take(4));
+                Assert.Equal(1 + 24 * 3, saved.Length);                             // a header and three rows a state
 
                 Ui.Click(form, "nAllStates_LuxMeter_Click");
                 Assert.Equal("Stop Lux Meter", Txt(form, "bLogLuxMeter"));
@@ -562,6 +572,8 @@ namespace LorviBex.Tests
 
                 Assert.Single(Ui.Answering("OK", () => Ui.Click(form, "bAllStatesLux_Click")));
                 Assert.Equal("1", Txt(form, "nData"));
+                Assert.Single(Ui.Answering("OK", () => { for (int i = 0; i < 200 && Txt(form, "nData") == "1"; i++) Tick(form); }));
+                Assert.Equal("3", Txt(form, "nData"));                             // gains and times swept, "Set Lux to 3"
                 Ui.Click(form, "bAllStatesLux_Click");
                 Set(form, "m_Lux_Set", 800);
                 var steps = new List<string>();
