@@ -427,24 +427,24 @@ namespace LorviBex
 
             byte gain;
             gain = Device.ALS_xGain;
-            if (gain == 120) return (false);
+            if (gain == 60) return (false);
             if (gain == 1) Set_ALS_xGain(16);
-            if (gain == 8) Set_ALS_xGain(16);
-            if (gain == 16) Set_ALS_xGain(120);
+            if (gain == 4) Set_ALS_xGain(16);
+            if (gain == 16) Set_ALS_xGain(60);
             return (true);
         }
 
         /// <summary>
-        /// Gain falls 120 to 16, and 16 or 8 to 1; false means already at 1.
+        /// Gain falls 60 to 16, and 16 or 4 to 1; false means already at 1.
         /// </summary>
         public bool Dec_ALS_xGain()
         {
             byte gain;
             gain = Device.ALS_xGain;
             if (gain == 1) return (false);
-            if (gain == 120) Set_ALS_xGain(16);
+            if (gain == 60) Set_ALS_xGain(16);
             if (gain == 16) Set_ALS_xGain(1);
-            if (gain == 8) Set_ALS_xGain(1);
+            if (gain == 4) Set_ALS_xGain(1);
             return (true);
         }
 

@@ -394,6 +394,14 @@ namespace LorviBex.Tests
                 Assert.NotEqual(17d, C<double>(form, "m_Demo_DistScaleFactor"));
                 Tick(form);
                 Assert.Equal("3.9 in", Txt(form, "nDemoProxDistance"));         // the target reads 100 mm
+
+                // auto gain climbs to 60 in the dark and falls back in bright light
+                board.SetScene("lux 0.5\nrgb 0.3 0.4 0.3");
+                Tick(form, 3);
+                Assert.Equal(60, S(form).Device.ALS_xGain);
+                board.SetScene("lux 5000\nrgb 0.3 0.4 0.3");
+                Tick(form, 4);
+                Assert.InRange(Num(form, "nDemoLux"), 4500, 5500);
             }
         }
 
