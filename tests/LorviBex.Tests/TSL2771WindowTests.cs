@@ -537,7 +537,7 @@ namespace LorviBex.Tests
                 var form = Open(new Demo_sFlags { Test_Tabs_Enabled = true });
                 var monitor = Ui.Get<cMonitor2>(form, "Monitor2");
                 var newer = new cMonitor2();                                    // a later window's monitor, on top
-                Func<int> shown = () =>                       // the centre of the second screen
+                Func<int> shown = () =>                                         // the centre of the second screen
                 {
                     Application.DoEvents();
                     var b = Screen.AllScreens[1].Bounds;
