@@ -89,7 +89,7 @@ namespace LorviBex
             else
             {
                 Device.HiSense = 0x04;
-                Device.AGAINx = 2;
+                Device.AGAINx = 4;
             }
             WriteMain();
         }

@@ -401,7 +401,7 @@ namespace MB2_EVM
             Func<int> data = () =>
             {
                 if ((main & 0x80) != 0) return 0;
-                double d = scene.Lux[port - 1] * ItMs[main >> 4 & 7] * Mpy[itime >> 2 & 3] * ((main & 4) != 0 ? 2 : 1) / 15;
+                double d = scene.Lux[port - 1] * ItMs[main >> 4 & 7] * Mpy[itime >> 2 & 3] * ((main & 4) != 0 ? 4 : 1) / 15;
                 return (int)Math.Round(Math.Min(d, 65535));
             };
             return new I2CDev[]

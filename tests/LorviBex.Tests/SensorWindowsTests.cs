@@ -318,7 +318,7 @@ namespace LorviBex.Tests
                 Ui.Get<ComboBox>(form, "cbMPY").SelectedIndex = 3;
                 Ui.Get<ComboBox>(form, "cbITime").SelectedIndex = 3;
                 Tick(form);
-                Assert.InRange(Num(form, "nData"), 15.9 * data, 16.1 * data);
+                Assert.InRange(Num(form, "nData"), 31.9 * data, 32.1 * data);
                 Assert.InRange(Num(form, "nLux"), 199, 201);
 
                 Ui.Get<CheckBox>(form, "cbPower").Checked = false;
