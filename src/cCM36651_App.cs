@@ -140,12 +140,12 @@ namespace LorviBex
 
 
         /// <summary>
-        /// Same export filtered by exact TestName match; this header names LuxR to LuxW where
-        /// Log_to_Text writes Lux and CT, so columns after DataW differ in count.
+        /// Same export filtered by exact TestName match; this header names Lux and CT as
+        /// Log_to_Text writes them, so columns after DataW line up.
         /// </summary>
         public void Data_to_Text(string test, int count, ref System.Collections.ArrayList Out)
         {
-            string retstring = "Sample,PartName,Time,DeltaTime,CS_SD,ALS_INT_EN,ALS_PERS,CS_Mode,CS_CH,ALS_WH,ALS_WL,R_IT,ALS_IT,B_IT,W_IT,PS_DR,PS_IT,PS_PERS,PS_INT_EN,PS_SD,PS_TH,PS_CAN,PS_MS,PS_DIR_INT,PS_SMART_PERS,PS_HYS,DataR,DataG,DataB,DataW,LuxR,LuxG,LuxB,LuxW,DataPS,Text1,Text2,TestName";
+            string retstring = "Sample,PartName,Time,DeltaTime,CS_SD,ALS_INT_EN,ALS_PERS,CS_Mode,CS_CH,ALS_WH,ALS_WL,R_IT,ALS_IT,B_IT,W_IT,PS_DR,PS_IT,PS_PERS,PS_INT_EN,PS_SD,PS_TH,PS_CAN,PS_MS,PS_DIR_INT,PS_SMART_PERS,PS_HYS,DataR,DataG,DataB,DataW,Lux,CT,DataPS,Text1,Text2,TestName";
             retstring = retstring + ",LogDate=" + DateTime.Now.ToString("o");
             Out.Add(retstring);
 
