@@ -257,7 +257,7 @@ namespace LorviBex
                 Clear_SMB_Interrupt();
                 retries--;
             }
-            if (!Last_Status) MessageBox.Show("Error initializing color sensor.");
+            if (retries == 0) MessageBox.Show("Error initializing color sensor.");
             //initialize the proximity sensor
             retries = 10;
             while (retries > 0)
@@ -268,7 +268,7 @@ namespace LorviBex
                 Clear_SMB_Interrupt();
                 retries--;
             }
-            if (!Last_Status) MessageBox.Show("Error initializing proximity sensor.");
+            if (retries == 0) MessageBox.Show("Error initializing proximity sensor.");
 
             //reset the device to default settings
             Reset();
