@@ -262,7 +262,8 @@ namespace LorviBex
         Dictionary<string, clsCoordinatePair> m_colGamutOutline = new Dictionary<string, clsCoordinatePair>();
 
         /// <summary>
-        /// While true, FillMatrixShape returns without rebuilding either span dictionary. The Load_
+        /// While true, FillMatrixShape returns without rebuilding a span dictionary that already
+        /// holds spans. The Load_
         /// methods reset it so the next Draw scans again.
         /// </summary>
         bool matrixFilled = false;
@@ -822,7 +823,7 @@ namespace LorviBex
         // Fill Coordinate Matrix
         private void FillMatrixShape(ref int[,] nFillMatrix, ref Dictionary<string, clsCoordinatePair> m_Col)
         {
-            if (matrixFilled) return;
+            if (matrixFilled && m_Col.Count > 0) return;
 
             m_Col.Clear();
             matrixFilled = true;

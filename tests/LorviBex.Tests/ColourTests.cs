@@ -66,6 +66,8 @@ namespace LorviBex.Tests
                 Assert.Same(canvas, C<PictureBox>(form, "pbCIE_Plot_Canvas").Image);
                 int px = cDraw_CIE_Plot.xToPixel(x, canvas), py = cDraw_CIE_Plot.yToPixel(y, canvas);
                 Assert.Equal(Color.Black.ToArgb(), canvas.GetPixel(px + 5, py).ToArgb());     // the target ring
+                Color locus = canvas.GetPixel(cDraw_CIE_Plot.xToPixel(0.1, canvas), cDraw_CIE_Plot.yToPixel(0.6, canvas));
+                Assert.Equal(255, locus.A);                                                     // filled beyond the gamut
 
                 board.SetScene("lux 200\nrgb 0.6 0.3 0.1\nprox 300");
                 System.Threading.Thread.Sleep(100);
