@@ -272,7 +272,7 @@ namespace LorviBex
             }
             else
             {
-                for (i = 1; i < xhash; i++) mLine(mGrayDotPen, xhash * i, 0, xhash * i, height);
+                for (i = 1; i < m_XHASH; i++) mLine(mGrayDotPen, xhash * i, 0, xhash * i, height);
                 mLine(mThinPen, 0, height / 2, width, height / 2);
                 mLine(mThinPen, width / 2, 0, width / 2, height);
             }
@@ -340,7 +340,7 @@ namespace LorviBex
             // bottom Center
             sf.LineAlignment = StringAlignment.Center;
             sf.Alignment = StringAlignment.Center;
-            m_Graphics.DrawString((m_max_Xscale / 2).ToString(), m_Font, blackBrush, w / 2, y + h - SHRINKB + 5, sf);
+            m_Graphics.DrawString(((m_min_Xscale + m_max_Xscale) / 2).ToString(), m_Font, blackBrush, w / 2, y + h - SHRINKB + 5, sf);
         }
         private void Remove_Text()
         {
