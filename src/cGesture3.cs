@@ -82,6 +82,7 @@ namespace LorviBex
             if (released_button(b) >= 0)
             {
                 GestureEvents = Process_Gesture3();
+                last_min = 0;
             }
 
             return GestureEvents;
