@@ -99,6 +99,7 @@ namespace LorviBex
             Monitor2.Location = p;
 
             Monitor2.WindowState = FormWindowState.Maximized;
+            Monitor2.BackgroundImageLayout = ImageLayout.Stretch;
 
             Monitor2.Show();
 
@@ -141,6 +142,7 @@ namespace LorviBex
             Rectangle r = new Rectangle(-xoff, -yoff, (int)(TabCanvas.Width * scale), (int)(TabCanvas.Height * scale));
             if(Gesture_Picture) g2.DrawImage(Picture1,r);
             else g2.DrawImage(Picture2,r);
+            CanvasBitmap = new Bitmap(myCanvas);
 
             return myCanvas;
         }

@@ -119,6 +119,7 @@ namespace LorviBex.Tests
                     Assert.Equal(new[] { 70, 0, 7, 0 }, pads);   // left-bottom, then right-bottom at 1023 / 128
                     Assert.Equal("LR Event\r\n", Text(form, "nGesText").Replace("\n", "\r\n").Replace("\r\r", "\r"));
                     Assert.True(Ui.Get<int>(display, "xoff") < xoff);   // the picture pans
+                    Assert.NotNull(display.Monitor1.BackgroundImage);     // and the monitors keep it
                     display.Monitor1.Close();
                     if (display.Monitor2Exists) display.Monitor2.Close();
                     form.Close();
