@@ -163,20 +163,20 @@ namespace LorviBex
                 max = max + mResolution;
 
             if (thresh1 != 0)
-                m_Histo_Threshold1 = (uint)((thresh1) / (4 * mPen_Width));
+                m_Histo_Threshold1 = (thresh1 - min) / ((max - min) / mResolution);
             if (thresh2 != 0)
-                m_Histo_Threshold2 = (uint)((thresh2) / (4 * mPen_Width));
+                m_Histo_Threshold2 = (thresh2 - min) / ((max - min) / mResolution);
              
             for (int i = 0; i < mResolution + 1; ++i) m_buckets[i] = 0.0f;
 
             for (int i = 0; i < len; ++i)
             {
-                Lab = (arr[i] - min) / ((max - min) / mResolution);
+                Lab = arr[i] < min ? 0 : (arr[i] - min) / ((max - min) / mResolution);
                 if (Lab > mResolution) Lab = mResolution;
                 if (Lab < 0) Lab = 0;
                 m_buckets[Lab]++;
             }
-            mScale = (len * HEIGHT_SCALE);
+            mScale = ((double)HEIGHT_SCALE) / ((double)len);
         }
 
         /// <summary>
