@@ -733,10 +733,12 @@ namespace LorviBex
             if (rxmsg[3] == 0xFF)
                 return false;
 
-            // The returned length is not capped. Copying from rxmsg[9] can supply at most 56
-            // bytes, and data must be large enough for what the board reports.
+            // The returned length is capped at 56, the most that copying from rxmsg[9] can
+            // supply, and data must be large enough for that length.
             length = rxmsg[6];
-            for (int j = 0; j < rxmsg[6]; j++)
+            if (length > 56)
+                length = 56;
+            for (int j = 0; j < length; j++)
                 data[j] = rxmsg[9 + j];
 
             return true;
