@@ -511,6 +511,8 @@ namespace LorviBex
             // loop adds back every later entry except the one that matches remove, including
             // duplicates.
             LinkedList_Get_Device_Passwords(ref numberOfPws, ref pw);
+            if (pw == null)
+                return;
             LinkedList_Erase_Device_Passwords();
             for (byte i = 1; i < numberOfPws; i++)
             {
