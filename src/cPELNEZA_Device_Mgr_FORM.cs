@@ -308,6 +308,11 @@ namespace LorviBex
                 RegisterForm(new cTSL2771_FORM(id, evm_id, off, mDemo_Flags));
                 return true;
             }
+            else if (id.Flags.TMD2671)
+            {
+                RegisterForm(new cTSL2771_FORM(id, evm_id, off, mDemo_Flags));
+                return true;
+            }
             else if (id.Flags.TCS3771 || id.Flags.TCS3771t)
             {
                 RegisterForm(new cTCS3771_FORM(id, evm_id, off, mDemo_Flags));

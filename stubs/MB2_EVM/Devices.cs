@@ -141,6 +141,7 @@ namespace MB2_EVM
                 case "TSL2671": f = Fam.TSL27; id = 0x02; df = 53; k1 = 2; k2 = 0.6; k3 = 1; break;
                 case "TMD2771": f = Fam.TSL27; id = 0x20; df = 24; k1 = 2; k2 = 0.6; k3 = 1; break;
                 case "TMD2671": f = Fam.TSL27; id = 0x24; df = 24; k1 = 2; k2 = 0.6; k3 = 1; break;
+                case "TMD2571": f = Fam.TSL27; id = 0x22; df = 24; k1 = 2; k2 = 0.6; k3 = 1; break;
                 case "TSL2772": f = Fam.TSL27; id = 0x30; df = 60; k1 = 1.87; k2 = 0.63; k3 = 1; break;
                 case "TSL2572": f = Fam.TSL27; id = 0x34; df = 60; k1 = 1.87; k2 = 0.63; k3 = 1; break;
                 case "TSL2672": f = Fam.TSL27; id = 0x32; df = 60; k1 = 1.87; k2 = 0.63; k3 = 1; break;

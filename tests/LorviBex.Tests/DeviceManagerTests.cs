@@ -80,7 +80,7 @@ namespace LorviBex.Tests
                 Assert.Equal("No Devices", Text(mgr, "nStatus"));
                 Close(mgr);
             }
-            using (new Board("TMD2671@1"))
+            using (new Board("TMD2571@1"))
             {
                 mgr = Start();
                 Assert.Equal("No Released Devices", Text(mgr, "nStatus"));
@@ -117,6 +117,7 @@ namespace LorviBex.Tests
                     { "TSL2771", typeof(cTSL2771_FORM) }, { "TMD2771", typeof(cTSL2771_FORM) },
                     { "TCS3771", typeof(cTCS3771_FORM) }, { "TCS3471", typeof(cTCS3771_FORM) },
                     { "TCS3414", typeof(cTCS3414_FORM) }, { "TMD3782", typeof(cTCS3771_FORM) },
+                    { "TMD2671", typeof(cTSL2771_FORM) },
                 };
                 foreach (var type in opens)
                 {
