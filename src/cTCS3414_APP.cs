@@ -81,7 +81,13 @@ namespace LorviBex
             // A clear reading of zero means no usable ambient light value, so m_ALSOK is cleared
             // while the colour channels are still read.
             if (Device.Clear == 0) m_ALSOK = false;
-            Get_Color();
+            Get_Red();
+            if (!Last_Status) return false;
+            Get_Green();
+            if (!Last_Status) return false;
+            Get_Blue();
+            if (!Last_Status) return false;
+            Get_Clear();
             if (!Last_Status) return false;
             return true;
         }
