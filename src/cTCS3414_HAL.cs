@@ -396,7 +396,7 @@ namespace LorviBex
         
         public void Set_rGain(Byte gain)
         {
-            WriteRegByte_Mask(rGAIN, 0x30, (Byte)(gain << 4));
+            WriteRegByte_Mask(rGAIN, 0x70, (Byte)(gain << 4));
             // Reads the register back so the cache reflects what the device holds after the masked
             // write.
             Get_GainReg();
