@@ -19,8 +19,8 @@ namespace LorviBex
         /// </summary>
         public bool m_AutoGainALS = false;
         /// <summary>
-        /// Set by Read_Light; after a read it is true when channel 0 is at or above 80% of full
-        /// scale, so the zero-count check before it is overwritten.
+        /// Set by Read_Light; after a read it is false when channel 0 is zero or at or above 80% of
+        /// full scale.
         /// </summary>
         public bool m_ALSOK; // Used with AGC to indicate when sensor is saturating
 
@@ -80,9 +80,8 @@ namespace LorviBex
 
             Get_C1DATA(); // C1DATA*************************** 
 
-            // This replaces the zero-count result above, so m_ALSOK ends up reporting only the
-            // saturation test.
-            m_ALSOK = CloseSaturation2581(80);
+            // This keeps the zero-count result above; m_ALSOK is also false near saturation.
+            if (CloseSaturation2581(80)) m_ALSOK = false;
         } 
 
         public bool Get_ALS_Interrupt_EnableB()

@@ -132,9 +132,9 @@ namespace LorviBex
                 return (false);
 
 
-            // This overwrites the zero-clear result above, so after a successful read m_ALSOK
-            // reflects only whether Clear is below 80 % of full scale.
-            m_ALSOK = CloseSaturation3771(80);
+            // This keeps the zero-clear result above, so after a successful read m_ALSOK
+            // is also false when Clear is at or above 80 % of full scale.
+            if (CloseSaturation3771(80)) m_ALSOK = false;
 
             return (true);				// Check for valid clear and gain settings
 
