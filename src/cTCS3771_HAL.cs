@@ -754,7 +754,7 @@ public SensorData Device = new SensorData();
 
 
         public byte Get_Prox_Drive_mA()
-        {   return this.Get_Prox_rDrive();    }
+        {   this.Get_Prox_rDrive(); return this.Device.Prox_Drive_mA;    }
 
         /// <summary>
         /// Rounds down to 100, 50, 25 or 12 mA, stored inverted in CONTROL bits 6 to 7 (code 0 =

@@ -679,12 +679,10 @@ namespace LorviBex
 
         #region Prox Drive
         
-        /// <summary>
-        /// Refreshes Device.Prox_Drive_mA but returns the 2-bit register index, not mA.
-        /// </summary>
         public byte Get_Prox_Drive_mA()
         {
-            return Get_Prox_rDrive();
+            Get_Prox_rDrive();
+            return Device.Prox_Drive_mA;
         }
 
         /// <summary>
