@@ -247,7 +247,7 @@ namespace LorviBex
         public byte Get_Status() { Device.Status = ReadRegByte(rSTATUS);
         return Device.Status; }
         public byte Get_AValid() { Device.Status = ReadRegByte(rSTATUS);
-        return (byte)(Device.Status & 0x01); }
+        return (byte)(Device.Status & 0x10); }
         public byte Get_AINT() { Device.Status = ReadRegByte(rSTATUS);
         return (byte)(Device.Status & 0x20); }
 
