@@ -130,10 +130,9 @@ namespace LorviBex
             if(Device.C0DATA == 0) m_ALSOK = false;
             Get_C1DATA();
             if(!Last_Status) return false;
-            // This overwrites the zero-CH0 result from the line above, so a zero CH0 alone does
-            // not leave m_ALSOK false. m_ALSOK is true when C1 is at or above 80% of the maximum
-            // count.
-            m_ALSOK = CloseSaturation2771(80, Device.C1DATA);
+            // This keeps the zero-CH0 result from the line above. m_ALSOK is also false when C1
+            // is at or above 80% of the maximum count.
+            if(CloseSaturation2771(80, Device.C1DATA)) m_ALSOK = false;
             return true;
         }
         
@@ -1036,19 +1035,19 @@ namespace LorviBex
                 offset = 2;
             else if (offset == 2 )
                 offset = 3;
-            else if ( offset == 2 )
+            else if ( offset == 3 )
                 offset = 4;
             else if (offset == 4 )
                 offset = 6;
-            else if (offset == 4)
+            else if (offset == 6)
                 offset = 8 ;
             else if ( offset == 8 )
                 offset = 12 ;
-            else if ( offset == 8 )
+            else if ( offset == 12 )
                 offset = 16 ;
             else if ( offset == 16 )
                 offset = 24 ;
-            else if ( offset == 16 )
+            else if ( offset == 24 )
                 offset = 32 ;
             else if ( offset == 32)
                 offset = 64 ;
@@ -1062,19 +1061,19 @@ namespace LorviBex
                 offset =  130;
             else if (offset ==  130 )
                 offset = 131 ;
-            else if ( offset == 130 )
+            else if ( offset == 131 )
                 offset = 132 ;
             else if ( offset == 132 )
                 offset = 134 ;
-            else if ( offset == 132 )
+            else if ( offset == 134 )
                 offset = 136 ;
-            else if ( offset ==  132 )
-                offset = 140 ;
-            else if ( offset == 136 )
-                offset = 144 ;
             else if ( offset ==  136 )
+                offset = 140 ;
+            else if ( offset == 140 )
+                offset = 144 ;
+            else if ( offset ==  144 )
                 offset = 152 ;
-            else if ( offset == 144 )
+            else if ( offset == 152 )
                 offset =  160 ;
             else if ( offset ==  160  )
                 offset = 192 ;
