@@ -429,8 +429,8 @@ namespace LorviBex
         else
         {
           // When CH0 is at or above 75% of full scale, its count is no longer trusted. Lux is
-          // rebuilt from CH1 using the last stored C0/C1 ratio.
-          Ratio = mTSL2771_Sensor.m_Last_C0C1_Ratio;
+          // rebuilt from CH1 using the last stored C0/C1 ratio, which is kept scaled by 1000.
+          Ratio = 1000.0 / mTSL2771_Sensor.m_Last_C0C1_Ratio;
 
           if (mTSL2771_Sensor.CloseSaturation2771(100, mTSL2771_Sensor.Device.C0DATA))
             nLuxEqSaturation.Text = "CH0 Saturated - Extended Lux CH1 Only";
@@ -444,7 +444,7 @@ namespace LorviBex
             Lux = 0;
           }
           else
-            Lux = (1 / Ratio - CoefB) / CPL;
+            Lux = chR * (1 / Ratio - CoefB) / CPL;
         }
 
         if (0 > Lux) Lux = 0;
@@ -598,10 +598,12 @@ namespace LorviBex
       else if (mLuxEq_FOK) { LuxEq_FScale(); nCalcMsg.Text = "Scaling Fluorescent"; }
       else nCalcMsg.Text = "Incomplete Data";
 
-      // This runs on every path. When no segment calculation ran, all four coefficients here are
-      // still 0.
-      mTSL2771_Sensor.Set_LUX_Coef_Custom(DGF, CoefB, CoefC, CoefD);
-      Set_LuxEq2_Plot(CoefB, CoefC, CoefD);
+      // This runs only when the segment calculation ran, so scaled coefficients are kept otherwise.
+      if (mLuxEq_FOK && mLuxEq_IOK)
+      {
+        mTSL2771_Sensor.Set_LUX_Coef_Custom(DGF, CoefB, CoefC, CoefD);
+        Set_LuxEq2_Plot(CoefB, CoefC, CoefD);
+      }
     }
 
     // Check for an incomplete data point to prevent a fault on date entry
@@ -1033,9 +1035,7 @@ namespace LorviBex
       {
         double distance = 0;
         distance = Get_Distance(Prox);
-        // The scale factor is applied a second time here, on top of the one applied inside
-        // Get_Distance.
-        distance *= m_Demo_DistScaleFactor;
+        // The scale factor is already applied inside Get_Distance.
         return distance;
       }
     }
@@ -1045,7 +1045,8 @@ namespace LorviBex
       double r_Log = Get_Distance((uint)AvgProx);
       // The scale is chosen so that the current average reads 100. Example: a reading of 125 with
       // factor 1 gives a new factor of 0.8.
-      m_Demo_DistScaleFactor = m_Demo_DistScaleFactor * 100 / r_Log;
+      if (r_Log > 0)
+        m_Demo_DistScaleFactor = m_Demo_DistScaleFactor * 100 / r_Log;
     }
 
     #endregion

@@ -314,10 +314,15 @@ namespace LorviBex.Tests
                 Assert.Equal("Scaling Fluorescent", Text(form, "nCalcMsg"));
                 Assert.Equal("2.00", Text(form, "tGA"));
                 Assert.Equal(106, Num(form, "tLuxEq_DGF"), 0);
+                Assert.Equal(106, Ui.Get<int>(Sensor(form), "c_iDGF"));          // the scaled DGF is kept
 
                 Select(form, "tabOutputs", "tabOutputLuxEqPlot");
                 Tick(form);
                 Assert.InRange(Num(form, "nLuxEq_CalcLux"), 380, 420);     // with the doubled DGF
+                board.SetScene("lux 8000");                                 // CH0 at 80 % of full scale
+                Tick(form, 2);
+                Assert.Equal("CH0 >75% Saturated - Extended Lux CH1 Only", Text(form, "nLuxEqSaturation"));
+                Assert.InRange(Num(form, "nLuxEq_CalcLux"), 15000, 17000); // from CH1 and the last ratio
                 var bm = Ui.Get<System.Drawing.Bitmap>(form, "m_OffScreenLuxEqPlotBM");
                 Assert.True(Drawn(bm));
                 form.Close();
