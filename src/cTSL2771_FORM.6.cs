@@ -476,6 +476,7 @@ namespace LorviBex
                     }
                     else
                     {
+                        mTSL2771_Sensor.Set_Prox_rDiode(0);
                         // Next_Distance returns true only after the final 999 reading, and that is
                         // the point where the log is saved and the tests end.
                         tmp = Next_Distance(false);
@@ -510,11 +511,11 @@ namespace LorviBex
             {
                 // Below 20 mm the distance grows by a factor of the square root of 2 (5, 7.07, 10,
                 // 14.1, ...); above that it grows in 10 mm steps.
-                if ((m_Distance_Set < 20) && !init)
+                if ((m_Distance_Set < 20 - 1e-6) && !init)
                     m_Distance_Set = m_Distance_Set * Math.Sqrt(2);
                 else
                     m_Distance_Set += 10;
-                if ((m_Distance_Set < 160) & !init)
+                if ((m_Distance_Set < 160 - 1e-6) & !init)
                 {
                     txtProx_Test.Text = m_Distance_Set.ToString() + "mm";
                     LinAct.StepLinearActuator();
@@ -522,7 +523,7 @@ namespace LorviBex
                     nData.Text = m_Distance_Set.ToString();
                     return false;
                 }
-                else if ((m_Distance_Set == 160) && !init)
+                else if ((Math.Abs(m_Distance_Set - 160) < 1e-6) && !init)
                 {
                     LinAct.StepLinearActuator();
                     txtProx_Test.Text = "999";

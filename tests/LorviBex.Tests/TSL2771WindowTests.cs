@@ -471,7 +471,10 @@ namespace LorviBex.Tests
                 for (int i = 0; i < 40 && Text(form, "txtProx_Test") == "0mm"; i++) Tick(form);   // a power sweep
                 Assert.Equal("5mm", Text(form, "txtProx_Test"));
                 Assert.Equal(10, sensor.Read_Caliper());
+                Assert.Equal(0, sensor.Device.Prox_rDiode);                      // each distance starts on diode 0
                 Ui.Click(form, "bDistTest_Click");
+                string[] reflector = Ui.Answering("OK", () => { while (!form.Next_Distance(false)) { } });
+                Assert.Single(reflector);                                        // 160 mm reached: no target for 999
 
                 Ui.Click(form, "bProxPulseTest_Click");
                 Assert.Equal(1, Reg(form, 0x0E));
