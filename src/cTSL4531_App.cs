@@ -49,7 +49,7 @@ namespace LorviBex
         public double Get_Total_Time()
         {
 
-            if (Device.PSaveSkip)
+            if (Device.PSaveSkip || Device.ALS_xTime == 0)
                 return (double) (Device.ALS_Time_us / 1000);
 
             // Both divisions are integer divisions; for example, 100,000 us with ALS_xTime 4 gives
