@@ -29,7 +29,7 @@ namespace LorviBex
         private static byte rCONTROL = 0;
         private static byte rCONFIG = 1;
 
-        private static byte rDATA = 0x0C;
+        private static byte rDATA = 0x04;
         private static byte rDATAH = 0x05;
 
         private static byte rID = 0x0A;
