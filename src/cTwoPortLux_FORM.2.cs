@@ -395,7 +395,7 @@ namespace LorviBex
                     {
                         // With the device removed, the empty port reads full scale on channel 0.
                         // That is taken as "DUT removed".
-                        if (mTSL2771_Sensor1.Device.C0DATA == ushort.MaxValue)
+                        if (mTSL2771_Sensor1.Device.C0DATA >= mTSL2771_Sensor1.Get_Max_Count())
                         {
                             AutoState = AutoStates.DUT_OUT;
                             labAutoState.Text = "DUT Removed";

@@ -231,6 +231,10 @@ namespace LorviBex.Tests
                 board.SetScene("lux 100 100");
                 Tick(form);
                 Assert.Equal("Door Open", Text(form, "labAutoState"));
+                C<ComboBox>(form, "nFcnALSTime").Text = "25";    // full scale below 65535
+                board.SetScene("lux 100000 100");
+                Tick(form);
+                Assert.Equal("DUT Removed", Text(form, "labAutoState"));
             }
         }
 
