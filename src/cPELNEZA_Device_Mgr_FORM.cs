@@ -37,7 +37,7 @@ namespace LorviBex
 
         // Keep a list of clients using events:
         public delegate void usbEventsHandler(object sender, EventArgs e);
-        private usbEventsHandler ae;
+        private usbEventsHandler mUsbEvent;
 
         cLux_Meter m_Lux_Meter;
 
@@ -1034,23 +1034,23 @@ namespace LorviBex
         {
             add
             {
-                usbEventsHandler handler = this.ae;
+                usbEventsHandler handler = this.mUsbEvent;
 
                 usbEventsHandler comparand;
-                // Lock-free add: the new chain is built from a snapshot and stored only if ae
+                // Lock-free add: the new chain is built from a snapshot and stored only if mUsbEvent
                 // still equals that snapshot. Otherwise the loop retries with the current value.
                 do
                 {
                     comparand = handler;
                     usbEventsHandler value2 = (usbEventsHandler)Delegate.Combine(comparand, value);
                     handler =
-                        Interlocked.CompareExchange<usbEventsHandler>(ref this.ae, value2, comparand);
+                        Interlocked.CompareExchange<usbEventsHandler>(ref this.mUsbEvent, value2, comparand);
                 }
                 while (handler != comparand);
             }
             remove
             {
-                usbEventsHandler handler = this.ae;
+                usbEventsHandler handler = this.mUsbEvent;
                 usbEventsHandler comparand;
                 do
                 {
@@ -1058,7 +1058,7 @@ namespace LorviBex
                     // The same compare-and-swap loop is used, so concurrent removes and adds
                     // cannot lose each other's changes.
                     usbEventsHandler value2 = (usbEventsHandler)Delegate.Remove(comparand, value);
-                    handler = Interlocked.CompareExchange<usbEventsHandler>(ref this.ae, value2, comparand);
+                    handler = Interlocked.CompareExchange<usbEventsHandler>(ref this.mUsbEvent, value2, comparand);
                 }
                 while (handler != comparand);
             }
@@ -1068,7 +1068,7 @@ namespace LorviBex
         {
             // Copying to a local makes the null check and the call use the same delegate, even if
             // another thread unsubscribes in between.
-            usbEventsHandler usb = this.ae;
+            usbEventsHandler usb = this.mUsbEvent;
             if (usb != null)
             {
                 usb(this, e);
