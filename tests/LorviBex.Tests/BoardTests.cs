@@ -4,7 +4,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [A] the board, its parts and the codes it stores, through the device manager's classes.
+    /// The board, its parts and the codes it stores, through the device manager's classes.
     /// </summary>
     public class BoardTests
     {

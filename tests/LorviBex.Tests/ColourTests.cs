@@ -9,7 +9,7 @@ using static LorviBex.Tests.TCS3771WindowTests;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [F] the colour jobs of the TCS3771 window: CIE, HSV, lux equations, lux matrix, colour matrix.
+    /// The colour jobs of the TCS3771 window: CIE, HSV, lux equations, lux matrix, colour matrix.
     /// </summary>
     public class ColourTests
     {
@@ -46,7 +46,7 @@ namespace LorviBex.Tests
             finally { timer.Dispose(); }
         }
 
-        // 1. CIE tab
+        // CIE tab
         [Fact]
         public void The_CIE_tab_plots_the_chromaticity_and_loads_each_gamut()
         {
@@ -92,7 +92,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 2. HSV tab
+        // HSV tab
         [Fact]
         public void The_HSV_tab_shows_the_hue_colour_and_draws_the_wheel()
         {
@@ -109,7 +109,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 3. lux tabs: the alternative equations, coefficient editing, saving and loading
+        // Lux tabs: the alternative equations, coefficient editing, saving and loading
         [Fact]
         public void The_lux_tabs_show_the_equations_edit_a_coefficient_and_save_and_load_them()
         {
@@ -160,7 +160,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 4. lux-matrix tabs
+        // Lux-matrix tabs
         [Fact]
         public void The_lux_matrix_tabs_show_the_channels_and_set_the_equations()
         {
@@ -202,7 +202,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 5. colour-matrix calibration
+        // Colour-matrix calibration
         [Fact]
         public void The_colour_matrix_buttons_capture_invert_multiply_and_apply_the_calibrations()
         {

@@ -7,7 +7,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [J] the device manager window, started as Program.Main starts it.
+    /// The device manager window, started as Program.Main starts it.
     /// </summary>
     public class DeviceManagerTests
     {

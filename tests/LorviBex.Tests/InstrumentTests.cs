@@ -6,7 +6,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [B] the bench instruments of the test tabs.
+    /// The bench instruments of the test tabs.
     /// </summary>
     public class InstrumentTests
     {

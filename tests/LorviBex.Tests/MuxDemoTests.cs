@@ -7,7 +7,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [D] the mux demos of the TSL2771 window: a mux at 0x77 on port 1 with a prox sensor on each
+    /// The mux demos of the TSL2771 window: a mux at 0x77 on port 1 with a prox sensor on each
     /// of its 8 channels, opened as Open_Device_Form opens them once the board holds the code.
     /// </summary>
     public class MuxDemoTests

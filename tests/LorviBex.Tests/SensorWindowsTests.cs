@@ -7,7 +7,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [I] the TSL2581, TSL4531, TCS3414, CM36651, CM3231 and EVM2 windows on the stand-in board,
+    /// The TSL2581, TSL4531, TCS3414, CM36651, CM3231 and EVM2 windows on the stand-in board,
     /// opened as Open_Device_Form opens them.
     /// </summary>
     public class SensorWindowsTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [G] the TSL2591 window (cShark_FORM) on a stand-in TSL2591, opened as Open_Device_Form does.
+    /// The TSL2591 window (cShark_FORM) on a stand-in TSL2591, opened as Open_Device_Form does.
     /// The part's own lux: counts = lux * gain * t_ms / 32.8, so 200 lux at 1x, 100 ms gives 610.
     /// </summary>
     public class SharkWindowTests

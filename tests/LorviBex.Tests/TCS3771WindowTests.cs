@@ -9,7 +9,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [E] the TCS3771-family window on the stand-in board: each job driven through its own handlers.
+    /// The TCS3771-family window on the stand-in board: each job driven through its own handlers.
     /// </summary>
     public class TCS3771WindowTests
     {
@@ -73,7 +73,7 @@ namespace LorviBex.Tests
             return s;
         }
 
-        // 1. polling loop and interval
+        // Polling loop and interval
         [Fact]
         public void The_timer_polls_the_part_at_its_cycle_time()
         {
@@ -101,7 +101,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 2. part handling: Do_Parts, Do_Demo_Flags, the card's EEPROM id
+        // Part handling: Do_Parts, Do_Demo_Flags, the card's EEPROM id
         [Fact]
         public void A_TCS3771_gets_its_caption_and_tabs_and_its_card_an_id()
         {
@@ -161,7 +161,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 3. register input tab: each control written to its register
+        // Register input tab: each control written to its register
         [Fact]
         public void The_register_controls_write_the_part()
         {
@@ -230,7 +230,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 4. register output tab
+        // Register output tab
         [Fact]
         public void The_register_output_shows_the_data_and_clears_the_interrupts()
         {
@@ -265,7 +265,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 5. functional tab
+        // Functional tab
         [Fact]
         public void The_functional_tab_sets_the_part_and_shows_its_outputs()
         {
@@ -361,7 +361,7 @@ namespace LorviBex.Tests
             target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(target, value);
         }
 
-        // 6. demo tab
+        // Demo tab
         [Fact]
         public void The_demo_shows_lux_on_a_grey_background_and_the_calibrated_distance()
         {
@@ -405,7 +405,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 7. histogram
+        // Histogram
         [Fact]
         public void The_histogram_shows_the_prox_statistics_and_its_mode()
         {
@@ -437,7 +437,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 8. plot and its scale combos
+        // Plot and its scale combos
         [Fact]
         public void The_plot_draws_the_log_and_each_scale_combo_switches_its_own_trace()
         {
@@ -479,7 +479,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 9. logging to CSV
+        // Logging to CSV
         [Fact]
         public void Logging_writes_each_tick_and_saves_a_CSV_when_the_log_is_full()
         {
@@ -508,7 +508,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 10. the Test tab: prox tests
+        // The Test tab: prox tests
         [Fact]
         public void The_prox_tests_set_up_the_part_log_their_blocks_and_stop_on_a_second_click()
         {
@@ -548,7 +548,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 10. the Test tab: ALS all-states sweeps, the lux meter and the lux ladder
+        // The Test tab: ALS all-states sweeps, the lux meter and the lux ladder
         [Fact]
         public void The_ALS_sweeps_step_the_gain_log_the_lux_meter_and_climb_the_whole_lux_ladder()
         {
@@ -590,7 +590,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 10. the Test tab: light box, angular test, caliper and linear actuator
+        // The Test tab: light box, angular test, caliper and linear actuator
         [Fact]
         public void The_manual_tests_log_a_step_per_click_and_the_actuator_moves_the_caliper()
         {
@@ -628,7 +628,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 10. the Test tab: second-monitor tests
+        // The Test tab: second-monitor tests
         [Fact]
         public void The_second_monitor_shows_the_centre_the_scan_the_growing_aperture_and_the_blinks()
         {
@@ -665,7 +665,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 11. the nano test register (TCS3771t)
+        // The nano test register (TCS3771t)
         [Fact]
         public void A_TCS3771t_sets_its_test_register_and_scans_the_structures()
         {
@@ -699,7 +699,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 12. card maintenance
+        // Card maintenance
         [Fact]
         public void The_card_codes_are_read_and_cleared_keeping_the_id_or_all_of_them()
         {
@@ -719,7 +719,7 @@ namespace LorviBex.Tests
             }
         }
 
-        // 13. LEDs
+        // LEDs
         [Fact]
         public void The_LED_buttons_switch_the_board_LEDs()
         {

@@ -7,7 +7,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [C] the TSL2771-family window on the stand-in board, opened as Open_Device_Form opens it.
+    /// The TSL2771-family window on the stand-in board, opened as Open_Device_Form opens it.
     /// </summary>
     public class TSL2771WindowTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace LorviBex.Tests
 {
     /// <summary>
-    /// [H] the two-port lux window: port 1 the DUT, port 2 the reference, opened as the device
+    /// The two-port lux window: port 1 the DUT, port 2 the reference, opened as the device
     /// manager opens it when the board holds the code TwoPortLux1.
     /// </summary>
     public class TwoPortLuxTests
