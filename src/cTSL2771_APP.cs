@@ -783,17 +783,17 @@ namespace LorviBex
             int iac1 = 0;
             if(Device.C0DATA > 65280) // CloseToSaturation2771
             {
-                iac1 = (m_Last_C0C1_Ratio - (int)2000) * (int)Device.C1DATA / cpl;
+                iac1 = (m_Last_C0C1_Ratio - 2000) * (int)Device.C1DATA / cpl;
             }
             else
             {
-                iac1 = ((int)1000 * (int)Device.C0DATA) - ((int)2000 * (int)Device.C1DATA);
+                iac1 = (1000 * (int)Device.C0DATA) - (2000 * (int)Device.C1DATA);
                 iac1 = iac1 / cpl;
                 if(Device.C1DATA > 0) 
                     m_C0C1_Ratio = (1000 * (int)Device.C0DATA) / (int)Device.C1DATA;
                 // Unlike Get_LUX_FP, this stores the ratio as the last ratio only when it falls
                 // below 2000.
-                if(m_C0C1_Ratio < (int)2000) m_Last_C0C1_Ratio = m_C0C1_Ratio;
+                if(m_C0C1_Ratio < 2000) m_Last_C0C1_Ratio = m_C0C1_Ratio;
             }
             if(iac1 < 0) iac1 = 0;
 

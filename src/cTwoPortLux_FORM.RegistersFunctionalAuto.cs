@@ -117,7 +117,7 @@ namespace LorviBex
 
         private void ALSTime_Changed()
         {
-            tRegATIME_ms.Text = (mTSL2771_Sensor1.Get_ALS_Time_us() / (double)1000.0).ToString() + " ms";
+            tRegATIME_ms.Text = (mTSL2771_Sensor1.Get_ALS_Time_us() / 1000.0).ToString() + " ms";
             Reset_Timer();
         }
 
@@ -345,10 +345,10 @@ namespace LorviBex
         {
             // update display from registers
             double ddata;
-            ddata = mTSL2771_Sensor1.Get_ALS_Time_us() / (double)1000.0;
+            ddata = mTSL2771_Sensor1.Get_ALS_Time_us() / 1000.0;
             nFcnALSTime.Text = ddata.ToString();
             nFcnATime.Text = ddata.ToString() + " ms";
-            ddata = mTSL2771_Sensor1.Get_Wait_Time_us() / (double)1000.0;
+            ddata = mTSL2771_Sensor1.Get_Wait_Time_us() / 1000.0;
             nFcnWaitTime.Text = ddata.ToString();
             nFcnWTime.Text = ddata.ToString() + " ms";
             nFcnALSGain.Text = mTSL2771_Sensor1.Get_ALS_xGain().ToString();
