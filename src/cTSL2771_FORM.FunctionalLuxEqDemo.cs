@@ -1033,10 +1033,8 @@ namespace LorviBex
       if (Prox == 0) return 0;
       else
       {
-        double distance = 0;
-        distance = Get_Distance(Prox);
         // The scale factor is already applied inside Get_Distance.
-        return distance;
+        return Get_Distance(Prox);
       }
     }
 
