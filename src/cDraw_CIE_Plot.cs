@@ -263,8 +263,7 @@ namespace LorviBex
 
         /// <summary>
         /// While true, FillMatrixShape returns without rebuilding a span dictionary that already
-        /// holds spans. The Load_
-        /// methods reset it so the next Draw scans again.
+        /// holds spans. The Load_ methods reset it so the next Draw scans again.
         /// </summary>
         bool matrixFilled = false;
    
