@@ -722,6 +722,7 @@ namespace LorviBex
                         return;
                     }
 
+                    mTCS3771_Sensor.Set_Prox_rDiode(0);
                     done = Next_Distance(false);
 
                     if (done)

@@ -242,9 +242,7 @@ namespace LorviBex
       nFcnATime.Text = tMS + " ms";
 
       mTSL2771_Sensor.ReadReg32(Device); // need to include PID for 2x71
-      // Get_Wait_Time_us is divided by an integer 1000 here, unlike the other times, so the result
-      // is truncated to whole milliseconds before it is shown.
-      tMS = mTSL2771_Sensor.Get_Wait_Time_us() / 1000; // min time is 2.8 ms for 2x71
+      tMS = mTSL2771_Sensor.Get_Wait_Time_us() / 1000.0; // min time is 2.8 ms for 2x71
       nFcnWaitTime.Text = tMS.ToString();
       nFcnWTime.Text = tMS + " ms";
 
@@ -376,10 +374,10 @@ namespace LorviBex
       uint hiBkltValue = 85;
       uint maxLux = 328;
 
-      // The backlight level is piecewise linear in lux. Below 8 lux it runs from 54 upward, from 8
+      // The backlight level is piecewise linear in lux. Below 8 lux it runs from 54 to 67, from 8
       // to 72 lux it runs 67 to 85, and from 72 to 328 lux it runs 85 to 100. It is then scaled
       // from 0–100 to 0–255. Example: 40 lux gives 67 + 32*18/64 = 76, and 76*255/100 = 193.
-      if (luxInt < 8) chX = minBkltValue + luxInt * (midBkltValue - minBkltValue) / minBkltValue;
+      if (luxInt < 8) chX = minBkltValue + luxInt * (midBkltValue - minBkltValue) / 8;
       else if (luxInt < 72) chX = midBkltValue + (luxInt - 8) * (hiBkltValue - midBkltValue) / 64;
       else if (luxInt < maxLux) chX = hiBkltValue + (luxInt - 72) * (100 - hiBkltValue) / (maxLux - 72);
       else chX = 100;

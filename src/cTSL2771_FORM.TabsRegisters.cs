@@ -142,10 +142,7 @@ namespace LorviBex
         }
         private void Update_States_Display()
         {
-            // ALS_Time_us is divided by integer 1000 here, unlike the 1000.0 used in
-            // tabInputsChanged. If ALS_Time_us is an integer type, the fraction is dropped before
-            // formatting.
-            nTestATime.Text = ("ATIME " + (mTSL2771_Sensor.Device.ALS_Time_us / 1000).ToString("F1"));
+            nTestATime.Text = ("ATIME " + (mTSL2771_Sensor.Device.ALS_Time_us / 1000.0).ToString("F1"));
             nTestAGain.Text = ("AGain " + (mTSL2771_Sensor.Device.ALS_xGain).ToString() + "  ");
         }
 
@@ -186,11 +183,10 @@ namespace LorviBex
             int XX;
             if (m_Log_Index > DataLength)
             {
-                // This walks back from the newest sample through DataLength + 1 entries. The slots
+                // This walks back from the newest sample through DataLength entries. The slots
                 // wrap with i % m_Plot_Width, so the newest sample lands in the same X slot that
-                // Do_Plot uses. The entry at the oldest index overwrites the slot of the newest
-                // entry, because they share an index modulo the width.
-                for (int i = m_Log_Index - 1; i > m_Log_Index - DataLength - 2; i--)
+                // Do_Plot uses.
+                for (int i = m_Log_Index - 1; i > m_Log_Index - DataLength - 1; i--)
                 {
                     XX = i % m_Plot_Width;
                     // Here the clear channel is always scaled. Do_Plot instead applies the
@@ -327,9 +323,8 @@ namespace LorviBex
                     cbRegProxPDL.Checked = mTSL2771_Sensor.Get_Prox_Drive_LoweredB();
                     byte OffsetRegValue = mTSL2771_Sensor.Get_Prox_Offset();
                     // Bit 7 of the offset register is the sign flag, and the low 7 bits are the
-                    // magnitude. RegProxOffset writes it back by adding 128. At exactly 128 the
-                    // box is not checked by this test, and it is never cleared here once set.
-                    if (OffsetRegValue > 128) cbRegProxOPP.Checked = true;
+                    // magnitude. RegProxOffset writes it back by adding 128.
+                    cbRegProxOPP.Checked = (OffsetRegValue & 0x80) == 0x80;
                     nRegProxOffset.Value = OffsetRegValue & 0x7F;
                     Reg_Prox_Gain_Changed();
                 }

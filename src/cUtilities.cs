@@ -26,9 +26,9 @@ namespace LorviBex
       max = arr[end];
 
       start = 0;
-      // Example: length 100 and samples 32 give end 99 and start 67, so 33 values are compared.
-      if (end > samples )
-        start = (end - samples) ;
+      // Example: length 100 and samples 32 give end 99 and start 68, so 32 values are compared.
+      if (length > samples )
+        start = (length - samples) ;
 
       for (i = start; i < end; i++)
       {
@@ -49,8 +49,8 @@ namespace LorviBex
       min = arr[end];
 
       start = 0;
-      if (end > samples)
-        start = end - samples;
+      if (length > samples)
+        start = length - samples;
 
       for (i = start; i < end; i++)
       {

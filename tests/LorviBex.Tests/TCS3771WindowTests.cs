@@ -350,7 +350,7 @@ namespace LorviBex.Tests
             return double.Parse(System.Text.RegularExpressions.Regex.Match(Txt(f, name), @"-?[\d.]+").Value);
         }
 
-        static cDraw_Scope.PolyPoint Wave(Form f, string wave)
+        internal static cDraw_Scope.PolyPoint Wave(Form f, string wave)
         {
             var poly = (Array)typeof(cDraw_Scope).GetField("m_Poly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(C<cDraw_Scope>(f, "m_Scope"));
             return (cDraw_Scope.PolyPoint)poly.GetValue(C<int>(f, wave));
@@ -419,6 +419,12 @@ namespace LorviBex.Tests
                 Assert.Equal("300", Txt(form, "nHistoMax"));
                 Assert.Equal("Max-Min = 0", Txt(form, "nHistoMaxMin"));
                 Assert.Equal("Stdev = 0.0", Txt(form, "nStdev"));
+                foreach (string prox in new[] { "prox 700", "prox 300" })           // the statistics take the last SAMPLES readings
+                {
+                    board.SetScene(prox);
+                    Tick(form, S(form).SAMPLES);
+                    Assert.Equal("Max-Min = 0", Txt(form, "nHistoMaxMin"));
+                }
                 Assert.Equal(Color.White.ToArgb(), C<Control>(form, "bHistoProxEvent").BackColor.ToArgb());   // below release
 
                 C<ComboBox>(form, "cbHistBuckets").SelectedIndex = 3;
@@ -539,10 +545,15 @@ namespace LorviBex.Tests
                 Ui.Click(form, "bAllPulseTest_Click");
                 Assert.False(C<bool>(form, "m_Prox_AllPulse_Test"));
 
+                C<ComboBox>(form, "cbTestProxSamples").SelectedIndex = 0;          // one sample a block
                 Ui.Click(form, "bDistTest_Click");                                 // homes the actuator first
                 Assert.True(C<bool>(form, "m_Pulse_Distance_Test"));
                 Assert.Equal(0, Reg(form, 0x0F) & 0x30);                           // diode 0 first
                 Assert.Equal("0mm", Txt(form, "txtProx_Test"));
+                board.SetScene("prox 1023");                                       // a full-scale block ends each diode's sweep
+                Tick(form, 2);
+                Assert.Equal("5mm", Txt(form, "txtProx_Test"));
+                Assert.Equal(0, Reg(form, 0x0F) & 0x30);                           // each distance starts on diode 0
                 Ui.Click(form, "bDistTest_Click");
                 Assert.False(C<bool>(form, "m_Pulse_Distance_Test"));
             }

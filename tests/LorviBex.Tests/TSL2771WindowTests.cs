@@ -172,6 +172,13 @@ namespace LorviBex.Tests
                 Ui.Get<NumericUpDown>(form, "nRegProxOffset").Value = 20;
                 Ui.Get<CheckBox>(form, "cbRegProxOPP").Checked = true;
                 Assert.Equal(148, Reg(form, 0x1E));
+                foreach (byte offset in new byte[] { 0x05, 0x80 })                // the sign box shows bit 7 of the part's offset
+                {
+                    Sensor(form).WriteRegByte(0x1E, offset);
+                    Select(form, "tabInputs", "tabInputFunctional");
+                    Select(form, "tabInputs", "tabInputRegister");
+                    Assert.Equal(offset, Reg(form, 0x1E));
+                }
 
                 // +/-25% around the present count; prox +/-6 sigma around a steady 300
                 board.SetScene("lux 200\nprox 300");
@@ -262,6 +269,12 @@ namespace LorviBex.Tests
                 Assert.InRange(Num(form, "nFcnIR_Clear"), 0.24, 0.26);  // C1/C0
                 Assert.Equal("", Text(form, "nFcnCustomLux"));
                 Assert.Equal("300", Text(form, "nFcnProxValue"));
+                Select(form, "tabInputs", "tabInputRegister");
+                Select(form, "tabInputs", "tabInputFunctional");                 // shows the part's times again
+                Assert.Equal("2.72", Text(form, "nFcnWaitTime"));
+                board.SetScene("lux 4\nprox 300");
+                Tick(form);
+                Assert.InRange(Ui.Get<Control>(form, "bBacklight").BackColor.R, 145, 160);   // 3 to 5 lux: 58..62 % of 255
                 form.Close();
             }
         }
@@ -375,6 +388,15 @@ namespace LorviBex.Tests
                 Ui.Click(form, "bStartStopLog_Click");
                 Tick(form, 4);
                 Assert.True(Drawn(Ui.Get<System.Drawing.Bitmap>(form, "m_OffScreenPlotBM")));
+
+                // once the log is wider than the plot, each column holds the newest sample that maps to it
+                int width = Ui.Get<int>(form, "m_Plot_Width"), last = width + 10;
+                for (int i = 0; i < last; i++) Sensor(form).m_LogArr[i].Device.C0DATA = (ushort)i;
+                Set(form, "m_Log_Index", last);
+                Ui.Call(form, "Update_Plot_Data");
+                int slot = (last - 1) % width, y = TCS3771WindowTests.Wave(form, "m_Plot_Clear_Wave").pt[slot].Y;
+                Ui.Get<cDraw_Scope>(form, "m_Scope").Replace_Point_Wave(Ui.Get<int>(form, "m_Plot_Clear_Wave"), slot, (last - 1) * Ui.Get<double>(form, "m_Plot_Clear_Scale"));
+                Assert.Equal(TCS3771WindowTests.Wave(form, "m_Plot_Clear_Wave").pt[slot].Y, y);
                 form.Close();
             }
         }
@@ -500,6 +522,7 @@ namespace LorviBex.Tests
                 var form = Open(new Demo_sFlags { Test_Tabs_Enabled = true });
                 board.SetScene("lux 200");
                 Ui.Click(form, "bAllStates_Click");
+                Assert.Equal("ATIME 2.7", Text(form, "nTestATime"));
                 byte control = Reg(form, 0x0F);
                 Tick(form, 3);
                 Assert.NotEqual(control & 3, Reg(form, 0x0F) & 3);
