@@ -209,14 +209,15 @@ namespace LorviBex
 
         /// <summary>
         /// Converts a colour to the pixel for its hue on the wheel. With FullSat the point is on
-        /// the rim. Otherwise the radius is scaled by max minus min of the components.
+        /// the rim. Otherwise the radius is scaled by the saturation, (max - min) / max of the
+        /// components.
         /// </summary>
         private void RGB_to_XY(bool FullSat, dColor RGB, ref int xx, ref int yy)
         {
 
             Color c = RGB_to_Color(RGB);    // a .NET function
             float hue = c.GetHue();
-            double sat = (double)(Max(RGB) - Min(RGB));
+            double sat = (Max(RGB) - Min(RGB)) / Max(RGB);
             // Same 90 degree offset as the wheel drawing, so a mark lines up with its painted hue.
             hue += 90;
             if (hue < 360) hue -= 360;

@@ -105,7 +105,14 @@ namespace LorviBex.Tests
                 Color hue = C<Control>(form, "bHSV_HueColor").BackColor;
                 Assert.Equal(S(form).Convert_RGB(S(form).mColorData.RGBs).ToArgb(), hue.ToArgb());
                 Assert.True(hue.G > hue.R && hue.G > hue.B);
-                Assert.NotNull(C<PictureBox>(form, "pbHSV_Plot_Canvas").Image);
+                var wheel = (Bitmap)C<PictureBox>(form, "pbHSV_Plot_Canvas").Image;
+                int r = (Math.Min(wheel.Width, wheel.Height) - 4) / 2;             // the measured colour's ring is inside the rim's
+                Assert.Contains(Enumerable.Range(0, wheel.Width * wheel.Height), p =>
+                {
+                    int x = p % wheel.Width - r - 1, y = p / wheel.Width - r - 1;
+                    Color c = wheel.GetPixel(p % wheel.Width, p / wheel.Width);
+                    return x * x + y * y < (r - 7) * (r - 7) && c.A == 255 && c.GetBrightness() < 0.2;
+                });
             }
         }
 
@@ -228,7 +235,9 @@ namespace LorviBex.Tests
                 Ui.Click(form, "bSet_B_Unity_Click");
                 Assert.Equal(Of(s.Get_Unity()), Matrix(form, 'B'));
                 Ui.Click(form, "bSet_Yu_Cal_Click");
-                Assert.Equal(Of(s.Get_XYZ_to_Adobe()), Matrix(form, 'A'));
+                string[] yu = Matrix(form, 'A');                                   // XYZ to Adobe RGB by columns: D65 white is 1, 1, 1
+                for (int j = 0; j < 3; j++)
+                    Assert.Equal(1, 0.9505 * double.Parse(yu[j]) + double.Parse(yu[3 + j]) + 1.0888 * double.Parse(yu[6 + j]), 2);
                 Ui.Click(form, "bSetXYZ_Cal_Click");
                 Assert.Equal(Of(s.Get_Default_XYZ_Cal()), Of(s.m_XYZ_CalibrationArray));
                 Ui.Click(form, "bSetDeviceFlatCalMatrix_Click");
