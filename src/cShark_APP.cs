@@ -228,10 +228,8 @@ namespace LorviBex
 
             if (gain == 9216)
                 Set_ALS_xGain(384);
-            // Stepping down from 384 goes straight to 1, skipping 24, while stepping up passes
-            // through 24.
             if (gain == 384)
-                Set_ALS_xGain(1);
+                Set_ALS_xGain(24);
             if (gain == 24)
                 Set_ALS_xGain(1);
             return true;

@@ -228,6 +228,12 @@ namespace LorviBex.Tests
                 Color grey = w.Get<Label>("nDemoLux").BackColor;
                 Assert.Equal(175, grey.R);
                 Assert.True(grey.R == grey.G && grey.G == grey.B);
+                w.Board.SetScene("lux 1");
+                w.Tick(2);
+                Assert.Equal(384u, w.Part.Get_ALS_xGain());
+                w.Board.SetScene("lux 200");                                   // too bright for 384x, right for 24x
+                w.Tick(2);
+                Assert.Equal(24u, w.Part.Get_ALS_xGain());
 
                 w.Tab("tabOutputs", "tabOutputFunctional");
                 w.Tick();
