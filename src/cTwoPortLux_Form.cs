@@ -613,9 +613,9 @@ namespace LorviBex
             m_Log_Index++;
             nLogCount.Text = m_Log_Index.ToString();
             nFinished.Text = "Finished";
-            // Logging turns itself off after one successful row, so each enable records a single
-            // sample.
-            m_Log_Enable = false;
+            // A light-source button logs a single row; with the start/stop button on, logging goes
+            // on until the log is full.
+            m_Log_Enable = bStartStopLog.Text == "Stop";
         }
 
 

@@ -198,6 +198,15 @@ namespace LorviBex.Tests
                 Assert.Equal(2, rows.Length);
                 Assert.StartsWith("\"DUT(B)-->\",", rows[1]);
                 Assert.Equal(2, rows[1].Split(new[] { "Incandescent_TwoPortLux" }, StringSplitOptions.None).Length - 1);
+
+                // the start/stop button logs every tick until the log is full, then saves it and stops
+                C<ComboBox>(form, "cbLogSamples").Text = "3";
+                Ui.Call(form, "cbLogSamples_TextUpdate", form, EventArgs.Empty);
+                Ui.Click(form, "bStartStopLog_Click");
+                csv = Path.ChangeExtension(csv, "full.csv");
+                Ui.Answering(csv, () => Tick(form, 3));
+                Assert.Equal(4, File.ReadAllLines(csv).Length);
+                Assert.Equal("Start", Text(form, "bStartStopLog"));
             }
         }
 
