@@ -97,6 +97,7 @@ namespace LorviBex
         private void Clear_All_Tests()
         {
             m_Blink_Test = false;
+            m_Blink_Count = 0;
             m_Monitor_Spot_Test = false;
             m_Inc_All_States_LuxMeter = false;
             m_Inc_All_States_Lux = false;
@@ -782,14 +783,14 @@ namespace LorviBex
         }
 
         /// <summary>
-        /// Returns an all-zero matrix when C is empty or does not parse, and that zero matrix is
-        /// then applied as a calibration by the callers.
+        /// Returns null when C is empty or does not parse, and the callers then keep the
+        /// calibration they have.
         /// </summary>
         private double[,] Get_Cal()
         {
            double[,] ABC = new double[3,3];
            
-           if (nCMatrix_C00.Text == "") return ABC;
+           if (nCMatrix_C00.Text == "") return null;
 
            try
            {
@@ -806,7 +807,7 @@ namespace LorviBex
            }
            catch
            {
-               return ABC;
+               return null;
            }
         }
 
@@ -916,13 +917,12 @@ namespace LorviBex
         {
             double[,] ABC1 = new double[3, 3];
             ABC1 = Get_Cal();
-            // An all-zero matrix from Get_Cal is applied as it is.
-            mTCS3771_Sensor.Set_XYZ_Calibration(ABC1);
+            if (ABC1 != null) mTCS3771_Sensor.Set_XYZ_Calibration(ABC1);
         }        
 
         private void bCMatrix_SetDevCalMatrix_Click(object sender, EventArgs e)
         {
-            mTCS3771_Sensor.m_rgb_CalibrationArray = Get_Cal();
+            mTCS3771_Sensor.m_rgb_CalibrationArray = Get_Cal() ?? mTCS3771_Sensor.m_rgb_CalibrationArray;
         }
 
         private void bLoad_CIE_Gamut_Click(object sender, EventArgs e)

@@ -253,6 +253,11 @@ namespace LorviBex.Tests
                 Assert.Equal(2, s.m_XYZ_CalibrationArray[1, 1]);
                 Ui.Click(form, "bCMatrix_SetDevCalMatrix_Click");
                 Assert.Equal(3, s.m_rgb_CalibrationArray[2, 2]);
+                C<TextBox>(form, "nCMatrix_C00").Text = "";                      // an empty C keeps both
+                Ui.Click(form, "bCMatrix_SetXYZCalMatrix_Click");
+                Ui.Click(form, "bCMatrix_SetDevCalMatrix_Click");
+                Assert.Equal(2, s.m_XYZ_CalibrationArray[1, 1]);
+                Assert.Equal(3, s.m_rgb_CalibrationArray[2, 2]);
 
                 // captures fill A from the channels
                 Ui.Click(form, "bSetDeviceCalMatrix_Click");
