@@ -78,6 +78,7 @@ namespace LorviBex
         private void Clear_All_Tests()
         {
             m_Blink_Test = false;
+            m_Blink_Count = 0;
             m_Monitor_Spot_Test = false;
             m_Inc_All_States = false;
             m_Aperture_Test = false;

@@ -1008,6 +1008,7 @@ namespace LorviBex
             // Stops every automated test and its auto modes and turns the LED off. It does not
             // reset the log or the sample counts.
             m_Blink_Test = false;
+            m_Blink_Count = 0;
             m_Monitor_Spot_Test = false;
             m_Inc_All_States_LuxMeter = false;
             m_Inc_All_States_Lux = false;

@@ -461,6 +461,10 @@ namespace LorviBex.Tests
                 var timer2 = w.Get<Timer>("timer2");
                 w.Saved(() => { for (int i = 0; i < 600 && timer2.Enabled; i++) Ui.Call(w.Form, "timer2_Tick", w.Form, EventArgs.Empty); });
                 Assert.Equal(12, timer2.Interval);
+                w.Click("bBlinkTest_Click");                                     // another test stops the blinks:
+                w.Click("bApertureTest_Click");                                  // the next press starts them afresh
+                w.Click("bBlinkTest_Click");
+                Assert.True(timer2.Enabled);
             }
         }
     }

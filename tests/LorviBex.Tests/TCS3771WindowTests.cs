@@ -671,6 +671,9 @@ namespace LorviBex.Tests
                     Assert.True(C<Timer>(form, "timer2").Enabled);
                     Ui.Call(form, "timer2_Tick", form, EventArgs.Empty);
                     Assert.Equal(Color.Black, monitor.Monitor2.BackColor);
+                    Ui.Click(form, "bApertureTest_Click");                         // another test stops the blinks:
+                    Ui.Click(form, "bBlinkTest_Click");                            // the next press starts them afresh
+                    Assert.True(C<Timer>(form, "timer2").Enabled);
                 }
                 finally { monitor.Monitor2.Close(); }
             }

@@ -611,6 +611,9 @@ namespace LorviBex.Tests
                 Ui.Call(form, "timer2_Tick_1", form, EventArgs.Empty);
                 Assert.Equal(System.Drawing.Color.Black.ToArgb(), shown());
                 Assert.Equal("3200 Off", Text(form, "nData"));
+                Ui.Click(form, "bApertureTest_Click");                          // another test stops the blinks:
+                Ui.Click(form, "bBlinkTest_Click");                             // the next press starts them afresh
+                Assert.Equal("3200", Text(form, "nData"));
                 form.Close();
                 monitor.Monitor2.Close();
                 newer.Monitor2.Close();
