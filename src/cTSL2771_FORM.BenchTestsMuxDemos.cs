@@ -608,8 +608,8 @@ namespace LorviBex
 
         private void Update_Track_Canvas(double azimuth, double elevation)
         {
-            // A new bitmap is created on every update and replaced on the picture box. The
-            // graphics, pen, brush and font made here are never disposed.
+            // A new bitmap is created on every update and replaced on the picture box; the old
+            // bitmap and the graphics, pen, brush and font made here are disposed after that.
             CanvasBitmap = new Bitmap(pbTrack_Canvas.Width, pbTrack_Canvas.Height);
             var graphics = Graphics.FromImage(CanvasBitmap);
             var pen = new Pen(Color.Black);
@@ -635,7 +635,13 @@ namespace LorviBex
             graphics.DrawLine(pen, (float)num, (float)(num2 - num3), (float)num, (float)(num2 + num3));
             pen.Width = 4f;
             graphics.DrawLine(pen, (float)num, (float)num2, (float)num5, (float)num6);
+            var old = pbTrack_Canvas.Image;
             pbTrack_Canvas.Image = CanvasBitmap;
+            if (old != null) old.Dispose();
+            graphics.Dispose();
+            pen.Dispose();
+            brush.Dispose();
+            font.Dispose();
         }
         #endregion
 

@@ -140,8 +140,10 @@ namespace LorviBex.Tests
                     Assert.InRange(double.Parse(Text(form, "nLux" + i), CultureInfo.InvariantCulture), 190, 210);
                 Assert.InRange(double.Parse(Text(form, "nAvgLux"), CultureInfo.InvariantCulture), 425, 470);
                 Assert.Equal("90", Text(form, "nElevation"));  // the same light on every channel
+                var canvas = Ui.Get<PictureBox>(form, "pbTrack_Canvas").Image;
                 board.SetScene("lux 0 100 100 100 100 300");  // channel 5 the brightest: toward 270
                 Tick(form);
+                Assert.Throws<ArgumentException>(() => canvas.Width);   // the last poll's canvas is released
                 Assert.Equal("270", Text(form, "nAzimuth"));
                 Assert.Equal("27", Text(form, "nElevation"));
                 Assert.NotNull(Ui.Get<PictureBox>(form, "pbTrack_Canvas").Image);
