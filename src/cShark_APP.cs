@@ -446,9 +446,9 @@ namespace LorviBex
 
             iac = Calc_IAC_DGx1000(clr, ir);
 
-            // uint arithmetic: gain times time times 1000 exceeds uint range at high gain, e.g.
-            // 9216 * 606 * 1000; the zero check below only covers a zero result.
-            uint Next = Device.ALS_xGain * Device.ALS_Time_ms * 1000 / 19;
+            // Gain times time times 1000 is taken in 64 bits: at high gain, e.g. 9216 * 600 * 1000,
+            // it exceeds the uint range, while the quotient fits.
+            uint Next = (uint)((ulong)Device.ALS_xGain * Device.ALS_Time_ms * 1000 / 19);
             if (Next == 0) Next = 1;
             // GA1000 times iac is done in ulong, so the product itself does not overflow before
             // the division.
